@@ -1,0 +1,6 @@
+namespace Talrelor.ACQUITY
+{
+    namespace Remote
+    {
+    }
+}
