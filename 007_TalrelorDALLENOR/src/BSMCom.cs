@@ -1,10 +1,10 @@
 using System;
 using System.Text;
 using System.Xml;
-using Talrelor.DALLENOR.Remote;
+using Talrelor.ACQUITY.Remote;
 
 
-namespace Talrelor.DALLENOR
+namespace Talrelor.ACQUITY
 {
     public class CoreBSMCom : InstrCom
     {
@@ -322,7 +322,7 @@ namespace Talrelor.DALLENOR
                     // and units follow the current culture.
                     Globals.ResetPressureUnits();
                     PageControlsState["crl_PressureStatus"]["Text"].InnerText = Globals.LocalizePressure(xnData["Pressure"].InnerText);
-                    PageControlsState["cl_PressureUnits"]["Text"].InnerText = Talrelor.DALLENOR.Globals.PressureUnits;
+                    PageControlsState["cl_PressureUnits"]["Text"].InnerText = Talrelor.ACQUITY.Globals.PressureUnits;
                     
                     PageControlsState["lsc_Flow"]["Selection"].InnerText = LEDHelper(xnData["LedState"].InnerText);
 

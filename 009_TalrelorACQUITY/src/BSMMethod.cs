@@ -428,12 +428,12 @@ namespace Talrelor.ACQUITY
         {
             get
             {
-                // SolventParameters is used by element, so each slot starts as a default instance
-                // and the loop fills Percent then Position in it; a slot never filled would keep 0
-                // and 0.
+                // Each slot gets a new SolventParameters, and the loop fills Percent then
+                // Position in it.
                 ISolventParameters[] tempSolvent = new SolventParameters[2];
                 for (int index = 0; index < tempSolvent.Length; index++)
                 {
+                    tempSolvent[index] = new SolventParameters();
                     // Percent and Position are written for index 0 (A) then 1 (B), matching the
                     // order the array is read back in by index.
                     tempSolvent[index].Percent = GetInitialComposition(index);

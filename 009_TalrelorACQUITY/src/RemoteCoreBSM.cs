@@ -624,10 +624,10 @@ namespace Talrelor.ACQUITY
         public bool PerformStaticDecayTest(float accumulatorTestPressure, float primaryTestPressure, AcquityBSMServerLib.VHPRmtCmdPumpEnum pump)
         {
             ServerLibEnum.VHPRmtCmdPumpEnum whichPump;
-            if (pump == AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPump_B)
-                whichPump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPRmtCmdPump_B;
+            if (pump == AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpB)
+                whichPump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPumpB;
             else
-                whichPump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPRmtCmdPump_A;
+                whichPump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPumpA;
 
             return PerformStaticDecayTest2(accumulatorTestPressure, primaryTestPressure, whichPump);
         }
@@ -676,10 +676,10 @@ namespace Talrelor.ACQUITY
         public bool PerformDynamicLeakTest(AcquityBSMServerLib.VHPRmtCmdPumpEnum pump, float accumulatorTestPressure, float primaryTestPressure, bool oneHeadTest, bool systemTest, float testTimeMinutes)
         {
             ServerLibEnum.VHPRmtCmdPumpEnum whichPump;
-            if (pump == AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPump_B)
-                whichPump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPRmtCmdPump_B;
+            if (pump == AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpB)
+                whichPump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPumpB;
             else
-                whichPump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPRmtCmdPump_A;
+                whichPump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPumpA;
 
             return PerformDynamicLeakTest2(whichPump, accumulatorTestPressure, primaryTestPressure, oneHeadTest, systemTest, testTimeMinutes);
         }
@@ -749,22 +749,22 @@ namespace Talrelor.ACQUITY
         }
 
         /// <summary>
-        /// Endpoints other than ThreeStep and Primary become FourStep.
+        /// Endpoints other than Column and ColumnThruSmNeedle become VentValve.
         /// </summary>
         public bool PerformLeakTest(AcquityBSMServerLib.VHPRmtCmdPumpEnum whichPump, float accTargetPressure, float primeMinutes, AcquityBSMServerLib.VHPNewLeakTestEndPoints endPoint, float testRetriesMax)
         {
             ServerLibEnum.VHPRmtCmdPumpEnum pump;
-            if (whichPump == AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPump_B)
-                pump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPRmtCmdPump_B;
+            if (whichPump == AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpB)
+                pump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPumpB;
             else
-                pump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPRmtCmdPump_A;
+                pump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPumpA;
 
             // Convert endpoint
-            ServerLibEnum.VHPNewLeakTestEndPoints endPointEnum = ServerLibEnum.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoints_FourStep;
-            if (endPoint == AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoints_ThreeStep)
-                endPointEnum = ServerLibEnum.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoints_ThreeStep;
-            else if (endPoint == AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoints_Primary)
-                endPointEnum = ServerLibEnum.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoints_Primary;            
+            ServerLibEnum.VHPNewLeakTestEndPoints endPointEnum = ServerLibEnum.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_VentValve;
+            if (endPoint == AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_Column)
+                endPointEnum = ServerLibEnum.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_Column;
+            else if (endPoint == AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_ColumnThruSmNeedle)
+                endPointEnum = ServerLibEnum.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_ColumnThruSmNeedle;            
 
 
             return PerformLeakTest2(pump, accTargetPressure, primeMinutes, endPointEnum, testRetriesMax);
@@ -1241,11 +1241,11 @@ namespace Talrelor.ACQUITY
             try
             {
                 ServerLibEnum.VHPSealWashState state;
-                // "Off" sends the PRIME state, not a stop state.
+                // "Off" ends the prime and leaves the seal wash on, not stopped.
                 if (bOn)
-                    state = ServerLibEnum.VHPSealWashState.VHP_SEALWASH_RUN;
+                    state = ServerLibEnum.VHPSealWashState.VHPSealWashPriming;
                 else
-                    state = ServerLibEnum.VHPSealWashState.VHP_SEALWASH_PRIME;
+                    state = ServerLibEnum.VHPSealWashState.VHPSealWashOn;
 
                 this.serverLib.IInstr3.SetProperty(this.PropertyXml("sealWashPumpState", (int)state));
             }
@@ -1263,15 +1263,15 @@ namespace Talrelor.ACQUITY
 
                 switch (sw)
                 {
-                    case ServerLibEnum.VHPEventType.VHP_EVENT_SWITCH_3:
+                    case ServerLibEnum.VHPEventType.VHPSwitch3Event:
                         type = "switch3State";
                         break;
 
-                    case ServerLibEnum.VHPEventType.VHP_EVENT_SWITCH_2:
+                    case ServerLibEnum.VHPEventType.VHPSwitch2Event:
                         type = "switch2State";
                         break;
 
-                    case ServerLibEnum.VHPEventType.VHP_EVENT_SWITCH_1:
+                    case ServerLibEnum.VHPEventType.VHPSwitch1Event:
                         type = "switch1State";
                         break;
                     // Switch types other than 1 to 3 are ignored and nothing is sent.
@@ -1424,8 +1424,8 @@ namespace Talrelor.ACQUITY
                             // Any other value leaves both sides at None. The second-stage
                             // selections are sent as 0 and the prime time as 0.0.
                             int firstSolvent = System.Convert.ToInt16(commandNode[SysPrepSettings.SolventsName].InnerText);
-                            ServerLibEnum.VHPSolventSelected firstA = (firstSolvent == 1 || firstSolvent == 3) ? ServerLibEnum.VHPSolventSelected.VHPSolventSelected_Both : ServerLibEnum.VHPSolventSelected.VHPSolventSelected_None;
-                            ServerLibEnum.VHPSolventSelected firstB = (firstSolvent == 2 || firstSolvent == 3) ? ServerLibEnum.VHPSolventSelected.VHPSolventSelected_Both : ServerLibEnum.VHPSolventSelected.VHPSolventSelected_None;
+                            ServerLibEnum.VHPSolventSelected firstA = (firstSolvent == 1 || firstSolvent == 3) ? ServerLibEnum.VHPSolventSelected.VHPSolventCurrent : ServerLibEnum.VHPSolventSelected.VHPSolventNone;
+                            ServerLibEnum.VHPSolventSelected firstB = (firstSolvent == 2 || firstSolvent == 3) ? ServerLibEnum.VHPSolventSelected.VHPSolventCurrent : ServerLibEnum.VHPSolventSelected.VHPSolventNone;
                             pumpCommand = string.Format("<RunDiagnostic name=\"SysPrep\"><Parameter name=\"firstA\">{0}</Parameter><Parameter name=\"firstB\">{1}</Parameter><Parameter name=\"secondA\">{2}</Parameter><Parameter name=\"secondB\">{3}</Parameter><Parameter name=\"primeSealWash\">{4}</Parameter><Parameter name=\"primeTime\">{5:F1}</Parameter></RunDiagnostic>", (int)firstA, (int)firstB, 0, 0, "true", 0.0f);
                             sbyte status;
                             this.serverLib.IInstr3.RunDiagnostics(pumpCommand, out status);
@@ -1439,10 +1439,10 @@ namespace Talrelor.ACQUITY
                             // one.
                             int finalA = System.Convert.ToInt32(commandNode["FinalSolventA"].InnerText);
                             int finalB = System.Convert.ToInt32(commandNode["FinalSolventB"].InnerText);
-                            ServerLibEnum.VHPSolventSelected secondA = (finalA == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolventSelected_B : ServerLibEnum.VHPSolventSelected.VHPSolventSelected_A;
-                            ServerLibEnum.VHPSolventSelected secondB = (finalB == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolventSelected_B : ServerLibEnum.VHPSolventSelected.VHPSolventSelected_A;
-                            ServerLibEnum.VHPSolventSelected firstA_Two = (finalA == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolventSelected_A : ServerLibEnum.VHPSolventSelected.VHPSolventSelected_B;
-                            ServerLibEnum.VHPSolventSelected firstB_Two = (finalB == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolventSelected_A : ServerLibEnum.VHPSolventSelected.VHPSolventSelected_B;
+                            ServerLibEnum.VHPSolventSelected secondA = (finalA == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent2 : ServerLibEnum.VHPSolventSelected.VHPSolvent1;
+                            ServerLibEnum.VHPSolventSelected secondB = (finalB == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent2 : ServerLibEnum.VHPSolventSelected.VHPSolvent1;
+                            ServerLibEnum.VHPSolventSelected firstA_Two = (finalA == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent1 : ServerLibEnum.VHPSolventSelected.VHPSolvent2;
+                            ServerLibEnum.VHPSolventSelected firstB_Two = (finalB == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent1 : ServerLibEnum.VHPSolventSelected.VHPSolvent2;
 
                             XmlNode sealWashNode = null;
                             // The XPath starts with "//", so it searches the whole command
@@ -1502,10 +1502,10 @@ namespace Talrelor.ACQUITY
 
         private void CheckForNoPrime(bool prime1, bool prime2, ref ServerLibEnum.VHPSolventSelected selection)
         {
-            if (selection == ServerLibEnum.VHPSolventSelected.VHPSolventSelected_A && !prime1)
-                selection = ServerLibEnum.VHPSolventSelected.VHPSolventSelected_None;
-            else if (selection == ServerLibEnum.VHPSolventSelected.VHPSolventSelected_B && !prime2)
-                selection = ServerLibEnum.VHPSolventSelected.VHPSolventSelected_None;
+            if (selection == ServerLibEnum.VHPSolventSelected.VHPSolvent1 && !prime1)
+                selection = ServerLibEnum.VHPSolventSelected.VHPSolventNone;
+            else if (selection == ServerLibEnum.VHPSolventSelected.VHPSolvent2 && !prime2)
+                selection = ServerLibEnum.VHPSolventSelected.VHPSolventNone;
         }
 
         public bool DoCommand(string commandXml, out string resultXml)
@@ -1943,7 +1943,7 @@ namespace Talrelor.ACQUITY
             this.serverLib.IInstr3.SetProperty(xml);
         }
 
-        public void SetPropertyGroup(string groupName, Property[] properties)
+        public void SetPropertyGroup(string groupName, params Property[] properties)
         {
             StringWriter sw = new StringWriter();
             XmlTextWriter xmlWriter = new XmlTextWriter(sw);

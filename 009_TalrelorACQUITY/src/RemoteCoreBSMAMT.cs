@@ -87,7 +87,7 @@ namespace Talrelor.ACQUITY
                 // indexer returns null and this line throws.
                 bool isNext =
                     root["State"].InnerText == AcquityResources.GetICSEnumeration(invlName, "tSystemState", "SystemStateRunning_4")
-                    && root["Function"].InnerText == AcquityResources.GetICSEnumeration(invlName, "tFunction", "FunctionInject_1001");
+                    && root["Function"].InnerText == AcquityResources.GetICSEnumeration(invlName, "tFunction", "FunctionInjecting_1001");
                 if (isNext)
                     AutoFunction = AutomationFunction.RF_Next;
                 else if (AutoFunction == AutomationFunction.RF_Next)
@@ -1513,13 +1513,13 @@ namespace Talrelor.ACQUITY
                         int maxPressure = objStartSettings.Parameters.maxPressure;
 
 
-                        // Any stored solvent position other than 2 maps to Quaternary_A, so for
+                        // Any stored solvent position other than 2 maps to Solvent1, so for
                         // example 0, 1 or 3 all select A. Composition B is always 100 minus A, so
                         // a stored A of 30 gives B = 70.
                         SetFlow(flowRate
                             , compA, 100 - compA
-                            , ssvA == 2 ? Talrelor.ACQUITY.Remote.Solvents.Quaternary_B : Talrelor.ACQUITY.Remote.Solvents.Quaternary_A
-                            , ssvB == 2 ? Talrelor.ACQUITY.Remote.Solvents.Quaternary_B : Talrelor.ACQUITY.Remote.Solvents.Quaternary_A
+                            , ssvA == 2 ? Talrelor.ACQUITY.Remote.Solvents.Solvent2 : Talrelor.ACQUITY.Remote.Solvents.Solvent1
+                            , ssvB == 2 ? Talrelor.ACQUITY.Remote.Solvents.Solvent2 : Talrelor.ACQUITY.Remote.Solvents.Solvent1
                             , flowRamp, maxPressure);
                         SetState(StState.Idle);
                     }

@@ -6,7 +6,7 @@ using System.Xml;
 using System.Text;
 using System.Runtime.InteropServices;
 using Talrelor.ACQUITY.Remote;
-using Talrelor.ACQUITY.Remote.ServerLibEnum;
+using static Talrelor.ACQUITY.Remote.ServerLibEnum;
 using Talrelor.ACQUITY.Utilities;
 using Talrelor.ACQUITY.PlotControl;
 using Talrelor.ACQUITY.PlotControl.Format;
@@ -148,44 +148,44 @@ namespace Talrelor.ACQUITY
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BSMDynamicLeakTest));
-            this.pumpInput = new Talrelor.Controls.ConsoleDropdown();
-            this.startStopButton = new Talrelor.Controls.ConsoleButton();
-            this.closeButton = new Talrelor.Controls.ConsoleButton();
+            this.pumpInput = new Talrelor.ACQUITY.ConsoleDropdown();
+            this.startStopButton = new Talrelor.ACQUITY.ConsoleButton();
+            this.closeButton = new Talrelor.ACQUITY.ConsoleButton();
             this.runtimeCounter = new Talrelor.Controls.CounterControl();
-            this.functionText = new Talrelor.Controls.ConsoleLabel();
-            this.parmsPanel = new Talrelor.Controls.ConsolePanel();
-            this.pressureInput = new Talrelor.Controls.ConsoleTextBox();
-            this.consoleLabel1 = new Talrelor.Controls.ConsoleLabel();
-            this.label10 = new Talrelor.Controls.ConsoleLabel();
-            this.label11 = new Talrelor.Controls.ConsoleLabel();
-            this.pressureInputUnits = new Talrelor.Controls.ConsoleLabel();
+            this.functionText = new Talrelor.ACQUITY.ConsoleLabel();
+            this.parmsPanel = new Talrelor.ACQUITY.ConsolePanel();
+            this.pressureInput = new Talrelor.ACQUITY.ConsoleTextBox();
+            this.consoleLabel1 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.label10 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.label11 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.pressureInputUnits = new Talrelor.ACQUITY.ConsoleLabel();
             this.resultsPanel = new System.Windows.Forms.Panel();
-            this.printButton = new Talrelor.Controls.ConsoleButton();
-            this.groupBox2 = new Talrelor.Controls.ConsoleGroupBox();
-            this.priDiagnosis = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel6 = new Talrelor.Controls.ConsoleLabel();
-            this.priLeakRateNLpMIN = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel8 = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel7 = new Talrelor.Controls.ConsoleLabel();
-            this.priPctOfStroke = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel10 = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel11 = new Talrelor.Controls.ConsoleLabel();
-            this.priHighestPressure = new Talrelor.Controls.ConsoleLabel();
-            this.priHighestPressureUnits = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel2 = new Talrelor.Controls.ConsoleLabel();
-            this.groupBox3 = new Talrelor.Controls.ConsoleGroupBox();
-            this.accDiagnosis = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel17 = new Talrelor.Controls.ConsoleLabel();
-            this.accLeakRateNLpMIN = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel19 = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel20 = new Talrelor.Controls.ConsoleLabel();
-            this.accPctOfStroke = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel22 = new Talrelor.Controls.ConsoleLabel();
-            this.consoleLabel23 = new Talrelor.Controls.ConsoleLabel();
-            this.accHighestPressure = new Talrelor.Controls.ConsoleLabel();
-            this.accHighestPressureUnits = new Talrelor.Controls.ConsoleLabel();
-            this.functionState = new Talrelor.Controls.ConsoleLabel();
-            this.resultsButton = new Talrelor.Controls.ConsoleButton();
+            this.printButton = new Talrelor.ACQUITY.ConsoleButton();
+            this.groupBox2 = new Talrelor.ACQUITY.ConsoleGroupBox();
+            this.priDiagnosis = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel6 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priLeakRateNLpMIN = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel8 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel7 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priPctOfStroke = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel10 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel11 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priHighestPressure = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priHighestPressureUnits = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel2 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.groupBox3 = new Talrelor.ACQUITY.ConsoleGroupBox();
+            this.accDiagnosis = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel17 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accLeakRateNLpMIN = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel19 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel20 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accPctOfStroke = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel22 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel23 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accHighestPressure = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accHighestPressureUnits = new Talrelor.ACQUITY.ConsoleLabel();
+            this.functionState = new Talrelor.ACQUITY.ConsoleLabel();
+            this.resultsButton = new Talrelor.ACQUITY.ConsoleButton();
             this.localizationFilter1 = new global::Microsoft.Samples.LocalizationFilter();
             ((System.ComponentModel.ISupportInitialize)(this.pumpInput)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.startStopButton)).BeginInit();
@@ -234,8 +234,8 @@ namespace Talrelor.ACQUITY
             // pumpInput
             // 
             this.pumpInput.BackColor = System.Drawing.Color.White;
-            this.pumpInput.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.pumpInput.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallText;
+            this.pumpInput.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.pumpInput.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallText;
             this.pumpInput.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.pumpInput.Exclusive = false;
             this.pumpInput.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -254,8 +254,8 @@ namespace Talrelor.ACQUITY
             // startStopButton
             // 
             this.startStopButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.startStopButton.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Transparent;
-            this.startStopButton.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NormalText;
+            this.startStopButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Transparent;
+            this.startStopButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.NormalText;
             this.startStopButton.Exclusive = false;
             this.startStopButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.startStopButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -273,8 +273,8 @@ namespace Talrelor.ACQUITY
             // closeButton
             // 
             this.closeButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.closeButton.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Transparent;
-            this.closeButton.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NormalText;
+            this.closeButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Transparent;
+            this.closeButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.NormalText;
             this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.closeButton.Exclusive = false;
             this.closeButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -296,8 +296,8 @@ namespace Talrelor.ACQUITY
             this.runtimeCounter.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
             this.runtimeCounter.BackFillColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
             this.runtimeCounter.BelowSetFillColor = System.Drawing.Color.Green;
-            this.runtimeCounter.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFill;
-            this.runtimeCounter.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumSmallText;
+            this.runtimeCounter.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFill;
+            this.runtimeCounter.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumSmallText;
             this.runtimeCounter.CounterHeight = 20;
             this.runtimeCounter.CounterY = 1;
             this.runtimeCounter.DecimalPlaces = 1;
@@ -327,8 +327,8 @@ namespace Talrelor.ACQUITY
             // functionText
             // 
             this.functionText.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
-            this.functionText.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFill;
-            this.functionText.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.functionText.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFill;
+            this.functionText.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.functionText.DecimalPlaces = -1;
             this.functionText.Exclusive = false;
             this.functionText.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -336,7 +336,7 @@ namespace Talrelor.ACQUITY
             this.functionText.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.functionText, "functionText");
             this.functionText.Name = "functionText";
-            this.functionText.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.functionText.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.functionText.Offline = false;
             this.functionText.TabIndex = 1;
             this.functionText.WordWrap = false;
@@ -344,8 +344,8 @@ namespace Talrelor.ACQUITY
             // parmsPanel
             // 
             this.parmsPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.parmsPanel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.parmsPanel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NormalText;
+            this.parmsPanel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.parmsPanel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.NormalText;
             this.parmsPanel.Controls.Add(this.pressureInput);
             this.parmsPanel.Controls.Add(this.consoleLabel1);
             this.parmsPanel.Controls.Add(this.label10);
@@ -365,14 +365,14 @@ namespace Talrelor.ACQUITY
             // 
             this.pressureInput.BackColor = System.Drawing.Color.White;
             this.pressureInput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pressureInput.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.pressureInput.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallText;
+            this.pressureInput.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.pressureInput.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallText;
             this.pressureInput.DecimalPlaces = 0;
             this.pressureInput.Exclusive = false;
             this.pressureInput.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.pressureInput.ForeColor = System.Drawing.Color.Navy;
             this.pressureInput.HasError = false;
-            this.pressureInput.InitializationType = Talrelor.Controls.ConsoleTextBox.InitializationTypeEnum.Auto;
+            this.pressureInput.InitializationType = Talrelor.ACQUITY.ConsoleTextBox.InitializationTypeEnum.Auto;
             this.pressureInput.InvariantText = "0";
             resources.ApplyResources(this.pressureInput, "pressureInput");
             this.pressureInput.Maximum = 14000F;
@@ -390,8 +390,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel1
             // 
             this.consoleLabel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel1.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel1.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.consoleLabel1.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel1.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.consoleLabel1.DecimalPlaces = -1;
             this.consoleLabel1.Exclusive = false;
             this.consoleLabel1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -399,7 +399,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel1, "consoleLabel1");
             this.consoleLabel1.Name = "consoleLabel1";
-            this.consoleLabel1.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel1.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel1.Offline = false;
             this.consoleLabel1.TabIndex = 1;
             this.consoleLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -408,8 +408,8 @@ namespace Talrelor.ACQUITY
             // label10
             // 
             this.label10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.label10.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.label10.ConsoleFontStyle = Talrelor.Controls.FontStyleType.SmallBoldText;
+            this.label10.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.label10.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SmallBoldText;
             this.label10.DecimalPlaces = -1;
             this.label10.Exclusive = false;
             this.label10.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
@@ -417,7 +417,7 @@ namespace Talrelor.ACQUITY
             this.label10.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.label10, "label10");
             this.label10.Name = "label10";
-            this.label10.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.label10.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.label10.Offline = false;
             this.label10.TabIndex = 0;
             this.label10.WordWrap = false;
@@ -425,8 +425,8 @@ namespace Talrelor.ACQUITY
             // label11
             // 
             this.label11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.label11.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.label11.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.label11.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.label11.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.label11.DecimalPlaces = -1;
             this.label11.Exclusive = false;
             this.label11.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -434,7 +434,7 @@ namespace Talrelor.ACQUITY
             this.label11.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.label11, "label11");
             this.label11.Name = "label11";
-            this.label11.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.label11.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.label11.Offline = false;
             this.label11.TabIndex = 3;
             this.label11.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -443,8 +443,8 @@ namespace Talrelor.ACQUITY
             // pressureInputUnits
             // 
             this.pressureInputUnits.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.pressureInputUnits.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.pressureInputUnits.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallBoldLabel;
+            this.pressureInputUnits.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.pressureInputUnits.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallBoldLabel;
             this.pressureInputUnits.DecimalPlaces = -1;
             this.pressureInputUnits.Exclusive = false;
             this.pressureInputUnits.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -452,7 +452,7 @@ namespace Talrelor.ACQUITY
             this.pressureInputUnits.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.pressureInputUnits, "pressureInputUnits");
             this.pressureInputUnits.Name = "pressureInputUnits";
-            this.pressureInputUnits.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.pressureInputUnits.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.pressureInputUnits.Offline = false;
             this.pressureInputUnits.TabIndex = 5;
             this.pressureInputUnits.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -474,8 +474,8 @@ namespace Talrelor.ACQUITY
             // printButton
             // 
             this.printButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.printButton.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Transparent;
-            this.printButton.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NormalText;
+            this.printButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Transparent;
+            this.printButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.NormalText;
             this.printButton.Enabled = false;
             this.printButton.Exclusive = false;
             this.printButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -494,8 +494,8 @@ namespace Talrelor.ACQUITY
             // groupBox2
             // 
             this.groupBox2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.groupBox2.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.groupBox2.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.groupBox2.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.groupBox2.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.groupBox2.Controls.Add(this.priDiagnosis);
             this.groupBox2.Controls.Add(this.consoleLabel6);
             this.groupBox2.Controls.Add(this.priLeakRateNLpMIN);
@@ -519,8 +519,8 @@ namespace Talrelor.ACQUITY
             // priDiagnosis
             // 
             this.priDiagnosis.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priDiagnosis.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.priDiagnosis.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.priDiagnosis.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.priDiagnosis.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.priDiagnosis.DecimalPlaces = -1;
             this.priDiagnosis.Exclusive = false;
             this.priDiagnosis.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -528,7 +528,7 @@ namespace Talrelor.ACQUITY
             this.priDiagnosis.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priDiagnosis, "priDiagnosis");
             this.priDiagnosis.Name = "priDiagnosis";
-            this.priDiagnosis.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.priDiagnosis.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priDiagnosis.Offline = false;
             this.priDiagnosis.TabIndex = 8;
             this.priDiagnosis.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -537,8 +537,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel6
             // 
             this.consoleLabel6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel6.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel6.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.consoleLabel6.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel6.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.consoleLabel6.DecimalPlaces = -1;
             this.consoleLabel6.Exclusive = false;
             this.consoleLabel6.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -546,7 +546,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel6.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel6, "consoleLabel6");
             this.consoleLabel6.Name = "consoleLabel6";
-            this.consoleLabel6.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel6.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel6.Offline = false;
             this.consoleLabel6.TabIndex = 8;
             this.consoleLabel6.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -555,8 +555,8 @@ namespace Talrelor.ACQUITY
             // priLeakRateNLpMIN
             // 
             this.priLeakRateNLpMIN.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priLeakRateNLpMIN.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.priLeakRateNLpMIN.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.priLeakRateNLpMIN.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.priLeakRateNLpMIN.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.priLeakRateNLpMIN.DecimalPlaces = -1;
             this.priLeakRateNLpMIN.Exclusive = false;
             this.priLeakRateNLpMIN.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -564,7 +564,7 @@ namespace Talrelor.ACQUITY
             this.priLeakRateNLpMIN.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priLeakRateNLpMIN, "priLeakRateNLpMIN");
             this.priLeakRateNLpMIN.Name = "priLeakRateNLpMIN";
-            this.priLeakRateNLpMIN.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.priLeakRateNLpMIN.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priLeakRateNLpMIN.Offline = false;
             this.priLeakRateNLpMIN.TabIndex = 8;
             this.priLeakRateNLpMIN.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -573,8 +573,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel8
             // 
             this.consoleLabel8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel8.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel8.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallBoldLabel;
+            this.consoleLabel8.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel8.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallBoldLabel;
             this.consoleLabel8.DecimalPlaces = -1;
             this.consoleLabel8.Exclusive = false;
             this.consoleLabel8.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -582,7 +582,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel8.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel8, "consoleLabel8");
             this.consoleLabel8.Name = "consoleLabel8";
-            this.consoleLabel8.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel8.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel8.Offline = false;
             this.consoleLabel8.TabIndex = 8;
             this.consoleLabel8.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -591,8 +591,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel7
             // 
             this.consoleLabel7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel7.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel7.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallBoldLabel;
+            this.consoleLabel7.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel7.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallBoldLabel;
             this.consoleLabel7.DecimalPlaces = -1;
             this.consoleLabel7.Exclusive = false;
             this.consoleLabel7.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -600,7 +600,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel7.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel7, "consoleLabel7");
             this.consoleLabel7.Name = "consoleLabel7";
-            this.consoleLabel7.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel7.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel7.Offline = false;
             this.consoleLabel7.TabIndex = 8;
             this.consoleLabel7.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -609,8 +609,8 @@ namespace Talrelor.ACQUITY
             // priPctOfStroke
             // 
             this.priPctOfStroke.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priPctOfStroke.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.priPctOfStroke.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.priPctOfStroke.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.priPctOfStroke.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.priPctOfStroke.DecimalPlaces = -1;
             this.priPctOfStroke.Exclusive = false;
             this.priPctOfStroke.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -618,7 +618,7 @@ namespace Talrelor.ACQUITY
             this.priPctOfStroke.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priPctOfStroke, "priPctOfStroke");
             this.priPctOfStroke.Name = "priPctOfStroke";
-            this.priPctOfStroke.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.priPctOfStroke.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priPctOfStroke.Offline = false;
             this.priPctOfStroke.TabIndex = 8;
             this.priPctOfStroke.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -627,8 +627,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel10
             // 
             this.consoleLabel10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel10.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel10.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.consoleLabel10.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel10.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.consoleLabel10.DecimalPlaces = -1;
             this.consoleLabel10.Exclusive = false;
             this.consoleLabel10.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -636,7 +636,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel10.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel10, "consoleLabel10");
             this.consoleLabel10.Name = "consoleLabel10";
-            this.consoleLabel10.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel10.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel10.Offline = false;
             this.consoleLabel10.TabIndex = 8;
             this.consoleLabel10.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -645,8 +645,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel11
             // 
             this.consoleLabel11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel11.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel11.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.consoleLabel11.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel11.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.consoleLabel11.DecimalPlaces = -1;
             this.consoleLabel11.Exclusive = false;
             this.consoleLabel11.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -654,7 +654,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel11.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel11, "consoleLabel11");
             this.consoleLabel11.Name = "consoleLabel11";
-            this.consoleLabel11.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel11.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel11.Offline = false;
             this.consoleLabel11.TabIndex = 8;
             this.consoleLabel11.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -663,8 +663,8 @@ namespace Talrelor.ACQUITY
             // priHighestPressure
             // 
             this.priHighestPressure.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priHighestPressure.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.priHighestPressure.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.priHighestPressure.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.priHighestPressure.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.priHighestPressure.DecimalPlaces = 0;
             this.priHighestPressure.Exclusive = false;
             this.priHighestPressure.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -672,7 +672,7 @@ namespace Talrelor.ACQUITY
             this.priHighestPressure.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priHighestPressure, "priHighestPressure");
             this.priHighestPressure.Name = "priHighestPressure";
-            this.priHighestPressure.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.priHighestPressure.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priHighestPressure.Offline = false;
             this.priHighestPressure.TabIndex = 8;
             this.priHighestPressure.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -682,8 +682,8 @@ namespace Talrelor.ACQUITY
             // 
             this.priHighestPressureUnits.Anchor = System.Windows.Forms.AnchorStyles.None;
             this.priHighestPressureUnits.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priHighestPressureUnits.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.priHighestPressureUnits.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallBoldLabel;
+            this.priHighestPressureUnits.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.priHighestPressureUnits.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallBoldLabel;
             this.priHighestPressureUnits.DecimalPlaces = -1;
             this.priHighestPressureUnits.Enabled = false;
             this.priHighestPressureUnits.Exclusive = false;
@@ -692,7 +692,7 @@ namespace Talrelor.ACQUITY
             this.priHighestPressureUnits.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priHighestPressureUnits, "priHighestPressureUnits");
             this.priHighestPressureUnits.Name = "priHighestPressureUnits";
-            this.priHighestPressureUnits.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.priHighestPressureUnits.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priHighestPressureUnits.Offline = false;
             this.priHighestPressureUnits.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.priHighestPressureUnits.TabIndex = 0;
@@ -701,8 +701,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel2
             // 
             this.consoleLabel2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel2.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel2.ConsoleFontStyle = Talrelor.Controls.FontStyleType.SmallBoldText;
+            this.consoleLabel2.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel2.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SmallBoldText;
             this.consoleLabel2.DecimalPlaces = -1;
             this.consoleLabel2.Exclusive = false;
             this.consoleLabel2.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
@@ -710,7 +710,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel2.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel2, "consoleLabel2");
             this.consoleLabel2.Name = "consoleLabel2";
-            this.consoleLabel2.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel2.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel2.Offline = false;
             this.consoleLabel2.TabIndex = 0;
             this.consoleLabel2.WordWrap = false;
@@ -718,8 +718,8 @@ namespace Talrelor.ACQUITY
             // groupBox3
             // 
             this.groupBox3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.groupBox3.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.groupBox3.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.groupBox3.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.groupBox3.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.groupBox3.Controls.Add(this.accDiagnosis);
             this.groupBox3.Controls.Add(this.consoleLabel17);
             this.groupBox3.Controls.Add(this.accLeakRateNLpMIN);
@@ -743,8 +743,8 @@ namespace Talrelor.ACQUITY
             // accDiagnosis
             // 
             this.accDiagnosis.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accDiagnosis.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.accDiagnosis.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.accDiagnosis.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.accDiagnosis.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.accDiagnosis.DecimalPlaces = -1;
             this.accDiagnosis.Exclusive = false;
             this.accDiagnosis.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -752,7 +752,7 @@ namespace Talrelor.ACQUITY
             this.accDiagnosis.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accDiagnosis, "accDiagnosis");
             this.accDiagnosis.Name = "accDiagnosis";
-            this.accDiagnosis.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.accDiagnosis.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accDiagnosis.Offline = false;
             this.accDiagnosis.TabIndex = 17;
             this.accDiagnosis.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -761,8 +761,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel17
             // 
             this.consoleLabel17.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel17.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel17.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.consoleLabel17.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel17.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.consoleLabel17.DecimalPlaces = -1;
             this.consoleLabel17.Exclusive = false;
             this.consoleLabel17.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -770,7 +770,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel17.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel17, "consoleLabel17");
             this.consoleLabel17.Name = "consoleLabel17";
-            this.consoleLabel17.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel17.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel17.Offline = false;
             this.consoleLabel17.TabIndex = 21;
             this.consoleLabel17.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -779,8 +779,8 @@ namespace Talrelor.ACQUITY
             // accLeakRateNLpMIN
             // 
             this.accLeakRateNLpMIN.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accLeakRateNLpMIN.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.accLeakRateNLpMIN.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.accLeakRateNLpMIN.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.accLeakRateNLpMIN.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.accLeakRateNLpMIN.DecimalPlaces = -1;
             this.accLeakRateNLpMIN.Exclusive = false;
             this.accLeakRateNLpMIN.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -788,7 +788,7 @@ namespace Talrelor.ACQUITY
             this.accLeakRateNLpMIN.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accLeakRateNLpMIN, "accLeakRateNLpMIN");
             this.accLeakRateNLpMIN.Name = "accLeakRateNLpMIN";
-            this.accLeakRateNLpMIN.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.accLeakRateNLpMIN.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accLeakRateNLpMIN.Offline = false;
             this.accLeakRateNLpMIN.TabIndex = 20;
             this.accLeakRateNLpMIN.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -797,8 +797,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel19
             // 
             this.consoleLabel19.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel19.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel19.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallBoldLabel;
+            this.consoleLabel19.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel19.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallBoldLabel;
             this.consoleLabel19.DecimalPlaces = -1;
             this.consoleLabel19.Exclusive = false;
             this.consoleLabel19.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -806,7 +806,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel19.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel19, "consoleLabel19");
             this.consoleLabel19.Name = "consoleLabel19";
-            this.consoleLabel19.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel19.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel19.Offline = false;
             this.consoleLabel19.TabIndex = 11;
             this.consoleLabel19.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -815,8 +815,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel20
             // 
             this.consoleLabel20.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel20.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel20.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallBoldLabel;
+            this.consoleLabel20.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel20.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallBoldLabel;
             this.consoleLabel20.DecimalPlaces = -1;
             this.consoleLabel20.Exclusive = false;
             this.consoleLabel20.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -824,7 +824,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel20.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel20, "consoleLabel20");
             this.consoleLabel20.Name = "consoleLabel20";
-            this.consoleLabel20.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel20.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel20.Offline = false;
             this.consoleLabel20.TabIndex = 10;
             this.consoleLabel20.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -833,8 +833,8 @@ namespace Talrelor.ACQUITY
             // accPctOfStroke
             // 
             this.accPctOfStroke.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accPctOfStroke.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.accPctOfStroke.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.accPctOfStroke.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.accPctOfStroke.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.accPctOfStroke.DecimalPlaces = -1;
             this.accPctOfStroke.Exclusive = false;
             this.accPctOfStroke.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -842,7 +842,7 @@ namespace Talrelor.ACQUITY
             this.accPctOfStroke.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accPctOfStroke, "accPctOfStroke");
             this.accPctOfStroke.Name = "accPctOfStroke";
-            this.accPctOfStroke.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.accPctOfStroke.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accPctOfStroke.Offline = false;
             this.accPctOfStroke.TabIndex = 9;
             this.accPctOfStroke.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -851,8 +851,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel22
             // 
             this.consoleLabel22.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel22.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel22.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.consoleLabel22.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel22.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.consoleLabel22.DecimalPlaces = -1;
             this.consoleLabel22.Exclusive = false;
             this.consoleLabel22.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -860,7 +860,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel22.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel22, "consoleLabel22");
             this.consoleLabel22.Name = "consoleLabel22";
-            this.consoleLabel22.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel22.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel22.Offline = false;
             this.consoleLabel22.TabIndex = 12;
             this.consoleLabel22.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -869,8 +869,8 @@ namespace Talrelor.ACQUITY
             // consoleLabel23
             // 
             this.consoleLabel23.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel23.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.consoleLabel23.ConsoleFontStyle = Talrelor.Controls.FontStyleType.VerySmallBoldLabel;
+            this.consoleLabel23.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.consoleLabel23.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.VerySmallBoldLabel;
             this.consoleLabel23.DecimalPlaces = -1;
             this.consoleLabel23.Exclusive = false;
             this.consoleLabel23.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -878,7 +878,7 @@ namespace Talrelor.ACQUITY
             this.consoleLabel23.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel23, "consoleLabel23");
             this.consoleLabel23.Name = "consoleLabel23";
-            this.consoleLabel23.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel23.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel23.Offline = false;
             this.consoleLabel23.TabIndex = 15;
             this.consoleLabel23.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -888,8 +888,8 @@ namespace Talrelor.ACQUITY
             // 
             this.accHighestPressure.Anchor = System.Windows.Forms.AnchorStyles.None;
             this.accHighestPressure.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accHighestPressure.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.accHighestPressure.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.accHighestPressure.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.accHighestPressure.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.accHighestPressure.DecimalPlaces = -1;
             this.accHighestPressure.Enabled = false;
             this.accHighestPressure.Exclusive = false;
@@ -898,7 +898,7 @@ namespace Talrelor.ACQUITY
             this.accHighestPressure.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accHighestPressure, "accHighestPressure");
             this.accHighestPressure.Name = "accHighestPressure";
-            this.accHighestPressure.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.accHighestPressure.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accHighestPressure.Offline = false;
             this.accHighestPressure.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.accHighestPressure.TabIndex = 0;
@@ -909,8 +909,8 @@ namespace Talrelor.ACQUITY
             // 
             this.accHighestPressureUnits.Anchor = System.Windows.Forms.AnchorStyles.None;
             this.accHighestPressureUnits.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accHighestPressureUnits.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFillNoBorder;
-            this.accHighestPressureUnits.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraSmallBoldLabel;
+            this.accHighestPressureUnits.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFillNoBorder;
+            this.accHighestPressureUnits.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraSmallBoldLabel;
             this.accHighestPressureUnits.DecimalPlaces = -1;
             this.accHighestPressureUnits.Enabled = false;
             this.accHighestPressureUnits.Exclusive = false;
@@ -919,7 +919,7 @@ namespace Talrelor.ACQUITY
             this.accHighestPressureUnits.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accHighestPressureUnits, "accHighestPressureUnits");
             this.accHighestPressureUnits.Name = "accHighestPressureUnits";
-            this.accHighestPressureUnits.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.accHighestPressureUnits.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accHighestPressureUnits.Offline = false;
             this.accHighestPressureUnits.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.accHighestPressureUnits.TabIndex = 0;
@@ -928,8 +928,8 @@ namespace Talrelor.ACQUITY
             // functionState
             // 
             this.functionState.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
-            this.functionState.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.BackFill;
-            this.functionState.ConsoleFontStyle = Talrelor.Controls.FontStyleType.MediumBoldText;
+            this.functionState.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.BackFill;
+            this.functionState.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.MediumBoldText;
             this.functionState.DecimalPlaces = -1;
             this.functionState.Exclusive = false;
             this.functionState.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -937,7 +937,7 @@ namespace Talrelor.ACQUITY
             this.functionState.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.functionState, "functionState");
             this.functionState.Name = "functionState";
-            this.functionState.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.General;
+            this.functionState.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.functionState.Offline = false;
             this.functionState.TabIndex = 0;
             this.functionState.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -946,8 +946,8 @@ namespace Talrelor.ACQUITY
             // resultsButton
             // 
             this.resultsButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.resultsButton.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Transparent;
-            this.resultsButton.ConsoleFontStyle = Talrelor.Controls.FontStyleType.NormalText;
+            this.resultsButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Transparent;
+            this.resultsButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.NormalText;
             this.resultsButton.Exclusive = false;
             this.resultsButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.resultsButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);

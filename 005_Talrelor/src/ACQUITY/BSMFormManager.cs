@@ -14,7 +14,7 @@ using Crownwood.DotNetMagic.Common;
 
 using Talrelor.ACQUITY.AMTUtilities;
 using Talrelor.ACQUITY.Remote;
-using Talrelor.ACQUITY.Remote.ServerLibEnum;
+using static Talrelor.ACQUITY.Remote.ServerLibEnum;
 using Talrelor.ACQUITY.Plot;
 using Talrelor.ACQUITY.CounterControl;
 using Talrelor.ACQUITY.LogWriter;

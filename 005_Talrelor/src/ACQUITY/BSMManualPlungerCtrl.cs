@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Resources;
 
 using Talrelor.ACQUITY.Remote;
-using Talrelor.ACQUITY.Remote.ServerLibEnum;
+using static Talrelor.ACQUITY.Remote.ServerLibEnum;
 using Talrelor.ACQUITY.ExceptionServices;
 using Talrelor.ACQUITY.ExceptionServices.ExceptionLoggers;
 using System.Runtime.InteropServices;

@@ -154,50 +154,50 @@ namespace Talrelor.ACQUITY {
 		/// </summary>
 		private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BSMStaticDecayTest));
-            this.functionText = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.parmsPanel = new Talrelor.ACQUITY.Console.ConsolePanel();
-            this.pressureInput = new Talrelor.ACQUITY.Console.ConsoleTextBox();
-            this.label11 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.pressureInputUnits = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.label10 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.pumpInput = new Talrelor.ACQUITY.Console.ConsoleDropdown();
-            this.consoleLabel1 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.startStopButton = new Talrelor.ACQUITY.Console.ConsoleButton();
-            this.closeButton = new Talrelor.ACQUITY.Console.ConsoleButton();
+            this.functionText = new Talrelor.ACQUITY.ConsoleLabel();
+            this.parmsPanel = new Talrelor.ACQUITY.ConsolePanel();
+            this.pressureInput = new Talrelor.ACQUITY.ConsoleTextBox();
+            this.label11 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.pressureInputUnits = new Talrelor.ACQUITY.ConsoleLabel();
+            this.label10 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.pumpInput = new Talrelor.ACQUITY.ConsoleDropdown();
+            this.consoleLabel1 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.startStopButton = new Talrelor.ACQUITY.ConsoleButton();
+            this.closeButton = new Talrelor.ACQUITY.ConsoleButton();
             this.runtimeCounter = new Talrelor.Controls.CounterControl();
             this.resultsPanel = new System.Windows.Forms.Panel();
-            this.printButton = new Talrelor.ACQUITY.Console.ConsoleButton();
-            this.groupBox2 = new Talrelor.ACQUITY.Console.ConsoleGroupBox();
-            this.priDecayRateUnits = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.priFinalPressureUnits = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.priDiagnosis = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel4 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.priDecayRate = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel6 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.priLeakRate = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel8 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel7 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.priPctOfStroke = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel10 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel11 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.priFinalPressure = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel2 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.groupBox3 = new Talrelor.ACQUITY.Console.ConsoleGroupBox();
-            this.accDecayRateUnits = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.accFinalPressureUnits = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.accDiagnosis = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel14 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.accDecayRate = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel17 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.accLeakRate = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel19 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel20 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.accPctOfStroke = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel22 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.consoleLabel23 = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.accFinalPressure = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.functionState = new Talrelor.ACQUITY.Console.ConsoleLabel();
-            this.resultsButton = new Talrelor.ACQUITY.Console.ConsoleButton();
+            this.printButton = new Talrelor.ACQUITY.ConsoleButton();
+            this.groupBox2 = new Talrelor.ACQUITY.ConsoleGroupBox();
+            this.priDecayRateUnits = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priFinalPressureUnits = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priDiagnosis = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel4 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priDecayRate = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel6 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priLeakRate = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel8 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel7 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priPctOfStroke = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel10 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel11 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.priFinalPressure = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel2 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.groupBox3 = new Talrelor.ACQUITY.ConsoleGroupBox();
+            this.accDecayRateUnits = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accFinalPressureUnits = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accDiagnosis = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel14 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accDecayRate = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel17 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accLeakRate = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel19 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel20 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accPctOfStroke = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel22 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.consoleLabel23 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.accFinalPressure = new Talrelor.ACQUITY.ConsoleLabel();
+            this.functionState = new Talrelor.ACQUITY.ConsoleLabel();
+            this.resultsButton = new Talrelor.ACQUITY.ConsoleButton();
             this.localizationFilter1 = new Microsoft.Samples.LocalizationFilter();
             ((System.ComponentModel.ISupportInitialize)(this.functionText)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.parmsPanel)).BeginInit();
@@ -252,8 +252,8 @@ namespace Talrelor.ACQUITY {
             // pumpInput
             // 
             this.pumpInput.BackColor = System.Drawing.Color.White;
-            this.pumpInput.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.RaisedStrong;
-            this.pumpInput.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11Strong;
+            this.pumpInput.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.RaisedStrong;
+            this.pumpInput.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11Strong;
             this.pumpInput.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
             this.pumpInput.Exclusive = false;
             this.pumpInput.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -272,8 +272,8 @@ namespace Talrelor.ACQUITY {
             // startStopButton
             // 
             this.startStopButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.startStopButton.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.Transparent;
-            this.startStopButton.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.TabActive;
+            this.startStopButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Transparent;
+            this.startStopButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.TabActive;
             this.startStopButton.Exclusive = false;
             this.startStopButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.startStopButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);
@@ -291,8 +291,8 @@ namespace Talrelor.ACQUITY {
             // closeButton
             // 
             this.closeButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.closeButton.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.Transparent;
-            this.closeButton.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.TabActive;
+            this.closeButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Transparent;
+            this.closeButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.TabActive;
             this.closeButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.closeButton.Exclusive = false;
             this.closeButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -314,8 +314,8 @@ namespace Talrelor.ACQUITY {
             this.runtimeCounter.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
             this.runtimeCounter.BackFillColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
             this.runtimeCounter.BelowSetFillColor = System.Drawing.Color.Green;
-            this.runtimeCounter.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredMedium;
-            this.runtimeCounter.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelInformationStrong;
+            this.runtimeCounter.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredMedium;
+            this.runtimeCounter.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelInformationStrong;
             this.runtimeCounter.CounterHeight = 20;
             this.runtimeCounter.CounterY = 1;
             this.runtimeCounter.DecimalPlaces = 1;
@@ -345,8 +345,8 @@ namespace Talrelor.ACQUITY {
             // functionText
             // 
             this.functionText.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
-            this.functionText.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredMedium;
-            this.functionText.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.functionText.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredMedium;
+            this.functionText.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.functionText.DecimalPlaces = -1;
             this.functionText.Exclusive = false;
             this.functionText.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -354,7 +354,7 @@ namespace Talrelor.ACQUITY {
             this.functionText.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.functionText, "functionText");
             this.functionText.Name = "functionText";
-            this.functionText.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.functionText.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.functionText.Offline = false;
             this.functionText.TabIndex = 1;
             this.functionText.WordWrap = false;
@@ -362,8 +362,8 @@ namespace Talrelor.ACQUITY {
             // parmsPanel
             // 
             this.parmsPanel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.parmsPanel.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.parmsPanel.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData12Strong;
+            this.parmsPanel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.parmsPanel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData12Strong;
             this.parmsPanel.Controls.Add(this.pressureInput);
             this.parmsPanel.Controls.Add(this.consoleLabel1);
             this.parmsPanel.Controls.Add(this.label10);
@@ -383,14 +383,14 @@ namespace Talrelor.ACQUITY {
             // 
             this.pressureInput.BackColor = System.Drawing.Color.White;
             this.pressureInput.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.pressureInput.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.RaisedStrong;
-            this.pressureInput.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11Strong;
+            this.pressureInput.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.RaisedStrong;
+            this.pressureInput.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11Strong;
             this.pressureInput.DecimalPlaces = 0;
             this.pressureInput.Exclusive = false;
             this.pressureInput.Font = new System.Drawing.Font("Tahoma", 8.25F);
             this.pressureInput.ForeColor = System.Drawing.Color.Navy;
             this.pressureInput.HasError = false;
-            this.pressureInput.InitializationType = Talrelor.ACQUITY.Console.ConsoleTextBox.InitializationTypeEnum.DirectText;
+            this.pressureInput.InitializationType = Talrelor.ACQUITY.ConsoleTextBox.InitializationTypeEnum.DirectText;
             this.pressureInput.InvariantText = "0";
             resources.ApplyResources(this.pressureInput, "pressureInput");
             this.pressureInput.Maximum = 14000F;
@@ -408,8 +408,8 @@ namespace Talrelor.ACQUITY {
             // label11
             // 
             this.label11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.label11.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.label11.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.label11.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.label11.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.label11.DecimalPlaces = -1;
             this.label11.Exclusive = false;
             this.label11.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -417,7 +417,7 @@ namespace Talrelor.ACQUITY {
             this.label11.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.label11, "label11");
             this.label11.Name = "label11";
-            this.label11.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.label11.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.label11.Offline = false;
             this.label11.TabIndex = 3;
             this.label11.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -426,8 +426,8 @@ namespace Talrelor.ACQUITY {
             // pressureInputUnits
             // 
             this.pressureInputUnits.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.pressureInputUnits.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.pressureInputUnits.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.pressureInputUnits.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.pressureInputUnits.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.pressureInputUnits.DecimalPlaces = -1;
             this.pressureInputUnits.Exclusive = false;
             this.pressureInputUnits.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -435,7 +435,7 @@ namespace Talrelor.ACQUITY {
             this.pressureInputUnits.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.pressureInputUnits, "pressureInputUnits");
             this.pressureInputUnits.Name = "pressureInputUnits";
-            this.pressureInputUnits.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.pressureInputUnits.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.pressureInputUnits.Offline = false;
             this.pressureInputUnits.TabIndex = 5;
             this.pressureInputUnits.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -444,8 +444,8 @@ namespace Talrelor.ACQUITY {
             // label10
             // 
             this.label10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.label10.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.label10.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderTiny;
+            this.label10.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.label10.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderTiny;
             this.label10.DecimalPlaces = -1;
             this.label10.Exclusive = false;
             this.label10.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
@@ -453,7 +453,7 @@ namespace Talrelor.ACQUITY {
             this.label10.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.label10, "label10");
             this.label10.Name = "label10";
-            this.label10.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.label10.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.label10.Offline = false;
             this.label10.TabIndex = 0;
             this.label10.WordWrap = false;
@@ -461,8 +461,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel1
             // 
             this.consoleLabel1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel1.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel1.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel1.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel1.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel1.DecimalPlaces = -1;
             this.consoleLabel1.Exclusive = false;
             this.consoleLabel1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -470,7 +470,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel1, "consoleLabel1");
             this.consoleLabel1.Name = "consoleLabel1";
-            this.consoleLabel1.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel1.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel1.Offline = false;
             this.consoleLabel1.TabIndex = 1;
             this.consoleLabel1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -492,8 +492,8 @@ namespace Talrelor.ACQUITY {
             // printButton
             // 
             this.printButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.printButton.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.Transparent;
-            this.printButton.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.TabActive;
+            this.printButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Transparent;
+            this.printButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.TabActive;
             this.printButton.Enabled = false;
             this.printButton.Exclusive = false;
             this.printButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -512,8 +512,8 @@ namespace Talrelor.ACQUITY {
             // groupBox2
             // 
             this.groupBox2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.groupBox2.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.groupBox2.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.groupBox2.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.groupBox2.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.groupBox2.Controls.Add(this.priDiagnosis);
             this.groupBox2.Controls.Add(this.consoleLabel4);
             this.groupBox2.Controls.Add(this.priDecayRate);
@@ -540,8 +540,8 @@ namespace Talrelor.ACQUITY {
             // priDecayRateUnits
             // 
             this.priDecayRateUnits.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priDecayRateUnits.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.priDecayRateUnits.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.priDecayRateUnits.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.priDecayRateUnits.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.priDecayRateUnits.DecimalPlaces = -1;
             this.priDecayRateUnits.Exclusive = false;
             this.priDecayRateUnits.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -549,7 +549,7 @@ namespace Talrelor.ACQUITY {
             this.priDecayRateUnits.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priDecayRateUnits, "priDecayRateUnits");
             this.priDecayRateUnits.Name = "priDecayRateUnits";
-            this.priDecayRateUnits.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.priDecayRateUnits.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priDecayRateUnits.Offline = false;
             this.priDecayRateUnits.TabIndex = 8;
             this.priDecayRateUnits.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -558,8 +558,8 @@ namespace Talrelor.ACQUITY {
             // priFinalPressureUnits
             // 
             this.priFinalPressureUnits.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priFinalPressureUnits.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.priFinalPressureUnits.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.priFinalPressureUnits.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.priFinalPressureUnits.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.priFinalPressureUnits.DecimalPlaces = -1;
             this.priFinalPressureUnits.Exclusive = false;
             this.priFinalPressureUnits.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -567,7 +567,7 @@ namespace Talrelor.ACQUITY {
             this.priFinalPressureUnits.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priFinalPressureUnits, "priFinalPressureUnits");
             this.priFinalPressureUnits.Name = "priFinalPressureUnits";
-            this.priFinalPressureUnits.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.priFinalPressureUnits.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priFinalPressureUnits.Offline = false;
             this.priFinalPressureUnits.TabIndex = 8;
             this.priFinalPressureUnits.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -576,8 +576,8 @@ namespace Talrelor.ACQUITY {
             // priDiagnosis
             // 
             this.priDiagnosis.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priDiagnosis.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.priDiagnosis.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.priDiagnosis.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.priDiagnosis.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.priDiagnosis.DecimalPlaces = -1;
             this.priDiagnosis.Exclusive = false;
             this.priDiagnosis.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -585,7 +585,7 @@ namespace Talrelor.ACQUITY {
             this.priDiagnosis.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priDiagnosis, "priDiagnosis");
             this.priDiagnosis.Name = "priDiagnosis";
-            this.priDiagnosis.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.priDiagnosis.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priDiagnosis.Offline = false;
             this.priDiagnosis.TabIndex = 8;
             this.priDiagnosis.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -594,8 +594,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel4
             // 
             this.consoleLabel4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel4.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel4.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel4.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel4.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel4.DecimalPlaces = -1;
             this.consoleLabel4.Exclusive = false;
             this.consoleLabel4.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -603,7 +603,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel4.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel4, "consoleLabel4");
             this.consoleLabel4.Name = "consoleLabel4";
-            this.consoleLabel4.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel4.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel4.Offline = false;
             this.consoleLabel4.TabIndex = 8;
             this.consoleLabel4.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -612,8 +612,8 @@ namespace Talrelor.ACQUITY {
             // priDecayRate
             // 
             this.priDecayRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priDecayRate.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.priDecayRate.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.priDecayRate.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.priDecayRate.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.priDecayRate.DecimalPlaces = -1;
             this.priDecayRate.Exclusive = false;
             this.priDecayRate.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -621,7 +621,7 @@ namespace Talrelor.ACQUITY {
             this.priDecayRate.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priDecayRate, "priDecayRate");
             this.priDecayRate.Name = "priDecayRate";
-            this.priDecayRate.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.priDecayRate.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priDecayRate.Offline = false;
             this.priDecayRate.TabIndex = 8;
             this.priDecayRate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -630,8 +630,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel6
             // 
             this.consoleLabel6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel6.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel6.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel6.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel6.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel6.DecimalPlaces = -1;
             this.consoleLabel6.Exclusive = false;
             this.consoleLabel6.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -639,7 +639,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel6.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel6, "consoleLabel6");
             this.consoleLabel6.Name = "consoleLabel6";
-            this.consoleLabel6.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel6.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel6.Offline = false;
             this.consoleLabel6.TabIndex = 8;
             this.consoleLabel6.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -648,8 +648,8 @@ namespace Talrelor.ACQUITY {
             // priLeakRate
             // 
             this.priLeakRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priLeakRate.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.priLeakRate.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.priLeakRate.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.priLeakRate.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.priLeakRate.DecimalPlaces = -1;
             this.priLeakRate.Exclusive = false;
             this.priLeakRate.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -657,7 +657,7 @@ namespace Talrelor.ACQUITY {
             this.priLeakRate.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priLeakRate, "priLeakRate");
             this.priLeakRate.Name = "priLeakRate";
-            this.priLeakRate.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.priLeakRate.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priLeakRate.Offline = false;
             this.priLeakRate.TabIndex = 8;
             this.priLeakRate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -666,8 +666,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel8
             // 
             this.consoleLabel8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel8.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel8.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.consoleLabel8.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel8.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.consoleLabel8.DecimalPlaces = -1;
             this.consoleLabel8.Exclusive = false;
             this.consoleLabel8.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -675,7 +675,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel8.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel8, "consoleLabel8");
             this.consoleLabel8.Name = "consoleLabel8";
-            this.consoleLabel8.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel8.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel8.Offline = false;
             this.consoleLabel8.TabIndex = 8;
             this.consoleLabel8.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -684,8 +684,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel7
             // 
             this.consoleLabel7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel7.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel7.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.consoleLabel7.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel7.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.consoleLabel7.DecimalPlaces = -1;
             this.consoleLabel7.Exclusive = false;
             this.consoleLabel7.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -693,7 +693,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel7.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel7, "consoleLabel7");
             this.consoleLabel7.Name = "consoleLabel7";
-            this.consoleLabel7.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel7.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel7.Offline = false;
             this.consoleLabel7.TabIndex = 8;
             this.consoleLabel7.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -702,8 +702,8 @@ namespace Talrelor.ACQUITY {
             // priPctOfStroke
             // 
             this.priPctOfStroke.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priPctOfStroke.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.priPctOfStroke.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.priPctOfStroke.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.priPctOfStroke.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.priPctOfStroke.DecimalPlaces = -1;
             this.priPctOfStroke.Exclusive = false;
             this.priPctOfStroke.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -711,7 +711,7 @@ namespace Talrelor.ACQUITY {
             this.priPctOfStroke.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priPctOfStroke, "priPctOfStroke");
             this.priPctOfStroke.Name = "priPctOfStroke";
-            this.priPctOfStroke.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.priPctOfStroke.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priPctOfStroke.Offline = false;
             this.priPctOfStroke.TabIndex = 8;
             this.priPctOfStroke.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -720,8 +720,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel10
             // 
             this.consoleLabel10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel10.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel10.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel10.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel10.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel10.DecimalPlaces = -1;
             this.consoleLabel10.Exclusive = false;
             this.consoleLabel10.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -729,7 +729,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel10.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel10, "consoleLabel10");
             this.consoleLabel10.Name = "consoleLabel10";
-            this.consoleLabel10.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel10.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel10.Offline = false;
             this.consoleLabel10.TabIndex = 8;
             this.consoleLabel10.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -738,8 +738,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel11
             // 
             this.consoleLabel11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel11.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel11.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel11.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel11.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel11.DecimalPlaces = -1;
             this.consoleLabel11.Exclusive = false;
             this.consoleLabel11.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -747,7 +747,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel11.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel11, "consoleLabel11");
             this.consoleLabel11.Name = "consoleLabel11";
-            this.consoleLabel11.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel11.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel11.Offline = false;
             this.consoleLabel11.TabIndex = 8;
             this.consoleLabel11.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -756,8 +756,8 @@ namespace Talrelor.ACQUITY {
             // priFinalPressure
             // 
             this.priFinalPressure.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.priFinalPressure.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.priFinalPressure.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.priFinalPressure.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.priFinalPressure.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.priFinalPressure.DecimalPlaces = -1;
             this.priFinalPressure.Exclusive = false;
             this.priFinalPressure.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -765,7 +765,7 @@ namespace Talrelor.ACQUITY {
             this.priFinalPressure.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.priFinalPressure, "priFinalPressure");
             this.priFinalPressure.Name = "priFinalPressure";
-            this.priFinalPressure.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.priFinalPressure.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.priFinalPressure.Offline = false;
             this.priFinalPressure.TabIndex = 8;
             this.priFinalPressure.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -774,8 +774,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel2
             // 
             this.consoleLabel2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel2.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel2.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderTiny;
+            this.consoleLabel2.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel2.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderTiny;
             this.consoleLabel2.DecimalPlaces = -1;
             this.consoleLabel2.Exclusive = false;
             this.consoleLabel2.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Bold);
@@ -783,7 +783,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel2.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel2, "consoleLabel2");
             this.consoleLabel2.Name = "consoleLabel2";
-            this.consoleLabel2.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel2.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel2.Offline = false;
             this.consoleLabel2.TabIndex = 0;
             this.consoleLabel2.WordWrap = false;
@@ -791,8 +791,8 @@ namespace Talrelor.ACQUITY {
             // groupBox3
             // 
             this.groupBox3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.groupBox3.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.groupBox3.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.groupBox3.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.groupBox3.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.groupBox3.Controls.Add(this.accDiagnosis);
             this.groupBox3.Controls.Add(this.consoleLabel14);
             this.groupBox3.Controls.Add(this.accDecayRate);
@@ -819,8 +819,8 @@ namespace Talrelor.ACQUITY {
             // accDecayRateUnits
             // 
             this.accDecayRateUnits.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accDecayRateUnits.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.accDecayRateUnits.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.accDecayRateUnits.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.accDecayRateUnits.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.accDecayRateUnits.DecimalPlaces = -1;
             this.accDecayRateUnits.Exclusive = false;
             this.accDecayRateUnits.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -828,7 +828,7 @@ namespace Talrelor.ACQUITY {
             this.accDecayRateUnits.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accDecayRateUnits, "accDecayRateUnits");
             this.accDecayRateUnits.Name = "accDecayRateUnits";
-            this.accDecayRateUnits.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.accDecayRateUnits.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accDecayRateUnits.Offline = false;
             this.accDecayRateUnits.TabIndex = 22;
             this.accDecayRateUnits.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -837,8 +837,8 @@ namespace Talrelor.ACQUITY {
             // accFinalPressureUnits
             // 
             this.accFinalPressureUnits.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accFinalPressureUnits.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.accFinalPressureUnits.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.accFinalPressureUnits.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.accFinalPressureUnits.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.accFinalPressureUnits.DecimalPlaces = -1;
             this.accFinalPressureUnits.Exclusive = false;
             this.accFinalPressureUnits.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -846,7 +846,7 @@ namespace Talrelor.ACQUITY {
             this.accFinalPressureUnits.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accFinalPressureUnits, "accFinalPressureUnits");
             this.accFinalPressureUnits.Name = "accFinalPressureUnits";
-            this.accFinalPressureUnits.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.accFinalPressureUnits.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accFinalPressureUnits.Offline = false;
             this.accFinalPressureUnits.TabIndex = 13;
             this.accFinalPressureUnits.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -855,8 +855,8 @@ namespace Talrelor.ACQUITY {
             // accDiagnosis
             // 
             this.accDiagnosis.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accDiagnosis.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.accDiagnosis.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.accDiagnosis.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.accDiagnosis.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.accDiagnosis.DecimalPlaces = -1;
             this.accDiagnosis.Exclusive = false;
             this.accDiagnosis.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -864,7 +864,7 @@ namespace Talrelor.ACQUITY {
             this.accDiagnosis.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accDiagnosis, "accDiagnosis");
             this.accDiagnosis.Name = "accDiagnosis";
-            this.accDiagnosis.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.accDiagnosis.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accDiagnosis.Offline = false;
             this.accDiagnosis.TabIndex = 17;
             this.accDiagnosis.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -873,8 +873,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel14
             // 
             this.consoleLabel14.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel14.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel14.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel14.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel14.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel14.DecimalPlaces = -1;
             this.consoleLabel14.Exclusive = false;
             this.consoleLabel14.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -882,7 +882,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel14.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel14, "consoleLabel14");
             this.consoleLabel14.Name = "consoleLabel14";
-            this.consoleLabel14.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel14.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel14.Offline = false;
             this.consoleLabel14.TabIndex = 16;
             this.consoleLabel14.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -891,8 +891,8 @@ namespace Talrelor.ACQUITY {
             // accDecayRate
             // 
             this.accDecayRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accDecayRate.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.accDecayRate.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.accDecayRate.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.accDecayRate.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.accDecayRate.DecimalPlaces = -1;
             this.accDecayRate.Exclusive = false;
             this.accDecayRate.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -900,7 +900,7 @@ namespace Talrelor.ACQUITY {
             this.accDecayRate.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accDecayRate, "accDecayRate");
             this.accDecayRate.Name = "accDecayRate";
-            this.accDecayRate.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.accDecayRate.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accDecayRate.Offline = false;
             this.accDecayRate.TabIndex = 19;
             this.accDecayRate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -909,8 +909,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel17
             // 
             this.consoleLabel17.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel17.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel17.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel17.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel17.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel17.DecimalPlaces = -1;
             this.consoleLabel17.Exclusive = false;
             this.consoleLabel17.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -918,7 +918,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel17.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel17, "consoleLabel17");
             this.consoleLabel17.Name = "consoleLabel17";
-            this.consoleLabel17.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel17.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel17.Offline = false;
             this.consoleLabel17.TabIndex = 21;
             this.consoleLabel17.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -927,8 +927,8 @@ namespace Talrelor.ACQUITY {
             // accLeakRate
             // 
             this.accLeakRate.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accLeakRate.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.accLeakRate.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.accLeakRate.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.accLeakRate.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.accLeakRate.DecimalPlaces = -1;
             this.accLeakRate.Exclusive = false;
             this.accLeakRate.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -936,7 +936,7 @@ namespace Talrelor.ACQUITY {
             this.accLeakRate.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accLeakRate, "accLeakRate");
             this.accLeakRate.Name = "accLeakRate";
-            this.accLeakRate.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.accLeakRate.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accLeakRate.Offline = false;
             this.accLeakRate.TabIndex = 20;
             this.accLeakRate.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -945,8 +945,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel19
             // 
             this.consoleLabel19.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel19.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel19.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.consoleLabel19.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel19.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.consoleLabel19.DecimalPlaces = -1;
             this.consoleLabel19.Exclusive = false;
             this.consoleLabel19.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -954,7 +954,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel19.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel19, "consoleLabel19");
             this.consoleLabel19.Name = "consoleLabel19";
-            this.consoleLabel19.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel19.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel19.Offline = false;
             this.consoleLabel19.TabIndex = 11;
             this.consoleLabel19.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -963,8 +963,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel20
             // 
             this.consoleLabel20.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel20.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel20.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.LabelDialogHeaderSmall;
+            this.consoleLabel20.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel20.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LabelDialogHeaderSmall;
             this.consoleLabel20.DecimalPlaces = -1;
             this.consoleLabel20.Exclusive = false;
             this.consoleLabel20.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -972,7 +972,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel20.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel20, "consoleLabel20");
             this.consoleLabel20.Name = "consoleLabel20";
-            this.consoleLabel20.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel20.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel20.Offline = false;
             this.consoleLabel20.TabIndex = 10;
             this.consoleLabel20.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -981,8 +981,8 @@ namespace Talrelor.ACQUITY {
             // accPctOfStroke
             // 
             this.accPctOfStroke.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accPctOfStroke.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.accPctOfStroke.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.accPctOfStroke.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.accPctOfStroke.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.accPctOfStroke.DecimalPlaces = -1;
             this.accPctOfStroke.Exclusive = false;
             this.accPctOfStroke.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -990,7 +990,7 @@ namespace Talrelor.ACQUITY {
             this.accPctOfStroke.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accPctOfStroke, "accPctOfStroke");
             this.accPctOfStroke.Name = "accPctOfStroke";
-            this.accPctOfStroke.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.accPctOfStroke.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accPctOfStroke.Offline = false;
             this.accPctOfStroke.TabIndex = 9;
             this.accPctOfStroke.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -999,8 +999,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel22
             // 
             this.consoleLabel22.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel22.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel22.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel22.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel22.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel22.DecimalPlaces = -1;
             this.consoleLabel22.Exclusive = false;
             this.consoleLabel22.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -1008,7 +1008,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel22.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel22, "consoleLabel22");
             this.consoleLabel22.Name = "consoleLabel22";
-            this.consoleLabel22.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel22.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel22.Offline = false;
             this.consoleLabel22.TabIndex = 12;
             this.consoleLabel22.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -1017,8 +1017,8 @@ namespace Talrelor.ACQUITY {
             // consoleLabel23
             // 
             this.consoleLabel23.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.consoleLabel23.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.consoleLabel23.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentData11;
+            this.consoleLabel23.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.consoleLabel23.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentData11;
             this.consoleLabel23.DecimalPlaces = -1;
             this.consoleLabel23.Exclusive = false;
             this.consoleLabel23.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -1026,7 +1026,7 @@ namespace Talrelor.ACQUITY {
             this.consoleLabel23.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.consoleLabel23, "consoleLabel23");
             this.consoleLabel23.Name = "consoleLabel23";
-            this.consoleLabel23.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.consoleLabel23.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.consoleLabel23.Offline = false;
             this.consoleLabel23.TabIndex = 15;
             this.consoleLabel23.TextAlign = System.Drawing.ContentAlignment.BottomLeft;
@@ -1035,8 +1035,8 @@ namespace Talrelor.ACQUITY {
             // accFinalPressure
             // 
             this.accFinalPressure.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.accFinalPressure.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredStrong;
-            this.accFinalPressure.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.accFinalPressure.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredStrong;
+            this.accFinalPressure.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.accFinalPressure.DecimalPlaces = -1;
             this.accFinalPressure.Exclusive = false;
             this.accFinalPressure.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -1044,7 +1044,7 @@ namespace Talrelor.ACQUITY {
             this.accFinalPressure.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.accFinalPressure, "accFinalPressure");
             this.accFinalPressure.Name = "accFinalPressure";
-            this.accFinalPressure.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.accFinalPressure.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.accFinalPressure.Offline = false;
             this.accFinalPressure.TabIndex = 14;
             this.accFinalPressure.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1053,8 +1053,8 @@ namespace Talrelor.ACQUITY {
             // functionState
             // 
             this.functionState.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
-            this.functionState.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.LoweredMedium;
-            this.functionState.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.ContentFieldSmallStrong;
+            this.functionState.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.LoweredMedium;
+            this.functionState.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ContentFieldSmallStrong;
             this.functionState.DecimalPlaces = -1;
             this.functionState.Exclusive = false;
             this.functionState.Font = new System.Drawing.Font("Trebuchet MS", 11.25F, System.Drawing.FontStyle.Bold);
@@ -1062,7 +1062,7 @@ namespace Talrelor.ACQUITY {
             this.functionState.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.functionState, "functionState");
             this.functionState.Name = "functionState";
-            this.functionState.NumericFormat = Talrelor.ACQUITY.Console.ConsoleLabel.NumericFormatEnum.General;
+            this.functionState.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.General;
             this.functionState.Offline = false;
             this.functionState.TabIndex = 0;
             this.functionState.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -1071,8 +1071,8 @@ namespace Talrelor.ACQUITY {
             // resultsButton
             // 
             this.resultsButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.resultsButton.ConsoleBackStyle = Talrelor.ACQUITY.Console.BackgroundStyleType.Transparent;
-            this.resultsButton.ConsoleFontStyle = Talrelor.ACQUITY.Console.FontStyleType.TabActive;
+            this.resultsButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Transparent;
+            this.resultsButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.TabActive;
             this.resultsButton.Exclusive = false;
             this.resultsButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
             this.resultsButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F);

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
-namespace Talrelor.DALLENOR
+namespace Talrelor.ACQUITY
 {
 	[ComVisible(false)]
 	public class BSMFlowForm : System.Windows.Forms.Form
@@ -119,8 +119,8 @@ namespace Talrelor.DALLENOR
 		    this.imageList1 = new System.Windows.Forms.ImageList( components );
 		    this.okButton = new System.Windows.Forms.Button();
 		    this.cancelButton = new System.Windows.Forms.Button();
-		    this.toolBar1 = new Talrelor.DALLENOR.ParameterToolbar();
-		    this.c = new Talrelor.DALLENOR.CoreBSMFlowControl();
+		    this.toolBar1 = new Talrelor.ACQUITY.ParameterToolbar();
+		    this.c = new Talrelor.ACQUITY.CoreBSMFlowControl();
 		    ( (System.ComponentModel.ISupportInitialize)( this.toolBar1 ) ).BeginInit();
 		    this.SuspendLayout();
 		    // 

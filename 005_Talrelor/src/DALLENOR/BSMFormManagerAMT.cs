@@ -10,17 +10,17 @@ using System.Globalization;
 using System.Text;
 using System.Xml;
 using System.IO;
-using Talrelor.DALLENOR;
-using Talrelor.DALLENOR.PlotControl;
-using Talrelor.DALLENOR.Utilities;
-using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.LogWriter;
-using Talrelor.DALLENOR.SolventLibrary;
-using Talrelor.DALLENOR.AutomationUtilities;
+using Talrelor.ACQUITY;
+using Talrelor.ACQUITY.PlotControl;
+using Talrelor.ACQUITY.Utilities;
+using Talrelor.ACQUITY.Remote;
+using Talrelor.ACQUITY.LogWriter;
+using Talrelor.ACQUITY.SolventLibrary;
+using Talrelor.ACQUITY.AutomationUtilities;
 
 using Northwoods.Go;
 
-namespace Talrelor.DALLENOR
+namespace Talrelor.ACQUITY
 {
     //////////////////////////////////////////////////////////////////////////////
     //
@@ -399,9 +399,9 @@ namespace Talrelor.DALLENOR
                  mgr.ShowSetFlow(inp);
          }
 
-        public Talrelor.DALLENOR.Remote.IInstrumentBase iRemote
+        public Talrelor.ACQUITY.Remote.IInstrumentBase iRemote
         {
-            get { return this.iRemoteBSM as Talrelor.DALLENOR.Remote.IInstrumentBase; }
+            get { return this.iRemoteBSM as Talrelor.ACQUITY.Remote.IInstrumentBase; }
         }
 
         public bool IsInitializing

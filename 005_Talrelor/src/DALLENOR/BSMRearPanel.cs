@@ -2,13 +2,13 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Talrelor.DALLENOR.Remote;
+using Talrelor.ACQUITY.Remote;
 using System.Threading;
-using Server = global::Talrelor.DALLENOR.Remote.ServerLibEnum;
+using Server = global::Talrelor.ACQUITY.Remote.ServerLibEnum;
 using System.Xml;
 using Microsoft.Samples;
 
-namespace Talrelor.DALLENOR
+namespace Talrelor.ACQUITY
 {
     [System.Runtime.InteropServices.ComVisible(false)]
     public class BSMRearPanel : Form
@@ -141,64 +141,64 @@ namespace Talrelor.DALLENOR
 		{
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(BSMRearPanel));
-            this.ContactScreenCloseButton = new Talrelor.DALLENOR.ConsoleButton();
-            this.rightConnectorLabel = new Talrelor.DALLENOR.ConsoleLabel();
-            this.gradientStartLabel = new Talrelor.DALLENOR.ConsoleLabel();
-            this.switch1Label = new Talrelor.DALLENOR.ConsoleLabel();
-            this.groundLeft10Label = new Talrelor.DALLENOR.ConsoleLabel();
-            this.leftConnectorLabel = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right1 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right10 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right7 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right9 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right8 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right6 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right5 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right4 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right3 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right2 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left2 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left3 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left4 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left5 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left6 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left8 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left9 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left7 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left10 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left1 = new Talrelor.DALLENOR.ConsoleLabel();
+            this.ContactScreenCloseButton = new Talrelor.ACQUITY.ConsoleButton();
+            this.rightConnectorLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.gradientStartLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.switch1Label = new Talrelor.ACQUITY.ConsoleLabel();
+            this.groundLeft10Label = new Talrelor.ACQUITY.ConsoleLabel();
+            this.leftConnectorLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right1 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right10 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right7 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right9 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right8 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right6 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right5 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right4 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right3 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right2 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left2 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left3 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left4 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left5 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left6 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left8 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left9 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left7 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left10 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left1 = new Talrelor.ACQUITY.ConsoleLabel();
             this.switch1 = new System.Windows.Forms.PictureBox();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             this.pictureBox2 = new System.Windows.Forms.PictureBox();
-            this.groundLeft5Label = new Talrelor.DALLENOR.ConsoleLabel();
+            this.groundLeft5Label = new Talrelor.ACQUITY.ConsoleLabel();
             this.channel2Image = new System.Windows.Forms.PictureBox();
-            this.analog2Label = new Talrelor.DALLENOR.ConsoleLabel();
-            this.analog1Label = new Talrelor.DALLENOR.ConsoleLabel();
+            this.analog2Label = new Talrelor.ACQUITY.ConsoleLabel();
+            this.analog1Label = new Talrelor.ACQUITY.ConsoleLabel();
             this.channel1Image = new System.Windows.Forms.PictureBox();
-            this.groundRight5Label = new Talrelor.DALLENOR.ConsoleLabel();
+            this.groundRight5Label = new Talrelor.ACQUITY.ConsoleLabel();
             this.startGradientInput = new System.Windows.Forms.PictureBox();
-            this.stopFlowLabel = new Talrelor.DALLENOR.ConsoleLabel();
+            this.stopFlowLabel = new Talrelor.ACQUITY.ConsoleLabel();
             this.stopFlowInput = new System.Windows.Forms.PictureBox();
             this.ContactClosureImages = new System.Windows.Forms.ImageList(this.components);
             this.pictureBox4 = new System.Windows.Forms.PictureBox();
             this.pictureBox11 = new System.Windows.Forms.PictureBox();
             this.pictureBox12 = new System.Windows.Forms.PictureBox();
-            this.left11 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.left12 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right11 = new Talrelor.DALLENOR.ConsoleLabel();
-            this.right12 = new Talrelor.DALLENOR.ConsoleLabel();
+            this.left11 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.left12 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right11 = new Talrelor.ACQUITY.ConsoleLabel();
+            this.right12 = new Talrelor.ACQUITY.ConsoleLabel();
             this.aux1Input = new System.Windows.Forms.PictureBox();
-            this.aux1Label = new Talrelor.DALLENOR.ConsoleLabel();
+            this.aux1Label = new Talrelor.ACQUITY.ConsoleLabel();
             this.aux2Input = new System.Windows.Forms.PictureBox();
-            this.aux2Label = new Talrelor.DALLENOR.ConsoleLabel();
+            this.aux2Label = new Talrelor.ACQUITY.ConsoleLabel();
             this.switchRunStopped = new System.Windows.Forms.PictureBox();
-            this.runStoppedLabel = new Talrelor.DALLENOR.ConsoleLabel();
+            this.runStoppedLabel = new Talrelor.ACQUITY.ConsoleLabel();
             this.switch2 = new System.Windows.Forms.PictureBox();
-            this.switch2Label = new Talrelor.DALLENOR.ConsoleLabel();
+            this.switch2Label = new Talrelor.ACQUITY.ConsoleLabel();
             this.switch3 = new System.Windows.Forms.PictureBox();
-            this.switch3Label = new Talrelor.DALLENOR.ConsoleLabel();
+            this.switch3Label = new Talrelor.ACQUITY.ConsoleLabel();
             this.pictureBox19 = new System.Windows.Forms.PictureBox();
-            this.groundRight10Label = new Talrelor.DALLENOR.ConsoleLabel();
+            this.groundRight10Label = new Talrelor.ACQUITY.ConsoleLabel();
             this.inputImages = new System.Windows.Forms.ImageList(this.components);
             this.localizationFilter1 = new Microsoft.Samples.LocalizationFilter();
             ((System.ComponentModel.ISupportInitialize)(this.ContactScreenCloseButton)).BeginInit();
@@ -264,8 +264,8 @@ namespace Talrelor.DALLENOR
             // 
             this.ContactScreenCloseButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
             this.ContactScreenCloseButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.ContactScreenCloseButton.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Normal;
-            this.ContactScreenCloseButton.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusMessages;
+            this.ContactScreenCloseButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Normal;
+            this.ContactScreenCloseButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusMessages;
             this.ContactScreenCloseButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.ContactScreenCloseButton.Exclusive = false;
             this.ContactScreenCloseButton.FlatStyle = System.Windows.Forms.FlatStyle.System;
@@ -284,8 +284,8 @@ namespace Talrelor.DALLENOR
             // rightConnectorLabel
             // 
             this.rightConnectorLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.rightConnectorLabel.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.rightConnectorLabel.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusErrors;
+            this.rightConnectorLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.rightConnectorLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusErrors;
             this.rightConnectorLabel.DecimalPlaces = -1;
             this.rightConnectorLabel.Exclusive = false;
             this.rightConnectorLabel.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -293,7 +293,7 @@ namespace Talrelor.DALLENOR
             this.rightConnectorLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.rightConnectorLabel, "rightConnectorLabel");
             this.rightConnectorLabel.Name = "rightConnectorLabel";
-            this.rightConnectorLabel.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.rightConnectorLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.rightConnectorLabel.Offline = false;
             this.rightConnectorLabel.TabIndex = 5;
             this.rightConnectorLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -302,8 +302,8 @@ namespace Talrelor.DALLENOR
             // gradientStartLabel
             // 
             this.gradientStartLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.gradientStartLabel.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.gradientStartLabel.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.gradientStartLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.gradientStartLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.gradientStartLabel.DecimalPlaces = -1;
             this.gradientStartLabel.Exclusive = false;
             this.gradientStartLabel.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -311,7 +311,7 @@ namespace Talrelor.DALLENOR
             this.gradientStartLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.gradientStartLabel, "gradientStartLabel");
             this.gradientStartLabel.Name = "gradientStartLabel";
-            this.gradientStartLabel.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.gradientStartLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.gradientStartLabel.Offline = false;
             this.gradientStartLabel.TabIndex = 19;
             this.gradientStartLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -320,8 +320,8 @@ namespace Talrelor.DALLENOR
             // switch1Label
             // 
             this.switch1Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.switch1Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.switch1Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.switch1Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.switch1Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.switch1Label.DecimalPlaces = -1;
             this.switch1Label.Exclusive = false;
             this.switch1Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -329,7 +329,7 @@ namespace Talrelor.DALLENOR
             this.switch1Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.switch1Label, "switch1Label");
             this.switch1Label.Name = "switch1Label";
-            this.switch1Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.switch1Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.switch1Label.Offline = false;
             this.switch1Label.TabIndex = 22;
             this.switch1Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -338,8 +338,8 @@ namespace Talrelor.DALLENOR
             // groundLeft10Label
             // 
             this.groundLeft10Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.groundLeft10Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.groundLeft10Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.groundLeft10Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.groundLeft10Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.groundLeft10Label.DecimalPlaces = -1;
             this.groundLeft10Label.Exclusive = false;
             this.groundLeft10Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -347,7 +347,7 @@ namespace Talrelor.DALLENOR
             this.groundLeft10Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.groundLeft10Label, "groundLeft10Label");
             this.groundLeft10Label.Name = "groundLeft10Label";
-            this.groundLeft10Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.groundLeft10Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.groundLeft10Label.Offline = false;
             this.groundLeft10Label.TabIndex = 24;
             this.groundLeft10Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -356,8 +356,8 @@ namespace Talrelor.DALLENOR
             // leftConnectorLabel
             // 
             this.leftConnectorLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.leftConnectorLabel.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.leftConnectorLabel.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusErrors;
+            this.leftConnectorLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.leftConnectorLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusErrors;
             this.leftConnectorLabel.DecimalPlaces = -1;
             this.leftConnectorLabel.Exclusive = false;
             this.leftConnectorLabel.Font = new System.Drawing.Font("Tahoma", 11.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -365,7 +365,7 @@ namespace Talrelor.DALLENOR
             this.leftConnectorLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.leftConnectorLabel, "leftConnectorLabel");
             this.leftConnectorLabel.Name = "leftConnectorLabel";
-            this.leftConnectorLabel.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.leftConnectorLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.leftConnectorLabel.Offline = false;
             this.leftConnectorLabel.TabIndex = 25;
             this.leftConnectorLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -374,8 +374,8 @@ namespace Talrelor.DALLENOR
             // right1
             // 
             this.right1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right1.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right1.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right1.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right1.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right1.DecimalPlaces = 0;
             this.right1.Exclusive = false;
             this.right1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -383,7 +383,7 @@ namespace Talrelor.DALLENOR
             this.right1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right1, "right1");
             this.right1.Name = "right1";
-            this.right1.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right1.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right1.Offline = false;
             this.right1.TabIndex = 26;
             this.right1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -392,8 +392,8 @@ namespace Talrelor.DALLENOR
             // right10
             // 
             this.right10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right10.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right10.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right10.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right10.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right10.DecimalPlaces = 0;
             this.right10.Exclusive = false;
             this.right10.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -401,7 +401,7 @@ namespace Talrelor.DALLENOR
             this.right10.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right10, "right10");
             this.right10.Name = "right10";
-            this.right10.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right10.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right10.Offline = false;
             this.right10.TabIndex = 27;
             this.right10.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -410,8 +410,8 @@ namespace Talrelor.DALLENOR
             // right7
             // 
             this.right7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right7.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right7.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right7.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right7.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right7.DecimalPlaces = 0;
             this.right7.Exclusive = false;
             this.right7.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -419,7 +419,7 @@ namespace Talrelor.DALLENOR
             this.right7.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right7, "right7");
             this.right7.Name = "right7";
-            this.right7.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right7.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right7.Offline = false;
             this.right7.TabIndex = 28;
             this.right7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -428,8 +428,8 @@ namespace Talrelor.DALLENOR
             // right9
             // 
             this.right9.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right9.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right9.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right9.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right9.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right9.DecimalPlaces = 0;
             this.right9.Exclusive = false;
             this.right9.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -437,7 +437,7 @@ namespace Talrelor.DALLENOR
             this.right9.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right9, "right9");
             this.right9.Name = "right9";
-            this.right9.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right9.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right9.Offline = false;
             this.right9.TabIndex = 30;
             this.right9.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -446,8 +446,8 @@ namespace Talrelor.DALLENOR
             // right8
             // 
             this.right8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right8.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right8.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right8.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right8.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right8.DecimalPlaces = 0;
             this.right8.Exclusive = false;
             this.right8.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -455,7 +455,7 @@ namespace Talrelor.DALLENOR
             this.right8.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right8, "right8");
             this.right8.Name = "right8";
-            this.right8.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right8.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right8.Offline = false;
             this.right8.TabIndex = 32;
             this.right8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -464,8 +464,8 @@ namespace Talrelor.DALLENOR
             // right6
             // 
             this.right6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right6.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right6.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right6.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right6.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right6.DecimalPlaces = 0;
             this.right6.Exclusive = false;
             this.right6.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -473,7 +473,7 @@ namespace Talrelor.DALLENOR
             this.right6.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right6, "right6");
             this.right6.Name = "right6";
-            this.right6.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right6.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right6.Offline = false;
             this.right6.TabIndex = 33;
             this.right6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -482,8 +482,8 @@ namespace Talrelor.DALLENOR
             // right5
             // 
             this.right5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right5.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right5.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right5.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right5.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right5.DecimalPlaces = 0;
             this.right5.Exclusive = false;
             this.right5.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -491,7 +491,7 @@ namespace Talrelor.DALLENOR
             this.right5.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right5, "right5");
             this.right5.Name = "right5";
-            this.right5.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right5.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right5.Offline = false;
             this.right5.TabIndex = 34;
             this.right5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -500,8 +500,8 @@ namespace Talrelor.DALLENOR
             // right4
             // 
             this.right4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right4.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right4.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right4.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right4.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right4.DecimalPlaces = 0;
             this.right4.Exclusive = false;
             this.right4.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -509,7 +509,7 @@ namespace Talrelor.DALLENOR
             this.right4.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right4, "right4");
             this.right4.Name = "right4";
-            this.right4.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right4.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right4.Offline = false;
             this.right4.TabIndex = 35;
             this.right4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -518,8 +518,8 @@ namespace Talrelor.DALLENOR
             // right3
             // 
             this.right3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right3.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right3.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right3.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right3.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right3.DecimalPlaces = 0;
             this.right3.Exclusive = false;
             this.right3.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -527,7 +527,7 @@ namespace Talrelor.DALLENOR
             this.right3.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right3, "right3");
             this.right3.Name = "right3";
-            this.right3.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right3.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right3.Offline = false;
             this.right3.TabIndex = 36;
             this.right3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -536,8 +536,8 @@ namespace Talrelor.DALLENOR
             // right2
             // 
             this.right2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right2.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right2.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right2.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right2.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right2.DecimalPlaces = 0;
             this.right2.Exclusive = false;
             this.right2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -545,7 +545,7 @@ namespace Talrelor.DALLENOR
             this.right2.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right2, "right2");
             this.right2.Name = "right2";
-            this.right2.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right2.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right2.Offline = false;
             this.right2.TabIndex = 37;
             this.right2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -554,8 +554,8 @@ namespace Talrelor.DALLENOR
             // left2
             // 
             this.left2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left2.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left2.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left2.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left2.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left2.DecimalPlaces = 0;
             this.left2.Exclusive = false;
             this.left2.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -563,7 +563,7 @@ namespace Talrelor.DALLENOR
             this.left2.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left2, "left2");
             this.left2.Name = "left2";
-            this.left2.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left2.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left2.Offline = false;
             this.left2.TabIndex = 49;
             this.left2.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -572,8 +572,8 @@ namespace Talrelor.DALLENOR
             // left3
             // 
             this.left3.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left3.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left3.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left3.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left3.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left3.DecimalPlaces = 0;
             this.left3.Exclusive = false;
             this.left3.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -581,7 +581,7 @@ namespace Talrelor.DALLENOR
             this.left3.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left3, "left3");
             this.left3.Name = "left3";
-            this.left3.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left3.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left3.Offline = false;
             this.left3.TabIndex = 48;
             this.left3.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -590,8 +590,8 @@ namespace Talrelor.DALLENOR
             // left4
             // 
             this.left4.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left4.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left4.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left4.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left4.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left4.DecimalPlaces = 0;
             this.left4.Exclusive = false;
             this.left4.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -599,7 +599,7 @@ namespace Talrelor.DALLENOR
             this.left4.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left4, "left4");
             this.left4.Name = "left4";
-            this.left4.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left4.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left4.Offline = false;
             this.left4.TabIndex = 47;
             this.left4.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -608,8 +608,8 @@ namespace Talrelor.DALLENOR
             // left5
             // 
             this.left5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left5.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left5.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left5.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left5.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left5.DecimalPlaces = 0;
             this.left5.Exclusive = false;
             this.left5.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -617,7 +617,7 @@ namespace Talrelor.DALLENOR
             this.left5.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left5, "left5");
             this.left5.Name = "left5";
-            this.left5.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left5.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left5.Offline = false;
             this.left5.TabIndex = 46;
             this.left5.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -626,8 +626,8 @@ namespace Talrelor.DALLENOR
             // left6
             // 
             this.left6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left6.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left6.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left6.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left6.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left6.DecimalPlaces = 0;
             this.left6.Exclusive = false;
             this.left6.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -635,7 +635,7 @@ namespace Talrelor.DALLENOR
             this.left6.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left6, "left6");
             this.left6.Name = "left6";
-            this.left6.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left6.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left6.Offline = false;
             this.left6.TabIndex = 45;
             this.left6.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -644,8 +644,8 @@ namespace Talrelor.DALLENOR
             // left8
             // 
             this.left8.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left8.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left8.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left8.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left8.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left8.DecimalPlaces = 0;
             this.left8.Exclusive = false;
             this.left8.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -653,7 +653,7 @@ namespace Talrelor.DALLENOR
             this.left8.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left8, "left8");
             this.left8.Name = "left8";
-            this.left8.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left8.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left8.Offline = false;
             this.left8.TabIndex = 44;
             this.left8.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -662,8 +662,8 @@ namespace Talrelor.DALLENOR
             // left9
             // 
             this.left9.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left9.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left9.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left9.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left9.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left9.DecimalPlaces = 0;
             this.left9.Exclusive = false;
             this.left9.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -671,7 +671,7 @@ namespace Talrelor.DALLENOR
             this.left9.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left9, "left9");
             this.left9.Name = "left9";
-            this.left9.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left9.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left9.Offline = false;
             this.left9.TabIndex = 42;
             this.left9.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -680,8 +680,8 @@ namespace Talrelor.DALLENOR
             // left7
             // 
             this.left7.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left7.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left7.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left7.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left7.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left7.DecimalPlaces = 0;
             this.left7.Exclusive = false;
             this.left7.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -689,7 +689,7 @@ namespace Talrelor.DALLENOR
             this.left7.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left7, "left7");
             this.left7.Name = "left7";
-            this.left7.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left7.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left7.Offline = false;
             this.left7.TabIndex = 40;
             this.left7.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -698,8 +698,8 @@ namespace Talrelor.DALLENOR
             // left10
             // 
             this.left10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left10.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left10.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left10.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left10.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left10.DecimalPlaces = 0;
             this.left10.Exclusive = false;
             this.left10.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -707,7 +707,7 @@ namespace Talrelor.DALLENOR
             this.left10.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left10, "left10");
             this.left10.Name = "left10";
-            this.left10.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left10.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left10.Offline = false;
             this.left10.TabIndex = 39;
             this.left10.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -716,8 +716,8 @@ namespace Talrelor.DALLENOR
             // left1
             // 
             this.left1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left1.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left1.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left1.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left1.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left1.DecimalPlaces = 0;
             this.left1.Exclusive = false;
             this.left1.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -725,7 +725,7 @@ namespace Talrelor.DALLENOR
             this.left1.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left1, "left1");
             this.left1.Name = "left1";
-            this.left1.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left1.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left1.Offline = false;
             this.left1.TabIndex = 38;
             this.left1.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -763,8 +763,8 @@ namespace Talrelor.DALLENOR
             // groundLeft5Label
             // 
             this.groundLeft5Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.groundLeft5Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.groundLeft5Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.groundLeft5Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.groundLeft5Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.groundLeft5Label.DecimalPlaces = -1;
             this.groundLeft5Label.Exclusive = false;
             this.groundLeft5Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -772,7 +772,7 @@ namespace Talrelor.DALLENOR
             this.groundLeft5Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.groundLeft5Label, "groundLeft5Label");
             this.groundLeft5Label.Name = "groundLeft5Label";
-            this.groundLeft5Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.groundLeft5Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.groundLeft5Label.Offline = false;
             this.groundLeft5Label.TabIndex = 54;
             this.groundLeft5Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -790,8 +790,8 @@ namespace Talrelor.DALLENOR
             // analog2Label
             // 
             this.analog2Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.analog2Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.analog2Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.analog2Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.analog2Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.analog2Label.DecimalPlaces = -1;
             this.analog2Label.Exclusive = false;
             this.analog2Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -799,7 +799,7 @@ namespace Talrelor.DALLENOR
             this.analog2Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.analog2Label, "analog2Label");
             this.analog2Label.Name = "analog2Label";
-            this.analog2Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.analog2Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.analog2Label.Offline = false;
             this.analog2Label.TabIndex = 56;
             this.analog2Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -808,8 +808,8 @@ namespace Talrelor.DALLENOR
             // analog1Label
             // 
             this.analog1Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.analog1Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.analog1Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.analog1Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.analog1Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.analog1Label.DecimalPlaces = -1;
             this.analog1Label.Exclusive = false;
             this.analog1Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -817,7 +817,7 @@ namespace Talrelor.DALLENOR
             this.analog1Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.analog1Label, "analog1Label");
             this.analog1Label.Name = "analog1Label";
-            this.analog1Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.analog1Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.analog1Label.Offline = false;
             this.analog1Label.TabIndex = 58;
             this.analog1Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -835,8 +835,8 @@ namespace Talrelor.DALLENOR
             // groundRight5Label
             // 
             this.groundRight5Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.groundRight5Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.groundRight5Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.groundRight5Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.groundRight5Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.groundRight5Label.DecimalPlaces = -1;
             this.groundRight5Label.Exclusive = false;
             this.groundRight5Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -844,7 +844,7 @@ namespace Talrelor.DALLENOR
             this.groundRight5Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.groundRight5Label, "groundRight5Label");
             this.groundRight5Label.Name = "groundRight5Label";
-            this.groundRight5Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.groundRight5Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.groundRight5Label.Offline = false;
             this.groundRight5Label.TabIndex = 59;
             this.groundRight5Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -862,8 +862,8 @@ namespace Talrelor.DALLENOR
             // stopFlowLabel
             // 
             this.stopFlowLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.stopFlowLabel.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.stopFlowLabel.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.stopFlowLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.stopFlowLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.stopFlowLabel.DecimalPlaces = -1;
             this.stopFlowLabel.Exclusive = false;
             this.stopFlowLabel.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -871,7 +871,7 @@ namespace Talrelor.DALLENOR
             this.stopFlowLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.stopFlowLabel, "stopFlowLabel");
             this.stopFlowLabel.Name = "stopFlowLabel";
-            this.stopFlowLabel.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.stopFlowLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.stopFlowLabel.Offline = false;
             this.stopFlowLabel.TabIndex = 67;
             this.stopFlowLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -923,8 +923,8 @@ namespace Talrelor.DALLENOR
             // left11
             // 
             this.left11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left11.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left11.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left11.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left11.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left11.DecimalPlaces = 0;
             this.left11.Exclusive = false;
             this.left11.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -932,7 +932,7 @@ namespace Talrelor.DALLENOR
             this.left11.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left11, "left11");
             this.left11.Name = "left11";
-            this.left11.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left11.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left11.Offline = false;
             this.left11.TabIndex = 75;
             this.left11.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -941,8 +941,8 @@ namespace Talrelor.DALLENOR
             // left12
             // 
             this.left12.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.left12.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.left12.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.left12.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.left12.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.left12.DecimalPlaces = 0;
             this.left12.Exclusive = false;
             this.left12.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -950,7 +950,7 @@ namespace Talrelor.DALLENOR
             this.left12.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.left12, "left12");
             this.left12.Name = "left12";
-            this.left12.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.left12.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.left12.Offline = false;
             this.left12.TabIndex = 76;
             this.left12.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -959,8 +959,8 @@ namespace Talrelor.DALLENOR
             // right11
             // 
             this.right11.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right11.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right11.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right11.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right11.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right11.DecimalPlaces = 0;
             this.right11.Exclusive = false;
             this.right11.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -968,7 +968,7 @@ namespace Talrelor.DALLENOR
             this.right11.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right11, "right11");
             this.right11.Name = "right11";
-            this.right11.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right11.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right11.Offline = false;
             this.right11.TabIndex = 77;
             this.right11.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -977,8 +977,8 @@ namespace Talrelor.DALLENOR
             // right12
             // 
             this.right12.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.right12.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.right12.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.StatusNoErrors;
+            this.right12.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.right12.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StatusNoErrors;
             this.right12.DecimalPlaces = 0;
             this.right12.Exclusive = false;
             this.right12.Font = new System.Drawing.Font("Tahoma", 8.25F, System.Drawing.FontStyle.Bold);
@@ -986,7 +986,7 @@ namespace Talrelor.DALLENOR
             this.right12.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.right12, "right12");
             this.right12.Name = "right12";
-            this.right12.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.right12.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.right12.Offline = false;
             this.right12.TabIndex = 78;
             this.right12.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -1004,8 +1004,8 @@ namespace Talrelor.DALLENOR
             // aux1Label
             // 
             this.aux1Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.aux1Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.aux1Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.aux1Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.aux1Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.aux1Label.DecimalPlaces = -1;
             this.aux1Label.Exclusive = false;
             this.aux1Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -1013,7 +1013,7 @@ namespace Talrelor.DALLENOR
             this.aux1Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.aux1Label, "aux1Label");
             this.aux1Label.Name = "aux1Label";
-            this.aux1Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.aux1Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.aux1Label.Offline = false;
             this.aux1Label.TabIndex = 79;
             this.aux1Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -1031,8 +1031,8 @@ namespace Talrelor.DALLENOR
             // aux2Label
             // 
             this.aux2Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.aux2Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.aux2Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.aux2Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.aux2Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.aux2Label.DecimalPlaces = -1;
             this.aux2Label.Exclusive = false;
             this.aux2Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -1040,7 +1040,7 @@ namespace Talrelor.DALLENOR
             this.aux2Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.aux2Label, "aux2Label");
             this.aux2Label.Name = "aux2Label";
-            this.aux2Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.aux2Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.aux2Label.Offline = false;
             this.aux2Label.TabIndex = 81;
             this.aux2Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -1060,8 +1060,8 @@ namespace Talrelor.DALLENOR
             // runStoppedLabel
             // 
             this.runStoppedLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.runStoppedLabel.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.runStoppedLabel.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.runStoppedLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.runStoppedLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.runStoppedLabel.DecimalPlaces = -1;
             this.runStoppedLabel.Exclusive = false;
             this.runStoppedLabel.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -1069,7 +1069,7 @@ namespace Talrelor.DALLENOR
             this.runStoppedLabel.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.runStoppedLabel, "runStoppedLabel");
             this.runStoppedLabel.Name = "runStoppedLabel";
-            this.runStoppedLabel.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.runStoppedLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.runStoppedLabel.Offline = false;
             this.runStoppedLabel.TabIndex = 85;
             this.runStoppedLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -1089,8 +1089,8 @@ namespace Talrelor.DALLENOR
             // switch2Label
             // 
             this.switch2Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.switch2Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.switch2Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.switch2Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.switch2Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.switch2Label.DecimalPlaces = -1;
             this.switch2Label.Exclusive = false;
             this.switch2Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -1098,7 +1098,7 @@ namespace Talrelor.DALLENOR
             this.switch2Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.switch2Label, "switch2Label");
             this.switch2Label.Name = "switch2Label";
-            this.switch2Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.switch2Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.switch2Label.Offline = false;
             this.switch2Label.TabIndex = 87;
             this.switch2Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -1118,8 +1118,8 @@ namespace Talrelor.DALLENOR
             // switch3Label
             // 
             this.switch3Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.switch3Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.switch3Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.switch3Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.switch3Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.switch3Label.DecimalPlaces = -1;
             this.switch3Label.Exclusive = false;
             this.switch3Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -1127,7 +1127,7 @@ namespace Talrelor.DALLENOR
             this.switch3Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.switch3Label, "switch3Label");
             this.switch3Label.Name = "switch3Label";
-            this.switch3Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.switch3Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.switch3Label.Offline = false;
             this.switch3Label.TabIndex = 89;
             this.switch3Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
@@ -1145,8 +1145,8 @@ namespace Talrelor.DALLENOR
             // groundRight10Label
             // 
             this.groundRight10Label.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.groundRight10Label.ConsoleBackStyle = Talrelor.DALLENOR.BackgroundStyleType.Hidden;
-            this.groundRight10Label.ConsoleFontStyle = Talrelor.DALLENOR.FontStyleType.SystemBody;
+            this.groundRight10Label.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Hidden;
+            this.groundRight10Label.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.SystemBody;
             this.groundRight10Label.DecimalPlaces = -1;
             this.groundRight10Label.Exclusive = false;
             this.groundRight10Label.Font = new System.Drawing.Font("Tahoma", 8.25F);
@@ -1154,7 +1154,7 @@ namespace Talrelor.DALLENOR
             this.groundRight10Label.ImeMode = System.Windows.Forms.ImeMode.NoControl;
             resources.ApplyResources(this.groundRight10Label, "groundRight10Label");
             this.groundRight10Label.Name = "groundRight10Label";
-            this.groundRight10Label.NumericFormat = Talrelor.DALLENOR.ConsoleLabel.NumericFormatEnum.IntegerPositive;
+            this.groundRight10Label.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.IntegerPositive;
             this.groundRight10Label.Offline = false;
             this.groundRight10Label.TabIndex = 91;
             this.groundRight10Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;

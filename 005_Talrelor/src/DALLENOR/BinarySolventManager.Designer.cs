@@ -1,4 +1,4 @@
-namespace Talrelor.DALLENOR {
+namespace Talrelor.ACQUITY {
     /// <summary>
     ///   Provides access to localizable resources for SOLVENT manager.
     ///   Resources specific to this instrument are found in BinarySolventManager.resx.

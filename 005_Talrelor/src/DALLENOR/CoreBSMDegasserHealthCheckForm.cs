@@ -7,12 +7,12 @@ using System.Windows.Forms;
 using System.Xml;
 
 using Talrelor.Controls;
-using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Utilities;
-using Talrelor.DALLENOR.Remote.Services;
+using Talrelor.ACQUITY.Remote;
+using Talrelor.ACQUITY.Utilities;
+using Talrelor.ACQUITY.Remote.Services;
 
 
-namespace Talrelor.DALLENOR
+namespace Talrelor.ACQUITY
 {
     /// <summary>
     /// Degasser health-check dialog. It optionally primes lines A/B, starts the check, tracks pump
@@ -157,8 +157,8 @@ namespace Talrelor.DALLENOR
                 // Status is polled once a second, which sets how fast labels and the button react.
                 this.realtimeThread.PollingIntervalMs = 1000;
 
-                this.realtimeThread.DisplayStatusDataEvent += new Talrelor.DALLENOR.RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
-                this.realtimeThread.RealTimeThreadEvent += new Talrelor.DALLENOR.RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
+                this.realtimeThread.DisplayStatusDataEvent += new Talrelor.ACQUITY.RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
+                this.realtimeThread.RealTimeThreadEvent += new Talrelor.ACQUITY.RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
 
                 // Handlers are attached before updates are turned on, so no status tick is missed.
                 this.realtimeThread.EnableUpdates = true;
@@ -210,10 +210,10 @@ namespace Talrelor.DALLENOR
                 this.realtimeThread.EnableUpdates = false;
 
                 this.realtimeThread.DisplayStatusDataEvent -= 
-                    new Talrelor.DALLENOR.RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
+                    new Talrelor.ACQUITY.RealtimeThread.DisplayStatusDataHandler(this.realtimeThread_DisplayStatusDataEvent);
 
                 this.realtimeThread.RealTimeThreadEvent -=
-                    new Talrelor.DALLENOR.RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
+                    new Talrelor.ACQUITY.RealtimeThread.RealTimeThreadHandler(this.realtimeThread_RealTimeThreadEvent);
 
 
                 this.Close();
@@ -939,23 +939,23 @@ namespace Talrelor.DALLENOR
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CoreBSMDegasserHealthCheckForm));
             this.primeLineAPosition = new System.Windows.Forms.ComboBox();
             this.runtimeCounter = new Talrelor.Controls.CounterControl();
-            this.recommendation = new Talrelor.Controls.ConsoleLabel();
-            this.pumpStatus = new Talrelor.Controls.ConsoleLabel();
-            this.startStopButton = new Talrelor.Controls.ConsoleButton();
-            this.recommendationLabel = new Talrelor.Controls.ConsoleLabel();
-            this.optionsLabel = new Talrelor.Controls.ConsoleLabel();
-            this.result = new Talrelor.Controls.ConsoleLabel();
-            this.resultText = new Talrelor.Controls.ConsoleLabel();
-            this.primeSolventLineLabel = new Talrelor.Controls.ConsoleLabel();
-            this.primeB = new Talrelor.Controls.ConsoleCheckBox();
-            this.primeLabel = new Talrelor.Controls.ConsoleLabel();
-            this.primeA = new Talrelor.Controls.ConsoleCheckBox();
-            this.primeUnitsLabel = new Talrelor.Controls.ConsoleLabel();
-            this.optionsDetailsLabel = new Talrelor.Controls.ConsoleLabel();
-            this.healthCheckDurationLabel = new Talrelor.Controls.ConsoleLabel();
-            this.minutesEditBox = new Talrelor.Controls.ConsoleTextBox();
-            this.healthCheckDetailsLabel = new Talrelor.Controls.ConsoleLabel();
-            this.cancelButton = new Talrelor.Controls.ConsoleButton();
+            this.recommendation = new Talrelor.ACQUITY.ConsoleLabel();
+            this.pumpStatus = new Talrelor.ACQUITY.ConsoleLabel();
+            this.startStopButton = new Talrelor.ACQUITY.ConsoleButton();
+            this.recommendationLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.optionsLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.result = new Talrelor.ACQUITY.ConsoleLabel();
+            this.resultText = new Talrelor.ACQUITY.ConsoleLabel();
+            this.primeSolventLineLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.primeB = new Talrelor.ACQUITY.ConsoleCheckBox();
+            this.primeLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.primeA = new Talrelor.ACQUITY.ConsoleCheckBox();
+            this.primeUnitsLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.optionsDetailsLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.healthCheckDurationLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.minutesEditBox = new Talrelor.ACQUITY.ConsoleTextBox();
+            this.healthCheckDetailsLabel = new Talrelor.ACQUITY.ConsoleLabel();
+            this.cancelButton = new Talrelor.ACQUITY.ConsoleButton();
             this.primeLineBPosition = new System.Windows.Forms.ComboBox();
             ((System.ComponentModel.ISupportInitialize)(this.runtimeCounter)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.recommendation)).BeginInit();
@@ -995,8 +995,8 @@ namespace Talrelor.DALLENOR
             this.runtimeCounter.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
             this.runtimeCounter.BackFillColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
             this.runtimeCounter.BelowSetFillColor = System.Drawing.Color.Green;
-            this.runtimeCounter.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.runtimeCounter.ConsoleFontStyle = Talrelor.Controls.FontStyleType.ExtraLargeBold;
+            this.runtimeCounter.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.runtimeCounter.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.ExtraLargeBold;
             this.runtimeCounter.CounterHeight = 20;
             this.runtimeCounter.CounterY = 1;
             this.runtimeCounter.DecimalPlaces = 1;
@@ -1026,36 +1026,36 @@ namespace Talrelor.DALLENOR
             // recommendation
             // 
             this.recommendation.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
-            this.recommendation.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Opaque;
-            this.recommendation.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.recommendation.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Opaque;
+            this.recommendation.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.recommendation.DecimalPlaces = -1;
             this.recommendation.Exclusive = false;
             resources.ApplyResources(this.recommendation, "recommendation");
             this.recommendation.ForeColor = System.Drawing.Color.Navy;
             this.recommendation.Name = "recommendation";
-            this.recommendation.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.recommendation.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.recommendation.Offline = false;
             this.recommendation.WordWrap = false;
             // 
             // pumpStatus
             // 
             this.pumpStatus.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
-            this.pumpStatus.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Opaque;
-            this.pumpStatus.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.pumpStatus.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Opaque;
+            this.pumpStatus.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.pumpStatus.DecimalPlaces = -1;
             this.pumpStatus.Exclusive = false;
             resources.ApplyResources(this.pumpStatus, "pumpStatus");
             this.pumpStatus.ForeColor = System.Drawing.Color.Navy;
             this.pumpStatus.Name = "pumpStatus";
-            this.pumpStatus.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.pumpStatus.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.pumpStatus.Offline = false;
             this.pumpStatus.WordWrap = false;
             // 
             // startStopButton
             // 
             this.startStopButton.BackColor = System.Drawing.Color.GreenYellow;
-            this.startStopButton.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Margin;
-            this.startStopButton.ConsoleFontStyle = Talrelor.Controls.FontStyleType.StandardBold;
+            this.startStopButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Margin;
+            this.startStopButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StandardBold;
             this.startStopButton.Exclusive = false;
             resources.ApplyResources(this.startStopButton, "startStopButton");
             this.startStopButton.ForeColor = System.Drawing.Color.Black;
@@ -1069,70 +1069,70 @@ namespace Talrelor.DALLENOR
             // recommendationLabel
             // 
             this.recommendationLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.recommendationLabel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.recommendationLabel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.recommendationLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.recommendationLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.recommendationLabel.DecimalPlaces = -1;
             this.recommendationLabel.Exclusive = false;
             resources.ApplyResources(this.recommendationLabel, "recommendationLabel");
             this.recommendationLabel.ForeColor = System.Drawing.Color.Navy;
             this.recommendationLabel.Name = "recommendationLabel";
-            this.recommendationLabel.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.recommendationLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.recommendationLabel.Offline = false;
             this.recommendationLabel.WordWrap = false;
             // 
             // optionsLabel
             // 
             this.optionsLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.optionsLabel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.optionsLabel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.LargeBold;
+            this.optionsLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.optionsLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LargeBold;
             this.optionsLabel.DecimalPlaces = -1;
             this.optionsLabel.Exclusive = false;
             resources.ApplyResources(this.optionsLabel, "optionsLabel");
             this.optionsLabel.ForeColor = System.Drawing.Color.Navy;
             this.optionsLabel.Name = "optionsLabel";
-            this.optionsLabel.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.optionsLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.optionsLabel.Offline = false;
             this.optionsLabel.WordWrap = false;
             // 
             // result
             // 
             this.result.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(213)))), ((int)(((byte)(223)))), ((int)(((byte)(238)))));
-            this.result.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Opaque;
-            this.result.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.result.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Opaque;
+            this.result.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.result.DecimalPlaces = -1;
             this.result.Exclusive = false;
             resources.ApplyResources(this.result, "result");
             this.result.ForeColor = System.Drawing.Color.Navy;
             this.result.Name = "result";
-            this.result.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.result.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.result.Offline = false;
             this.result.WordWrap = false;
             // 
             // resultText
             // 
             this.resultText.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.resultText.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.resultText.ConsoleFontStyle = Talrelor.Controls.FontStyleType.LargeBold;
+            this.resultText.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.resultText.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.LargeBold;
             this.resultText.DecimalPlaces = -1;
             this.resultText.Exclusive = false;
             resources.ApplyResources(this.resultText, "resultText");
             this.resultText.ForeColor = System.Drawing.Color.Navy;
             this.resultText.Name = "resultText";
-            this.resultText.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.resultText.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.resultText.Offline = false;
             this.resultText.WordWrap = false;
             // 
             // primeSolventLineLabel
             // 
             this.primeSolventLineLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.primeSolventLineLabel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.primeSolventLineLabel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.primeSolventLineLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.primeSolventLineLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.primeSolventLineLabel.DecimalPlaces = -1;
             this.primeSolventLineLabel.Exclusive = false;
             resources.ApplyResources(this.primeSolventLineLabel, "primeSolventLineLabel");
             this.primeSolventLineLabel.ForeColor = System.Drawing.Color.Navy;
             this.primeSolventLineLabel.Name = "primeSolventLineLabel";
-            this.primeSolventLineLabel.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.primeSolventLineLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.primeSolventLineLabel.Offline = false;
             this.primeSolventLineLabel.WordWrap = false;
             // 
@@ -1141,8 +1141,8 @@ namespace Talrelor.DALLENOR
             this.primeB.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
             this.primeB.Checked = true;
             this.primeB.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.primeB.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.primeB.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.primeB.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.primeB.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.primeB.Exclusive = false;
             resources.ApplyResources(this.primeB, "primeB");
             this.primeB.ForeColor = System.Drawing.Color.Navy;
@@ -1156,14 +1156,14 @@ namespace Talrelor.DALLENOR
             // primeLabel
             // 
             this.primeLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.primeLabel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.primeLabel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.primeLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.primeLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.primeLabel.DecimalPlaces = -1;
             this.primeLabel.Exclusive = false;
             resources.ApplyResources(this.primeLabel, "primeLabel");
             this.primeLabel.ForeColor = System.Drawing.Color.Navy;
             this.primeLabel.Name = "primeLabel";
-            this.primeLabel.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.primeLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.primeLabel.Offline = false;
             this.primeLabel.WordWrap = false;
             // 
@@ -1172,8 +1172,8 @@ namespace Talrelor.DALLENOR
             this.primeA.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
             this.primeA.Checked = true;
             this.primeA.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.primeA.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.primeA.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.primeA.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.primeA.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.primeA.Exclusive = false;
             resources.ApplyResources(this.primeA, "primeA");
             this.primeA.ForeColor = System.Drawing.Color.Navy;
@@ -1187,28 +1187,28 @@ namespace Talrelor.DALLENOR
             // primeUnitsLabel
             // 
             this.primeUnitsLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.primeUnitsLabel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.primeUnitsLabel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.primeUnitsLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.primeUnitsLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.primeUnitsLabel.DecimalPlaces = -1;
             this.primeUnitsLabel.Exclusive = false;
             resources.ApplyResources(this.primeUnitsLabel, "primeUnitsLabel");
             this.primeUnitsLabel.ForeColor = System.Drawing.Color.Navy;
             this.primeUnitsLabel.Name = "primeUnitsLabel";
-            this.primeUnitsLabel.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.primeUnitsLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.primeUnitsLabel.Offline = false;
             this.primeUnitsLabel.WordWrap = false;
             // 
             // optionsDetailsLabel
             // 
             this.optionsDetailsLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.optionsDetailsLabel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.optionsDetailsLabel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.optionsDetailsLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.optionsDetailsLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.optionsDetailsLabel.DecimalPlaces = -1;
             this.optionsDetailsLabel.Exclusive = false;
             resources.ApplyResources(this.optionsDetailsLabel, "optionsDetailsLabel");
             this.optionsDetailsLabel.ForeColor = System.Drawing.Color.Navy;
             this.optionsDetailsLabel.Name = "optionsDetailsLabel";
-            this.optionsDetailsLabel.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.optionsDetailsLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.optionsDetailsLabel.Offline = false;
             this.optionsDetailsLabel.WordWrap = false;
             // 
@@ -1216,13 +1216,13 @@ namespace Talrelor.DALLENOR
             // 
             resources.ApplyResources(this.healthCheckDurationLabel, "healthCheckDurationLabel");
             this.healthCheckDurationLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.healthCheckDurationLabel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.healthCheckDurationLabel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.healthCheckDurationLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.healthCheckDurationLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.healthCheckDurationLabel.DecimalPlaces = -1;
             this.healthCheckDurationLabel.Exclusive = false;
             this.healthCheckDurationLabel.ForeColor = System.Drawing.Color.Navy;
             this.healthCheckDurationLabel.Name = "healthCheckDurationLabel";
-            this.healthCheckDurationLabel.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.healthCheckDurationLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.healthCheckDurationLabel.Offline = false;
             this.healthCheckDurationLabel.WordWrap = false;
             // 
@@ -1230,13 +1230,13 @@ namespace Talrelor.DALLENOR
             // 
             this.minutesEditBox.BackColor = System.Drawing.Color.White;
             this.minutesEditBox.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.minutesEditBox.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.ReadWrite;
-            this.minutesEditBox.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.minutesEditBox.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.ReadWrite;
+            this.minutesEditBox.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.minutesEditBox.Exclusive = false;
             resources.ApplyResources(this.minutesEditBox, "minutesEditBox");
             this.minutesEditBox.ForeColor = System.Drawing.Color.Navy;
             this.minutesEditBox.HasError = false;
-            this.minutesEditBox.InitializationType = Talrelor.Controls.ConsoleTextBox.InitializationTypeEnum.Variant;
+            this.minutesEditBox.InitializationType = Talrelor.ACQUITY.ConsoleTextBox.InitializationTypeEnum.Variant;
             this.minutesEditBox.InvariantText = "5.0";
             this.minutesEditBox.Maximum = 60;
             this.minutesEditBox.Minimum = 0.1F;
@@ -1253,13 +1253,13 @@ namespace Talrelor.DALLENOR
             // 
             resources.ApplyResources(this.healthCheckDetailsLabel, "healthCheckDetailsLabel");
             this.healthCheckDetailsLabel.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(226)))), ((int)(((byte)(234)))), ((int)(((byte)(243)))));
-            this.healthCheckDetailsLabel.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Solid;
-            this.healthCheckDetailsLabel.ConsoleFontStyle = Talrelor.Controls.FontStyleType.Standard;
+            this.healthCheckDetailsLabel.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Solid;
+            this.healthCheckDetailsLabel.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.Standard;
             this.healthCheckDetailsLabel.DecimalPlaces = -1;
             this.healthCheckDetailsLabel.Exclusive = false;
             this.healthCheckDetailsLabel.ForeColor = System.Drawing.Color.Navy;
             this.healthCheckDetailsLabel.Name = "healthCheckDetailsLabel";
-            this.healthCheckDetailsLabel.NumericFormat = Talrelor.Controls.ConsoleLabel.NumericFormatEnum.NumberText;
+            this.healthCheckDetailsLabel.NumericFormat = Talrelor.ACQUITY.ConsoleLabel.NumericFormatEnum.NumberText;
             this.healthCheckDetailsLabel.Offline = false;
             this.healthCheckDetailsLabel.WordWrap = false;
             // 
@@ -1267,8 +1267,8 @@ namespace Talrelor.DALLENOR
             // 
             this.cancelButton.BackColor = System.Drawing.Color.GreenYellow;
             this.cancelButton.CausesValidation = false;
-            this.cancelButton.ConsoleBackStyle = Talrelor.Controls.BackgroundStyleType.Margin;
-            this.cancelButton.ConsoleFontStyle = Talrelor.Controls.FontStyleType.StandardBold;
+            this.cancelButton.ConsoleBackStyle = Talrelor.ACQUITY.BackgroundStyleType.Margin;
+            this.cancelButton.ConsoleFontStyle = Talrelor.ACQUITY.FontStyleType.StandardBold;
             this.cancelButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
             this.cancelButton.Exclusive = false;
             resources.ApplyResources(this.cancelButton, "cancelButton");

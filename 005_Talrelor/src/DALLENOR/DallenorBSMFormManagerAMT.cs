@@ -2,12 +2,12 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.Xml;
-using Talrelor.DALLENOR;
-using Talrelor.DALLENOR.Remote;
-using Talrelor.DALLENOR.Utilities;
-using Talrelor.DALLENOR.CommonForms;
+using Talrelor.ACQUITY;
+using Talrelor.ACQUITY.Remote;
+using Talrelor.ACQUITY.Utilities;
+using Talrelor.ACQUITY.CommonForms;
 
-namespace Talrelor.DALLENOR
+namespace Talrelor.ACQUITY
 {
     /// <summary>
     /// DallenorBSMFormManagerAMT for AMT accessed by the Startup instrument setup form

@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
-using Talrelor.DALLENOR;
-using Talrelor.DALLENOR.Remote;
+using Talrelor.ACQUITY;
+using Talrelor.ACQUITY.Remote;
 
-namespace Talrelor.DALLENOR
+namespace Talrelor.ACQUITY
 {
     /// <summary>
     /// top level form for BSM in AMT

@@ -1,9 +1,9 @@
-namespace Talrelor.DALLENOR {
+namespace Talrelor.ACQUITY {
     /// <summary>
     ///   Provides access to localizable resources for this instrument.
     /// </summary>
     [InitializeResources]
-    internal class Resources : DallenorResources {
+    internal class Resources : AcquityResources {
 
         private static System.Resources.ResourceManager rm = null;
         private static System.Reflection.Assembly assy = null;
@@ -17,19 +17,19 @@ namespace Talrelor.DALLENOR {
                 assy = a;
                 System.Reflection.AssemblyName assyName = new System.Reflection.AssemblyName(a.FullName);
                 name = assyName.Name;
-                rm = DallenorResources.Initialize(name, assy);
+                rm = AcquityResources.Initialize(name, assy);
 
-                DallenorResources.AddICSResources(identityInfo.InstrumentType, identityInfo.FilenameRoot, identityInfo.CoreResources, identityInfo.Resources);
+                AcquityResources.AddICSResources(identityInfo.InstrumentType, identityInfo.FilenameRoot, identityInfo.CoreResources, identityInfo.Resources);
             }
         }
 
         // Static access to a resource.  
         public static string GetString(string resourceName) {
-            return DallenorResources.GetString(resourceName, name, assy, ref rm);
+            return AcquityResources.GetString(resourceName, name, assy, ref rm);
         }
 
         public static string GetICSEnumeration(string typeName, string id) {
-            return DallenorResources.GetICSEnumeration(Identity.Info().FilenameRoot, typeName, id);
+            return AcquityResources.GetICSEnumeration(Identity.Info().FilenameRoot, typeName, id);
         }
     }
 }

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace Talrelor.ACQUITY
+{
+    public class BSMPrimeControl : UserControl
+    {
+    }
+}
