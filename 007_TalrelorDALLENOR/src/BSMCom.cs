@@ -302,20 +302,20 @@ namespace Talrelor.ACQUITY
                     // The neutral Chinese culture names cannot be used to build a specific
                     // culture, so they are mapped to zh-CN and zh-TW; every other name is passed
                     // through and an unknown one throws.
-                    if (DallenorResources.Culture == "zh-CHS")
+                    if (AcquityResources.Culture == "zh-CHS")
                     {
                         System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("zh-CN");
                     }
-                    else if (DallenorResources.Culture == "zh-CHT")
+                    else if (AcquityResources.Culture == "zh-CHT")
                     {
                         System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("zh-TW");
                     }
                     else
                     {
-                        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(DallenorResources.Culture);
+                        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(AcquityResources.Culture);
                     }
                     System.Threading.Thread.CurrentThread.CurrentUICulture =
-                        new System.Globalization.CultureInfo(DallenorResources.NeutralCulture);
+                        new System.Globalization.CultureInfo(AcquityResources.NeutralCulture);
                     #endregion
 
                     // Pressure units are reset after the culture switch so the localized pressure

@@ -193,15 +193,13 @@ namespace Talrelor.ACQUITY
             public ServerLibEnum()
             {
             }
-            /// <summary>
-            /// Value 4 is not defined in this enumeration.
-            /// </summary>
             public enum VHPEventType
             {
                 VHPNoEvent = 0,
                 VHPSwitch1Event = 1,
                 VHPSwitch2Event = 2,
                 VHPSwitch3Event = 3,
+                VHPSwitch4Event = 4,
                 VHPVentValveEvent = 5,
                 VHPCMValve1_Event = 6,
                 VHPCMValve2_Event = 7,

@@ -1,6 +1,6 @@
 // Stand-in for the third-party Northwoods Go diagram library, which no package registry serves:
 // a WinForms view that paints a document of objects (images, texts, ports, links and nodes made
-// of them), shows node tooltips, reports mouse enter/leave to objects and drags movable ones.
+// of them), shows node tooltips, reports mouse enter/leave and clicks to objects and drags movable ones.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -36,9 +36,12 @@ namespace Northwoods.Go
         public bool DragsNode { get; set; }
 
         // Moves this object so that its spot lies on the other object's spot.
-        public void SetSpotLocation(int spot, GoObject other, int otherSpot)
+        public void SetSpotLocation(int spot, GoObject other, int otherSpot) => SetSpotLocation(spot, other.SpotPoint(otherSpot));
+
+        // Moves this object so that its spot lies on the point.
+        public void SetSpotLocation(int spot, PointF to)
         {
-            PointF to = other.SpotPoint(otherSpot), from = SpotPoint(spot);
+            PointF from = SpotPoint(spot);
             Position = new PointF(Position.X + to.X - from.X, Position.Y + to.Y - from.Y);
         }
 
@@ -51,6 +54,7 @@ namespace Northwoods.Go
         public virtual void Paint(Graphics g, GoView view) { }
         public virtual bool ContainsPoint(PointF p) => Bounds.Contains(p);
         public virtual bool OnEnterLeave(GoObject from, GoObject to, GoView view) => false;
+        public virtual bool OnSingleClick(PointF p, GoView view) => false;
 
         protected void Changed()
         {
@@ -168,6 +172,10 @@ namespace Northwoods.Go
 
         public override void Paint(Graphics g, GoView view) { foreach (var part in parts) if (part.Visible) part.Paint(g, view); }
         public override bool ContainsPoint(PointF p) => parts.Any(part => part.Visible && part.ContainsPoint(p));
+
+        // A click goes to the topmost part under it.
+        public override bool OnSingleClick(PointF p, GoView view) =>
+            parts.LastOrDefault(part => part.Visible && part.ContainsPoint(p))?.OnSingleClick(p, view) ?? false;
     }
 
     public class GoDocument : IEnumerable<GoObject>
@@ -187,7 +195,7 @@ namespace Northwoods.Go
         readonly ToolTip tip = new ToolTip();
         GoDocument document;
         GoObject hover, dragged;
-        Point last;
+        Point last, down;
 
         public GoView()
         {
@@ -230,10 +238,16 @@ namespace Northwoods.Go
             base.OnMouseDown(e);
             dragged = e.Button == MouseButtons.Left ? Pick(e.Location) : null;
             if (dragged != null && !dragged.Movable) dragged = null;
-            last = e.Location;
+            last = down = e.Location;
         }
 
         protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); dragged = null; }
+        // A click is a press and release at one place, not the end of a drag.
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            if (e.Location == down) Pick(e.Location)?.OnSingleClick(e.Location, this);
+        }
 
         protected override void OnMouseMove(MouseEventArgs e)
         {

@@ -78,6 +78,11 @@ namespace Talrelor.ACQUITY
         {
             present[selection] = isPresent;
         }
+
+        public bool Present(int selection)
+        {
+            return present[selection];
+        }
     }
 
     public delegate bool ContinueWorkingDelegate(object state);
@@ -263,6 +268,12 @@ namespace Talrelor.ACQUITY
         public SolventType GetSolventById(string id)
         {
             return solvents.Find(s => s.ID == id);
+        }
+
+        public string GetSolventNameById(string id)
+        {
+            SolventType solvent = GetSolventById(id);
+            return solvent == null ? "" : solvent.LocalName;
         }
 
         public SolventType GetSolventByName(string name, bool userOnly)

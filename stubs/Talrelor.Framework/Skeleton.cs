@@ -69,19 +69,7 @@ namespace Talrelor.ACQUITY
     public interface IFormManagerAMTPump { }
     public interface IMaintenanceReport { }
     public interface IParentForm { }
-    public class InstrCom : MarshalByRefObject { protected virtual void XmlInitialization() { } protected virtual string PageConfigFilename { get { return null; } } }
     public abstract class SysStartupSettings { public abstract void SetDefaults(); public abstract void SetNanoDefaults(); public abstract void Set(string xml); public abstract string ConfigName { get; } public abstract void Restore(); public abstract void Store(); }
-    public interface IAMTInstrument { }
-    public interface IAMTFlowModule { }
-    public class MultiPortNode : Northwoods.Go.GoNode { }
-    public class MultiPortNodePort : Northwoods.Go.GoPort { }
-    public class AMTLabel : Northwoods.Go.GoText { }
-    public class AMTLink : Northwoods.Go.GoLink { }
-    public class AMTFlowModule : Northwoods.Go.GoDocument { }
-    public class TransformMultiPortNode { }
-    public class TransformLink { }
-    public class MultiPortNodeList { }
-    public class ConnectionList { }
 }
 namespace Talrelor.ACQUITY.V140 { public abstract class SysStartupSettings { public abstract void SetDefaults(); public abstract void SetNanoDefaults(); public abstract void Set(string xml); public abstract string ConfigName { get; } public abstract void Restore(); public abstract void Store(); } }
 namespace Talrelor.ACQUITY.Remote { public interface IStartup { } }

@@ -1075,9 +1075,9 @@ namespace Talrelor.ACQUITY
             printButton.Enabled = false;
 
             // Dropdown index 1 is "B", and every other index selects pump A.
-            VHPRmtCmdPumpEnum p = VHPRmtCmdPumpEnum.VHP_RMT_PUMP_A;
+            VHPRmtCmdPumpEnum p = VHPRmtCmdPumpEnum.VHPPumpA;
             if (pumpInput.SelectedIndex == 1)
-                p = VHPRmtCmdPumpEnum.VHP_RMT_PUMP_B;
+                p = VHPRmtCmdPumpEnum.VHPPumpB;
             // The input shows pressure in display units; dividing by the conversion factor turns
             // it back into the instrument's units, the inverse of the scaling applied in the
             // constructor.

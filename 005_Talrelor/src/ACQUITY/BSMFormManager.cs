@@ -1527,15 +1527,15 @@ namespace Talrelor.ACQUITY
                     // that enum. Any value other than pump B maps to pump A.
                     if (IsServer150(false))
                     {
-                        AcquityBSMServerLib.VHPRmtCmdPumpEnum whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpA;
+                        AcquityBSMServerLib.VHPRmtCmdPumpEnum whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpA;
                         switch (pump)
                         {
-                            case VHPRmtCmdPumpEnum.VHPRmtCmdPumpA:
+                            case VHPRmtCmdPumpEnum.VHPPumpA:
                             default:
-                                whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpA;
+                                whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpA;
                                 break;
-                            case VHPRmtCmdPumpEnum.VHPRmtCmdPumpB:
-                                whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpB;
+                            case VHPRmtCmdPumpEnum.VHPPumpB:
+                                whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpB;
                                 break;
                         }
                         return iRemoteBSM.PerformStaticDecayTest(accumulatorTestPressure, primaryTestPressure, whichPump);
@@ -1567,15 +1567,15 @@ namespace Talrelor.ACQUITY
                 {
                     if (IsServer150(false)) // 1.5x versions need the server library enum
                     {
-                        AcquityBSMServerLib.VHPRmtCmdPumpEnum whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpA;
+                        AcquityBSMServerLib.VHPRmtCmdPumpEnum whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpA;
                         switch (pump)
                         {
-                            case VHPRmtCmdPumpEnum.VHPRmtCmdPumpA:
+                            case VHPRmtCmdPumpEnum.VHPPumpA:
                             default:
-                                whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpA;
+                                whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpA;
                                 break;
-                            case VHPRmtCmdPumpEnum.VHPRmtCmdPumpB:
-                                whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpB;
+                            case VHPRmtCmdPumpEnum.VHPPumpB:
+                                whichPump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpB;
                                 break;
                         }
                         return iRemoteBSM.PerformDynamicLeakTest(whichPump, accumulatorTestPressure, primaryTestPressure,
@@ -1631,33 +1631,33 @@ namespace Talrelor.ACQUITY
             {
                 try
                 {
-                    // Pump A and the profile end point are the defaults. Values not listed in the
+                    // Pump A and the vent valve end point are the defaults. Values not listed in the
                     // switch keep them.
                     if (IsServer150(false)) // 1.5x versions need the server library enums
                     {
-                        AcquityBSMServerLib.VHPRmtCmdPumpEnum pump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpA;
-                        AcquityBSMServerLib.VHPNewLeakTestEndPoints ep = AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakProfile;
+                        AcquityBSMServerLib.VHPRmtCmdPumpEnum pump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpA;
+                        AcquityBSMServerLib.VHPNewLeakTestEndPoints ep = AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_VentValve;
 
                         switch (whichPump)
                         {
-                            case VHPRmtCmdPumpEnum.VHPRmtCmdPumpA:
-                                pump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpA;
+                            case VHPRmtCmdPumpEnum.VHPPumpA:
+                                pump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpA;
                                 break;
-                            case VHPRmtCmdPumpEnum.VHPRmtCmdPumpB:
-                                pump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPRmtCmdPumpB;
+                            case VHPRmtCmdPumpEnum.VHPPumpB:
+                                pump = AcquityBSMServerLib.VHPRmtCmdPumpEnum.VHPPumpB;
                                 break;
                         }
 
                         switch (endPoint)
                         {
-                            case VHPNewLeakTestEndPoints.VHPNewLeakProfile:
-                                ep = AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakProfile;
+                            case VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_VentValve:
+                                ep = AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_VentValve;
                                 break;
-                            case VHPNewLeakTestEndPoints.VHPNewLeakStalled:
-                                ep = AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakStalled;
+                            case VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_Column:
+                                ep = AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_Column;
                                 break;
-                            case VHPNewLeakTestEndPoints.VHPNewLeakTimed:
-                                ep = AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTimed;
+                            case VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_ColumnThruSmNeedle:
+                                ep = AcquityBSMServerLib.VHPNewLeakTestEndPoints.VHPNewLeakTestEndPoint_ColumnThruSmNeedle;
                                 break;
                             default:
                                 break;

@@ -219,10 +219,10 @@ namespace Talrelor.ACQUITY {
                         else
                         {
                             // B gets the rest of the mix, so A at 95 gives B at 5. A solvent value
-                            // of 2 selects B1, and any other value selects A1.
+                            // of 2 selects Solvent2, and any other value selects Solvent1.
                             iRemoteBSM.SetFlow(p.finalFlowRate,p.finalCompositionA,100-p.finalCompositionA,
-							    p.finalSolventA==2? Solvents.B1: Solvents.A1,
-							    p.finalSolventB==2? Solvents.B1: Solvents.A1);
+							    p.finalSolventA==2? Solvents.Solvent2: Solvents.Solvent1,
+							    p.finalSolventB==2? Solvents.Solvent2: Solvents.Solvent1);
                         }
                         SetState(StState.Idle);
                     }

@@ -490,7 +490,8 @@ namespace Talrelor.ACQUITY
         }
 
         /// <summary>
-        /// The A side maps to VHP_PLUNGERFRONT and the B side to VHP_PLUNGERBACK. Accumulator B is
+        /// The A side maps to VHPPumpA and the B side to VHPPumpB, the primary to the left plunger
+        /// and the accumulator to the right. Accumulator B is
         /// the fallback whenever none of the first three buttons is checked, so both ref arguments
         /// are always assigned.
         /// </summary>
@@ -498,23 +499,23 @@ namespace Talrelor.ACQUITY
         {
             if(primaryA.Checked)
             {
-                pump = VHPRmtCmdPumpEnum.VHP_PLUNGERFRONT;
-                plunger = VHPRmtCmdPlungerEnum.VHP_PRIMARY;
+                pump = VHPRmtCmdPumpEnum.VHPPumpA;
+                plunger = VHPRmtCmdPlungerEnum.VHPLeftPlunger;
             }
             else if(accumulatorA.Checked)
             {
-                pump = VHPRmtCmdPumpEnum.VHP_PLUNGERFRONT;
-                plunger = VHPRmtCmdPlungerEnum.VHP_ACCUMLATOR;
+                pump = VHPRmtCmdPumpEnum.VHPPumpA;
+                plunger = VHPRmtCmdPlungerEnum.VHPRightPlunger;
             }
             else if(primaryB.Checked)
             {
-                pump = VHPRmtCmdPumpEnum.VHP_PLUNGERBACK;
-                plunger = VHPRmtCmdPlungerEnum.VHP_PRIMARY;
+                pump = VHPRmtCmdPumpEnum.VHPPumpB;
+                plunger = VHPRmtCmdPlungerEnum.VHPLeftPlunger;
             }
             else
             {
-                pump = VHPRmtCmdPumpEnum.VHP_PLUNGERBACK;
-                plunger = VHPRmtCmdPlungerEnum.VHP_ACCUMLATOR;
+                pump = VHPRmtCmdPumpEnum.VHPPumpB;
+                plunger = VHPRmtCmdPlungerEnum.VHPRightPlunger;
             }
         }
 
@@ -522,27 +523,27 @@ namespace Talrelor.ACQUITY
         {
             // These starting values satisfy the definite-assignment rule for ref arguments.
             // GetSelectedHead always overwrites them.
-            VHPRmtCmdPumpEnum pump = VHPRmtCmdPumpEnum.VHP_PLUNGERFRONT;
-            VHPRmtCmdPlungerEnum plunger = VHPRmtCmdPlungerEnum.VHP_PRIMARY;
+            VHPRmtCmdPumpEnum pump = VHPRmtCmdPumpEnum.VHPPumpA;
+            VHPRmtCmdPlungerEnum plunger = VHPRmtCmdPlungerEnum.VHPLeftPlunger;
 
             GetSelectedHead(ref pump, ref plunger);
-            // Forward sends VHP_ASPIRATE and backward sends VHP_METER. The label changes only
+            // Forward sends VHPDirectionForward and backward sends VHPDirectionBackward. The label changes only
             // after MovePlunger returns, so if the move throws, the last recorded move stays on
             // screen.
-            BSMGlobals.Compat(iRemote.Name).MovePlunger(pump, plunger, VHPRmtCmdDirectionEnum.VHP_ASPIRATE);
+            BSMGlobals.Compat(iRemote.Name).MovePlunger(pump, plunger, VHPRmtCmdDirectionEnum.VHPDirectionForward);
             string s = Resources.GetString("BSMManualPlungerCtrl_Forward");
             // This pump and plunger mapping must stay in step with GetSelectedHead, or the text
             // lands under the wrong head.
-            if (pump == VHPRmtCmdPumpEnum.VHP_PLUNGERFRONT)
+            if (pump == VHPRmtCmdPumpEnum.VHPPumpA)
             {
-                if (plunger == VHPRmtCmdPlungerEnum.VHP_PRIMARY)
+                if (plunger == VHPRmtCmdPlungerEnum.VHPLeftPlunger)
                     PrimaryAText.Text = s;
                 else
                     AccumulatorAText.Text = s;
             }
             else
             {
-                if (plunger == VHPRmtCmdPlungerEnum.VHP_PRIMARY)
+                if (plunger == VHPRmtCmdPlungerEnum.VHPLeftPlunger)
                     PrimaryBText.Text = s;
                 else
                     AccumulatorBText.Text = s;
@@ -551,25 +552,25 @@ namespace Talrelor.ACQUITY
 
         private void moveBackward_Click(object sender, System.EventArgs e)
         {
-            VHPRmtCmdPumpEnum pump = VHPRmtCmdPumpEnum.VHP_PLUNGERFRONT;
-            VHPRmtCmdPlungerEnum plunger = VHPRmtCmdPlungerEnum.VHP_PRIMARY;
+            VHPRmtCmdPumpEnum pump = VHPRmtCmdPumpEnum.VHPPumpA;
+            VHPRmtCmdPlungerEnum plunger = VHPRmtCmdPlungerEnum.VHPLeftPlunger;
 
             GetSelectedHead(ref pump, ref plunger);
 
             // This must mirror moveForward_Click, with only the direction and the resource string
             // changed.
-            BSMGlobals.Compat(iRemote.Name).MovePlunger(pump, plunger, VHPRmtCmdDirectionEnum.VHP_METER);
+            BSMGlobals.Compat(iRemote.Name).MovePlunger(pump, plunger, VHPRmtCmdDirectionEnum.VHPDirectionBackward);
             string s = Resources.GetString("BSMManualPlungerCtrl_Backward");
-            if (pump == VHPRmtCmdPumpEnum.VHP_PLUNGERFRONT)
+            if (pump == VHPRmtCmdPumpEnum.VHPPumpA)
             {
-                if (plunger == VHPRmtCmdPlungerEnum.VHP_PRIMARY)
+                if (plunger == VHPRmtCmdPlungerEnum.VHPLeftPlunger)
                     PrimaryAText.Text = s;
                 else
                     AccumulatorAText.Text = s;
             }
             else
             {
-                if (plunger == VHPRmtCmdPlungerEnum.VHP_PRIMARY)
+                if (plunger == VHPRmtCmdPlungerEnum.VHPLeftPlunger)
                     PrimaryBText.Text = s;
                 else
                     AccumulatorBText.Text = s;

@@ -1193,9 +1193,9 @@ namespace Talrelor.ACQUITY {
 
 		protected override bool Start() {
 			this.printButton.Enabled = false;
-			ServerLibEnum.VHPRmtCmdPumpEnum pump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPmpA;
+			ServerLibEnum.VHPRmtCmdPumpEnum pump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPumpA;
 			// Only index 1 selects pump B; any other index, including none, runs on pump A.
-			if (this.pumpInput.SelectedIndex == 1) pump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPmpB;
+			if (this.pumpInput.SelectedIndex == 1) pump = ServerLibEnum.VHPRmtCmdPumpEnum.VHPPumpB;
 
 			// The display value is converted back to base units before being sent. With a factor
 			// of 0.5, an entry of 7000 sends 14000.

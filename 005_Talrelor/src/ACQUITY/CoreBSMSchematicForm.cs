@@ -2093,8 +2093,8 @@ namespace Talrelor.ACQUITY
 					// realtimeThread_RealTimeThreadEvent, not here.
 					if(_IsNanoPump)
 					{
-						primingResource = primingResource ?? Resources.GetICSEnumeration(Identity.Info().InstrumentType, "FunctionPriming_1002");
-						sysprepResource = sysprepResource ?? Resources.GetICSEnumeration(Identity.Info().InstrumentType, "FunctionSysPrep_1009");
+						primingResource = primingResource ?? Resources.GetICSEnumeration("tFunction", "FunctionPriming_1002");
+						sysprepResource = sysprepResource ?? Resources.GetICSEnumeration("tFunction", "FunctionSysPrep_1009");
 
 						// While priming or in system prep, the schematic flow units are kept. In
 						// any other state, the nano pump shows the other flow-unit resource.
@@ -2347,21 +2347,21 @@ namespace Talrelor.ACQUITY
 					switch (form.Setting)
 					{
 						case 0:
-							newState = ServerLibEnum.VHPVentValveState.eVentValveVent;
+							newState = ServerLibEnum.VHPVentValveState.VHPVentPosVent;
 							break;
 						case 1:
-							newState = ServerLibEnum.VHPVentValveState.eVentValveSystem;
+							newState = ServerLibEnum.VHPVentValveState.VHPVentPosSystem;
 							break;
 						case 2:
-							newState = ServerLibEnum.VHPVentValveState.eVentValveBlocked;
+							newState = ServerLibEnum.VHPVentValveState.VHPVentPosClosed;
 							break;
 						default:
-							newState = ServerLibEnum.VHPVentValveState.eVentValveUnknown;
+							newState = ServerLibEnum.VHPVentValveState.VHPVentPosUnknown;
 							break;
 					}
 					// The default case yields Unknown, and Unknown is never sent to the
 					// instrument.
-					if (newState != ServerLibEnum.VHPVentValveState.eVentValveUnknown)
+					if (newState != ServerLibEnum.VHPVentValveState.VHPVentPosUnknown)
 						BSMGlobals.Compat(iRemoteBSM.Name).SetVentValvePosition(newState);
 				}
 			}
@@ -2388,7 +2388,7 @@ namespace Talrelor.ACQUITY
 		private void pressureLeftBDetail_Click(object sender, System.EventArgs e)
 		{
 			const int precision = 3;
-			ShowDetail(true, 0, Resources.GetString("ASMSchematic_PressureOffsetPrefix") + Globals.LocalizePressure(pumpRoot["PressureBRightOffset"].InnerText, precision) + " " + Globals.PressureUnits);
+			ShowDetail(true, 0, Resources.GetString("ASMSchematic_PressureOffsetPrefix") + Globals.LocalizePressure(pumpRoot["PressureBLeftOffset"].InnerText, precision) + " " + Globals.PressureUnits);
 		}
 
 		private void leakDetectorStateDetail_Click(object sender, System.EventArgs e)

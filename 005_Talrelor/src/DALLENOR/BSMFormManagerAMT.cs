@@ -205,7 +205,7 @@ namespace Talrelor.ACQUITY
             node.Initialize(null, null, Identity.Info().Family);
             var s = GetType().Assembly.GetManifestResourceStream("Talrelor.DALLENOR.Images.BSM.jpg");
             node.Icon = new GoImage();
-            Image img = Image.FromStream(s);
+            Image img = Bitmap.FromStream(s);
             ((GoImage)node.Icon).Image = node.SetOpacity(img,30);
             node.Label.SetSpotLocation(GoObject.BottomLeft, node.Icon, GoObject.TopLeft);
             node.Label.Movable = false;
@@ -247,15 +247,15 @@ namespace Talrelor.ACQUITY
             // made afterwards.
             if (bottleImg[0] == null) {
                 var s =  GetType().Assembly.GetManifestResourceStream("Talrelor.DALLENOR.Images.BottleYellow.gif");
-                bottleImg[0] = Image.FromStream(s);
+                bottleImg[0] = Bitmap.FromStream(s);
                 s =  GetType().Assembly.GetManifestResourceStream("Talrelor.DALLENOR.Images.BottleBlue.gif");
-                bottleImg[1] = Image.FromStream(s);
+                bottleImg[1] = Bitmap.FromStream(s);
                 s =  GetType().Assembly.GetManifestResourceStream("Talrelor.DALLENOR.Images.BottleRed.gif");
-                bottleImg[2] = Image.FromStream(s);
+                bottleImg[2] = Bitmap.FromStream(s);
                 s =  GetType().Assembly.GetManifestResourceStream("Talrelor.DALLENOR.Images.BottleGreen.gif");
-                bottleImg[3] = Image.FromStream(s);
+                bottleImg[3] = Bitmap.FromStream(s);
                 s = GetType().Assembly.GetManifestResourceStream("Talrelor.DALLENOR.Images.BottleGhost.gif");
-                bottleGhostImg = Image.FromStream(s);
+                bottleGhostImg = Bitmap.FromStream(s);
             }
             node.Icon = new GoImage();
             ((GoImage)node.Icon).Image = bottleImg[2*index+valvePos-1];

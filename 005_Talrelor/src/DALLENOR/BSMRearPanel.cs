@@ -1333,22 +1333,22 @@ namespace Talrelor.ACQUITY
         
         private void switchRunStopped_Click(object sender, EventArgs e)
         {
-            OnClickSwitch(ref switchRunStoppedOn, Server.VHPEventType.vhpetSwitch4);
+            OnClickSwitch(ref switchRunStoppedOn, Server.VHPEventType.VHPSwitch4Event);
         }
 
         private void switch1_Click(object sender, EventArgs e)
         {
-            OnClickSwitch(ref switch1On, Server.VHPEventType.vhpetSwitch1);
+            OnClickSwitch(ref switch1On, Server.VHPEventType.VHPSwitch1Event);
         }
 
         private void switch2_Click(object sender, EventArgs e)
         {
-            OnClickSwitch(ref switch2On, Server.VHPEventType.vhpetSwitch2);
+            OnClickSwitch(ref switch2On, Server.VHPEventType.VHPSwitch2Event);
         }
 
         private void switch3_Click(object sender, EventArgs e)
         {
-            OnClickSwitch(ref switch3On, Server.VHPEventType.vhpetSwitch3);
+            OnClickSwitch(ref switch3On, Server.VHPEventType.VHPSwitch3Event);
         }
 
         /// <summary>

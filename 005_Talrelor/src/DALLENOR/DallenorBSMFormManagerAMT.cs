@@ -135,7 +135,7 @@ namespace Talrelor.ACQUITY
             BSMFlowForm frm = new BSMFlowForm(this.iRemoteBSM);
             frm.Nano = this.iRemoteBSM.IsNanoPump;
             frm.Flow = Convert.ToSingle(inputNode["FinalFlowRate"].InnerText,
-                DallenorResources.NumericFormat).ToString();
+                AcquityResources.NumericFormat).ToString();
 
             // Any value other than 2, including 0 or 3, selects the first solvent. Text that is
             // not an integer throws FormatException.
@@ -145,7 +145,7 @@ namespace Talrelor.ACQUITY
             s = Convert.ToInt32(inputNode["FinalSolventB"].InnerText);
             frm.SolventB = (s == 2) ? Resources.GetString("BSMFlowForm_B2") : Resources.GetString("BSMFlowForm_B1");
 
-            frm.Pct1 = Convert.ToSingle(inputNode["FinalCompositionA"].InnerText, DallenorResources.NumericFormat).ToString();
+            frm.Pct1 = Convert.ToSingle(inputNode["FinalCompositionA"].InnerText, AcquityResources.NumericFormat).ToString();
             // B is derived from A. For example, FinalCompositionA of 35 gives Pct1 "35" and Pct2
             // "65". Only FinalCompositionA is written back, so B stays implied.
             float a = Convert.ToSingle(frm.Pct1);
