@@ -40,10 +40,10 @@ namespace BSM.ServerTests
             RemoteBSM pump = new RemoteBSM(null, Pump.NewId());
             pump.PrimePump(2f, Solvents.Solvent2, Solvents.NoPrime);
 
-            XmlElement status = Pump.WaitFor(pump, s => s["Function"].InnerText == Ics("tFunction", "FunctionPriming_1002"));
+            XmlElement status = Pump.WaitFor(pump, s => pump.IsPumpPriming);
+            Assert.Equal(Ics("tFunction", "FunctionPriming_1002"), status["Function"].InnerText);
             Assert.Equal("2", status["SolventSelectA"].InnerText);
             Assert.Equal("1", status["SolventSelectB"].InnerText);
-            Assert.True(pump.IsPumpPriming);
         }
 
         [Fact]
