@@ -5,6 +5,7 @@ namespace Talrelor.ACQUITY
     public class Identity
     {
         static IdentityInfo info = null;
+        public const string LCCMainControlName = "BSMControl";
         /// <summary>
         /// Built on first call and cached; later calls return the same IdentityInfo.
         /// </summary>

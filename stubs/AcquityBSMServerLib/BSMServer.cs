@@ -504,7 +504,7 @@ namespace AcquityBSMServerLib
         {
             lock (sync)
                 StartFunction("FunctionStaticDecayTest_1003", "FunctionTextIDTestRunning_330", TestSeconds, () =>
-                    staticDecayResults = DecayResults("StaticDecayTestResults", pump, accumulatorTestPressure, primaryTestPressure));
+                    staticDecayResults = DecayResults("AcquityBSMStaticDecayTest", pump, accumulatorTestPressure, primaryTestPressure));
         }
 
         public void GetStaticDecayTestResults(out string resultsXml)
@@ -516,7 +516,7 @@ namespace AcquityBSMServerLib
         {
             lock (sync)
                 StartFunction("FunctionDynamicLeakTest_1004", "FunctionTextIDTestRunning_330", TestSeconds, () =>
-                    dynamicLeakResults = DecayResults("DynamicLeakTestResults", pump, accumulatorTestPressure, primaryTestPressure));
+                    dynamicLeakResults = DecayResults("AcquityBSMDynamicLeakTest", pump, accumulatorTestPressure, primaryTestPressure));
         }
 
         public void GetDynamicLeakTestResults(out string resultsXml)
@@ -534,8 +534,8 @@ namespace AcquityBSMServerLib
             lock (sync)
                 StartFunction("FunctionLeakTest_1011", "FunctionTextIDTestRunning_330", TestSeconds, () =>
                     leakTestResults = string.Format(CultureInfo.InvariantCulture,
-                        "<LeakTestResults><Pump>{0}</Pump><EndPoint>{1}</EndPoint><AccTargetPressure>{2:F0}</AccTargetPressure>" +
-                        "<AccLeakRateNLpMIN>{3:F1}</AccLeakRateNLpMIN><PriLeakRateNLpMIN>{4:F1}</PriLeakRateNLpMIN><Result>20</Result><Result>39</Result></LeakTestResults>",
+                        "<AcquityBSMLeakTest><Pump>{0}</Pump><EndPoint>{1}</EndPoint><AccTargetPressure>{2:F0}</AccTargetPressure>" +
+                        "<AccLeakRateNLpMIN>{3:F1}</AccLeakRateNLpMIN><PriLeakRateNLpMIN>{4:F1}</PriLeakRateNLpMIN><Result>20</Result><Result>39</Result></AcquityBSMLeakTest>",
                         pump, endPoint, accTargetPressure, accTargetPressure * 0.001, accTargetPressure * 0.001));
         }
 
@@ -553,8 +553,8 @@ namespace AcquityBSMServerLib
                 StartFunction("FunctionPriming_1002", "FunctionTextIDDegasserTestRunning_340", TestSeconds, () =>
                 {
                     functionText = "FunctionTextIDDegasserTestSuccess_342";
-                    return degasserResults = string.Format("<DegasserHealthCheckResults><SolventA>{0}</SolventA><SolventB>{1}</SolventB>" +
-                        "<AlarmTypeResult>0</AlarmTypeResult><OffendingValueResult>0</OffendingValueResult></DegasserHealthCheckResults>",
+                    return degasserResults = string.Format("<AcquityBSMDegasserHealthCheckTest><SolventA>{0}</SolventA><SolventB>{1}</SolventB>" +
+                        "<AlarmTypeResult>0</AlarmTypeResult><OffendingValueResult>0</OffendingValueResult></AcquityBSMDegasserHealthCheckTest>",
                         (int)pumpASolvent, (int)pumpBSolvent);
                 });
             }

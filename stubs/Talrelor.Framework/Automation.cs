@@ -35,6 +35,7 @@ namespace Talrelor.ACQUITY.Remote
     public interface IRemoteAMT
     {
         bool IsAutomationEnabled(AutomationFunction f);
+        void OnRunFunction(AutomationFunction f, bool force, string xml);
     }
 
     public interface IAutomationBase

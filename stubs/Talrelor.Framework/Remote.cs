@@ -16,10 +16,30 @@ namespace Talrelor.ACQUITY.Remote
 
     public interface IInstrumentBase
     {
+        string Name { get; }
+        string StatusXml { get; }
+        string ConfigurationXml { get; }
+        bool IsOnLine { get; }
+        bool IsExclusive { get; }
+        bool IsAvailable { get; }
+        bool IsIdle { get; }
+        bool DoCommand(string commandXml);
+        void ResetInstrument();
+        void RequestExclusive(out sbyte granted);
+        void ReleaseExclusive();
     }
 
-    public interface IInstrumentBase2 : IInstrumentBase
+    // An instrument of the second generation: a pump with its role in the system, leak detector,
+    // solvent tracking and instrument server interfaces.
+    public interface IInstrumentBase2 : IInstrumentBase, IPumpBase3, ILeakDetector, IRemoteSolventTracking, IInstrumentInterfaces
     {
+        string ProductName { get; set; }
+        string RoleID { get; }
+        string RoleName { get; set; }
+        string RoleRoot { get; }
+        int RoleIndex { get; }
+        int RoleCount { get; }
+        string SerialNumber { get; }
     }
 
     public interface IInstrumentBase3 : IInstrumentBase2
@@ -86,6 +106,7 @@ namespace Talrelor.ACQUITY
     {
         IInstrumentBase[] RemoteInterfaces { get; }
         IInstrumentBase GetRemoteInterface(string id);
+        IRemoteSystem RemoteSystem { get; }
     }
 
     public static partial class Globals

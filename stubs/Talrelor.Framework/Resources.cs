@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Reflection;
 using System.Resources;
+using System.Threading;
 using System.Xml;
 
 namespace Talrelor.ACQUITY
@@ -18,6 +19,23 @@ namespace Talrelor.ACQUITY
         public static NumberFormatInfo NumericFormat
         {
             get { return NumberFormatInfo.InvariantInfo; }
+        }
+
+        public static NumberFormatInfo numericFormat
+        {
+            get { return NumericFormat; }
+        }
+
+        // The culture the console formats in: the system setting Console/Culture, or the
+        // current one.
+        public static string Culture
+        {
+            get { return AutomationSettings.LoadSystemSetting("Console", "Culture") ?? CultureInfo.CurrentCulture.Name; }
+        }
+
+        public static void SetCulture()
+        {
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(Culture);
         }
 
         public static string NeutralCulture

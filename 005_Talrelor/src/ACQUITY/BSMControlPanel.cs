@@ -120,7 +120,7 @@ namespace Talrelor.ACQUITY
 
 				statusLEDResource = new ConsoleStatusLED();
 
-                Utilities.DemandLoad();
+                Utilities.Utilities.DemandLoad();
 				
 				Resources.Initialize(this.GetType().Assembly);
 				AcquityResources.SetCulture();

@@ -37,7 +37,7 @@ namespace Talrelor.ACQUITY
 
                     // Handlers are attached only when a form is created, so repeated LoadForms
                     // calls never subscribe twice.
-                    this.bsmTopForm.toolbar.ToolButtonClick += new VoidVoidDelegate(this.showSystem);
+                    this.bsmTopForm.toolbar.ToolButtonClick += new EventHandler(this.showSystem);
                 }
 
                 if (bsmSchematicForm == null)
@@ -48,7 +48,7 @@ namespace Talrelor.ACQUITY
                     this.bsmSchematicForm.MdiParent = this.parentForm;
                     this.bsmSchematicForm.Dock = DockStyle.Fill;
 
-                    this.bsmSchematicForm.toolbar.ToolButtonClick += new VoidVoidDelegate(this.showSystem);
+                    this.bsmSchematicForm.toolbar.ToolButtonClick += new EventHandler(this.showSystem);
                     // Add Click Methods for Visa Autosampler module onClick.
                     this.bsmSchematicForm.VistaAutosampler.Click += new EventHandler(this.showPage);
                 }
@@ -59,7 +59,7 @@ namespace Talrelor.ACQUITY
                     this.bsmPerformanceForm.MdiParent = this.parentForm;
                     this.bsmPerformanceForm.Dock = DockStyle.Fill;
 
-                    this.bsmPerformanceForm.toolbar.ToolButtonClick += new VoidVoidDelegate(this.showSystem);
+                    this.bsmPerformanceForm.toolbar.ToolButtonClick += new EventHandler(this.showSystem);
                 }
                 #endregion
 
