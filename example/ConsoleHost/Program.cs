@@ -6,7 +6,8 @@ using Talrelor.ACQUITY;
 namespace ConsoleHost
 {
     /// <summary>
-    /// Starts the console: connects to the pump named in the settings and opens the main window.
+    /// Starts the console: connects to the pump named in the settings, hands it to the plug-in
+    /// through Globals and opens the main window with the plug-in's form manager.
     /// </summary>
     static class Program
     {
@@ -14,9 +15,29 @@ namespace ConsoleHost
         static void Main(string[] args)
         {
             string pumpId = args.Length > 0 ? args[0] : ConfigurationManager.AppSettings["PumpId"];
+            bool automated = ConfigurationManager.AppSettings["AutomatedSystem"] == "true";
             Application.EnableVisualStyles();
-            RemoteBSM pump = new RemoteBSM(null, pumpId);
-            Application.Run(new MainForm(pump));
+            Application.Run(new MainForm(Connect(pumpId, automated), automated));
+        }
+
+        /// <summary>
+        /// The console's part: the pump's remote object, the system the plug-in sees, and for the
+        /// automated system the broker that hands the pump its automation server.
+        /// </summary>
+        public static RemoteCoreBSM Connect(string pumpId, bool automated)
+        {
+            RemoteCoreBSM pump;
+            if (automated)
+            {
+                Broker broker = new Broker();
+                broker.Servers[pumpId] = new AutomationServer { ColumnPosition = 1 };
+                Globals.Broker = broker;
+                pump = new RemoteBSMAMT(null, pumpId);
+            }
+            else
+                pump = new RemoteBSM(null, pumpId);
+            Globals.Remote = new ConsoleSystem(pump);
+            return pump;
         }
     }
 }

@@ -140,6 +140,7 @@ namespace Talrelor.ACQUITY
     public interface IAutomationServer2 : IAutomationServer
     {
         void SetActivity(AutomationActivity activity, bool on);
+        string GetControlPanelMessage(string instrument);
     }
 
     public interface IAutomationJournal
@@ -188,6 +189,8 @@ namespace Talrelor.ACQUITY
         public void OnRunFunction(string instrument, AutomationFunction f, bool force, string xml) { }
         public void Reset() { storedColumns.Clear(); }
 
+        public string GetControlPanelMessage(string instrument) { return null; }
+
         public void SetActivity(AutomationActivity activity, bool on)
         {
             lock (Activities)
@@ -226,6 +229,26 @@ namespace Talrelor.ACQUITY
     /// </summary>
     public static class AutomationSettings
     {
+        public static void StoreSystemSetting(string section, string key, string value)
+        {
+            using (new AcquitySettingsLock())
+            {
+                XmlDocument doc = new XmlDocument();
+                doc.Load(AcquitySettings.SettingsFilePath);
+                XmlElement parent = doc.DocumentElement;
+                foreach (string name in new[] { "System", section })
+                    parent = parent[name] ?? (XmlElement)parent.AppendChild(doc.CreateElement(name));
+                XmlElement setting = (XmlElement)parent.SelectSingleNode(string.Format("Setting[@name='{0}']", key));
+                if (setting == null)
+                {
+                    setting = (XmlElement)parent.AppendChild(doc.CreateElement("Setting"));
+                    setting.SetAttribute("name", key);
+                }
+                setting.InnerText = value;
+                doc.Save(AcquitySettings.SettingsFilePath);
+            }
+        }
+
         public static string LoadSystemSetting(string section, string key)
         {
             using (new AcquitySettingsLock())

@@ -680,7 +680,7 @@ namespace Talrelor.ACQUITY
 
                     this.DisplayResults(resultsXmlNode);
 
-                    LogWriter logWriter = new LogWriter(Globals.Remote.RemoteSystem.GetContext());
+                    LogWriter.LogWriter logWriter = new LogWriter.LogWriter(Globals.Remote.RemoteSystem.GetContext());
                     logWriter.Diagnostic(this.FunctionNameToLog, this.InstrIdentifier, resultsXml);
                 }
                 else if (!wasResultDisplayed && hasSentStartDiagnosticCommand && !hasStartedTheActualTest)

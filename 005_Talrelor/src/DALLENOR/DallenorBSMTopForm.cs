@@ -38,7 +38,7 @@ namespace Talrelor.ACQUITY
 
                 // This requires the form manager registered for this instrument type to be a
                 // DallenorBSMFormManagerAMT. Otherwise mgr is null and the next line throws.
-                DallenorBSMFormManagerAMT mgr = Globals.GetFormManager(this.Identity.Info().InstrumentType) as DallenorBSMFormManagerAMT;
+                DallenorBSMFormManagerAMT mgr = Globals.GetFormManager(Identity.Info().InstrumentType) as DallenorBSMFormManagerAMT;
                 // FlowForm builds a new dialog each time, so every click opens a fresh form.
                 DallenorBSMFlowForm flowForm = mgr.FlowForm as DallenorBSMFlowForm;
                 flowForm.ShowSetFlow(input);
