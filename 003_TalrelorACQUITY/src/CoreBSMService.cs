@@ -13,7 +13,7 @@ namespace Talrelor.ACQUITY
         /// errors from the instrument service are not reported to the caller.
         /// </summary>
         [WebMethod]
-        [System.Web.Services.Protocols.SoapDocumentMethod(OneWay = true)]
+        [System.Web.Services.Protocols.SoapDocumentMethod]
         public void ResetInstrument(string systemname)
         {
             ((CoreBSMCom)(this.BaseInstrCom)).ResetInstrument(systemname);
@@ -24,7 +24,7 @@ namespace Talrelor.ACQUITY
         /// throws InvalidCastException.
         /// </summary>
         [WebMethod]
-        [System.Web.Services.Protocols.SoapDocumentMethod(OneWay = true)]
+        [System.Web.Services.Protocols.SoapDocumentMethod]
         public void SetFlowParameters(string systemname, float flowRate, float compositionA, float compositionB, int solventA, int solventB)
         {
             ((CoreBSMCom)(this.BaseInstrCom)).SetFlowParameters(systemname, flowRate, compositionA, compositionB, solventA, solventB);
@@ -35,14 +35,14 @@ namespace Talrelor.ACQUITY
         /// happen in the instrument service.
         /// </summary>
         [WebMethod]
-        [System.Web.Services.Protocols.SoapDocumentMethod(OneWay = true)]
+        [System.Web.Services.Protocols.SoapDocumentMethod]
         public void PrimePump(string systemname, float duration, int SelectionA, int SelectionB)
         {
             ((CoreBSMCom)(this.BaseInstrCom)).PrimePump(systemname, duration, SelectionA, SelectionB);
         }
         
         [WebMethod]
-        [System.Web.Services.Protocols.SoapDocumentMethod(OneWay = true)]
+        [System.Web.Services.Protocols.SoapDocumentMethod]
         public void PrimeSealWash(string systemname)
         {
             ((CoreBSMCom)(this.BaseInstrCom)).PrimeSealWash(systemname);
@@ -53,7 +53,7 @@ namespace Talrelor.ACQUITY
         /// confirm it did.
         /// </summary>
         [WebMethod]
-        [System.Web.Services.Protocols.SoapDocumentMethod(OneWay = true)]
+        [System.Web.Services.Protocols.SoapDocumentMethod]
         public void StopPump(string systemname)
         {
             ((CoreBSMCom)(this.BaseInstrCom)).StopPump(systemname);

@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
 using System.Configuration;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Tcp;
 using System.Windows.Forms;
 using Talrelor.ACQUITY;
 
@@ -9,7 +13,7 @@ namespace ConsoleHost
     /// Starts the console: connects to the pump named in the settings, hands it to the plug-in
     /// through Globals and opens the main window with the plug-in's form manager.
     /// </summary>
-    static class Program
+    public static class Program
     {
         [STAThread]
         static void Main(string[] args)
@@ -37,6 +41,9 @@ namespace ConsoleHost
             else
                 pump = new RemoteBSM(null, pumpId);
             Globals.Remote = new ConsoleSystem(pump);
+            // The web service reaches the pump through BSMCom, published on this machine.
+            ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { { "port", 8584 }, { "bindTo", "127.0.0.1" } }, null, null), false);
+            RemotingServices.Marshal(new BSMCom(), "BSMCom");
             return pump;
         }
     }

@@ -219,11 +219,14 @@ namespace AcquityBSMServerLib
                 w.WriteElementString("State", Enumeration("tSystemState", Running ? "SystemStateRunning_4" : "SystemStateIdle_1"));
                 w.WriteElementString("Function", Enumeration("tFunction", function));
                 w.WriteElementString("FunctionTextID", Enumeration("tFunctionTextID", functionText));
+                w.WriteElementString("FunctionText", Enumeration("tFunctionTextID", functionText));
                 w.WriteElementString("IsExclusive", exclusiveClient != null ? "true" : "false");
                 w.WriteElementString("FlowUnits", Enumeration("tFlowUnits", "FlowUnits_mL"));
                 w.WriteElementString("Flow", F(flow, 3));
                 w.WriteElementString("FlowA", F(flow * compositionA / 100, 3));
                 w.WriteElementString("FlowB", F(flow * compositionB / 100, 3));
+                w.WriteElementString("MeasFlowA", F(flow * compositionA / 100, 3));
+                w.WriteElementString("MeasFlowB", F(flow * compositionB / 100, 3));
                 w.WriteElementString("CompositionA", F(compositionA, 1));
                 w.WriteElementString("CompositionB", F(compositionB, 1));
                 w.WriteElementString("SolventSelectA", solventA.ToString());
@@ -243,6 +246,7 @@ namespace AcquityBSMServerLib
                     w.WriteElementString("Compressability" + head, "0.50");
                     w.WriteElementString("CDRatio" + head, "1.00");
                 }
+                w.WriteElementString("SealWashRate", sealWash == 3 ? "20.0" : sealWash == 2 ? "2.0" : "0.0");
                 w.WriteElementString("SealWashState", Enumeration("tSealWashState", sealWash == 3 ? "SealWashStatePriming_3" : sealWash == 2 ? "SealWashStateOn_2" : "SealWashStateOff_1"));
                 w.WriteElementString("VentState", Enumeration("tVentState", ventValve == 1 ? "ValveStateVent_1" : ventValve == 3 ? "ValveStateClosed_3" : "ValveStateSystem_2"));
                 w.WriteElementString("VentValveEncoder", ventValve.ToString());

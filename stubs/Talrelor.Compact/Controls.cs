@@ -46,7 +46,7 @@ namespace Talrelor.ACQUITY
         }
     }
 
-    /// <summary>Shows a value the instrument reports; in red while it reports an error.</summary>
+    // Shows a value the instrument reports; in red while it reports an error.
     public class ControllerReadbackLabel : ControllerLabel
     {
         public ControllerReadbackLabel(IContainer container) : base(container)
@@ -61,7 +61,7 @@ namespace Talrelor.ACQUITY
         }
     }
 
-    /// <summary>Shows one of its items; while editing, a click selects the next one.</summary>
+    // Shows one of its items; while editing, a click selects the next one.
     public class ControllerSelectorLabel : ControllerReadbackLabel, IEditable
     {
         int selection;
@@ -104,8 +104,8 @@ namespace Talrelor.ACQUITY
         }
     }
 
-    /// <summary>A number the user may type while the page is edited; it keeps to its range and
-    /// precision, and reports each accepted change.</summary>
+    // A number the user may type while the page is edited; it keeps to its range and precision, and
+    // reports each accepted change.
     public class ControllerWritableLabel : TextBox, IEditable
     {
         public delegate void ValueChangedEventHandler(object sender, ValueEventArgs e);
@@ -178,7 +178,7 @@ namespace Talrelor.ACQUITY
             set { ForceText(value); }
         }
 
-        /// <summary>Shows text without reporting a change.</summary>
+        // Shows text without reporting a change.
         public void ForceText(string text)
         {
             double v;
@@ -222,7 +222,7 @@ namespace Talrelor.ACQUITY
         }
     }
 
-    /// <summary>A check box that the user may change only while the page is edited.</summary>
+    // A check box that the user may change only while the page is edited.
     public class ControllerCheckBox : CheckBox, IEditable
     {
         public ControllerCheckBox(IContainer container)
@@ -256,7 +256,7 @@ namespace Talrelor.ACQUITY
         }
     }
 
-    /// <summary>Groups the inputs of a page; its inputs take ColorChanged once the user changes them.</summary>
+    // Groups the inputs of a page; its inputs take ColorChanged once the user changes them.
     public class ControlPanel : Panel
     {
         BackgroundStyleType backStyle;

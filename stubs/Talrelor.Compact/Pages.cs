@@ -17,7 +17,7 @@ namespace Talrelor.ACQUITY.CompactUtilities
     {
         public delegate void UpdateUserControlsDelegate(string xml);
 
-        /// <summary>The system whose instrument the pages show.</summary>
+        // The system whose instrument the pages show.
         public static string SystemName;
         bool editing;
 
@@ -62,8 +62,8 @@ namespace Talrelor.ACQUITY.CompactUtilities
             Show(doc);
         }
 
-        /// <summary>Sets each control named in the ControlsState of this page (the Page element
-        /// whose Name is this control's) from its Text, Selection and Error.</summary>
+        // Sets each control named in the ControlsState of this page (the Page element whose Name is
+        // this control's) from its Text, Selection and Error.
         internal void Show(XmlDocument doc)
         {
             XmlNode page = doc.SelectSingleNode(string.Format("/*/Page[Name='{0}']/ControlsState", Name));
@@ -100,8 +100,8 @@ namespace Talrelor.ACQUITY.CompactUtilities
         }
     }
 
-    /// <summary>A page that keeps showing its instrument's status: once its window exists a thread
-    /// asks for the status every second (instrumentSpecificUpdate) and shows it (UpdateControls).</summary>
+    // A page that keeps showing its instrument's status: once its window exists a thread asks for
+    // the status every second (instrumentSpecificUpdate) and shows it (UpdateControls).
     public class UpdatingPageControl : PageControl
     {
         Thread poller;
@@ -166,7 +166,7 @@ namespace Talrelor.ACQUITY.CompactUtilities
         }
     }
 
-    /// <summary>A page that starts an action with what the user entered.</summary>
+    // A page that starts an action with what the user entered.
     public class ActionPageControl : PageControl
     {
         public virtual void ApplyChanges()
@@ -178,12 +178,11 @@ namespace Talrelor.ACQUITY.CompactUtilities
     {
         public delegate void ControlChangeEventHandler(object sender, PageControl control);
 
-        /// <summary>Raised when the page asks the console to show another control.</summary>
+        // Raised when the page asks the console to show another control.
         public event ControlChangeEventHandler ControlChange;
 
-        /// <summary>Makes the instrument's SOAP client and page control, the ones its assembly
-        /// defines; the client keeps the path of its own address and goes to ipaddress ("host" or
-        /// "host:port").</summary>
+        // Makes the instrument's SOAP client and page control, the ones its assembly defines; the
+        // client keeps the path of its own address and goes to ipaddress ("host" or "host:port").
         public InstrumentPageInterface(string ipaddress)
         {
             Type[] types = GetType().Assembly.GetTypes();
@@ -227,13 +226,13 @@ namespace Talrelor.ACQUITY.CompactUtilities
         public AcknowledgeMenuPanel MenuDisplay { get; set; }
         public List<BaseMenuItem> MenuItems { get; } = new List<BaseMenuItem>();
 
-        /// <summary>Lets the item's panel accept or cancel the edit of its MainControl.</summary>
+        // Lets the item's panel accept or cancel the edit of its MainControl.
         public void SetupMenuDisplay()
         {
             MenuDisplay.Item = this;
         }
 
-        /// <summary>Whether the console lets the user choose the item, given the page's status.</summary>
+        // Whether the console lets the user choose the item, given the page's status.
         public bool IsEnabled(UpdatingPageControl page)
         {
             return !ForceDisabled && (OfflineEnabled || !page.Offline) && (ExclusiveEnabled || !page.Exclusive);
@@ -267,12 +266,12 @@ namespace Talrelor.ACQUITY.CompactUtilities
         }
     }
 
-    /// <summary>The accept and cancel buttons that replace the menu while an item is edited.</summary>
+    // The accept and cancel buttons that replace the menu while an item is edited.
     public class AcknowledgeMenuPanel : FlowLayoutPanel
     {
         internal BaseMenuItem Item;
 
-        /// <summary>Raised once the edit is accepted or cancelled.</summary>
+        // Raised once the edit is accepted or cancelled.
         public event EventHandler Done;
 
         public AcknowledgeMenuPanel(string accept, string cancel)

@@ -27,8 +27,8 @@ namespace Talrelor.ACQUITY
             XmlInitialization();
         }
 
-        /// <summary>The file beside the instrument's assembly, PageConfigFilename.pages.xml, that
-        /// holds the starting values of the page controls, in the page status form.</summary>
+        // The file beside the instrument's assembly, PageConfigFilename.pages.xml, that holds the
+        // starting values of the page controls, in the page status form.
         protected abstract string PageConfigFilename { get; }
 
         protected virtual void XmlInitialization()
@@ -58,7 +58,7 @@ namespace Talrelor.ACQUITY
             return "<PageStatus>" + page.OuterXml + "</PageStatus>";
         }
 
-        /// <summary>The compact page's LED state for the instrument's LedState text.</summary>
+        // The compact page's LED state for the instrument's LedState text.
         protected string LEDHelper(string ledState)
         {
             return ledState.ToUpperInvariant();
