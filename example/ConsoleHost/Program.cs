@@ -41,9 +41,14 @@ namespace ConsoleHost
             else
                 pump = new RemoteBSM(null, pumpId);
             Globals.Remote = new ConsoleSystem(pump);
-            // The web service reaches the pump through BSMCom, published on this machine.
-            ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { { "port", 8584 }, { "bindTo", "127.0.0.1" } }, null, null), false);
-            RemotingServices.Marshal(new BSMCom(), "BSMCom");
+            // The web service reaches the pump through BSMCom, published on this machine's port
+            // BSMComPort (none: not published).
+            string port = ConfigurationManager.AppSettings["BSMComPort"];
+            if (port != null)
+            {
+                ChannelServices.RegisterChannel(new TcpChannel(new Hashtable { { "port", int.Parse(port) }, { "bindTo", "127.0.0.1" } }, null, null), false);
+                RemotingServices.Marshal(new BSMCom(), "BSMCom");
+            }
             return pump;
         }
     }
