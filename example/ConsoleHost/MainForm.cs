@@ -21,12 +21,15 @@ namespace ConsoleHost
         public readonly List<IFormManager> FormManagers = new List<IFormManager>();
         readonly Timer timer = new Timer { Interval = 1000 };
         Form systemForm;
+        // The status and counter controls the system view shows: updated on the timer.
+        readonly List<Action> systemUpdates = new List<Action>();
 
         public MainForm(RemoteCoreBSM pump, bool automated)
         {
             Text = "Console";
             IsMdiContainer = true;
-            Size = new Size(1280, 900);
+            StartPosition = FormStartPosition.Manual;
+            Bounds = Screen.PrimaryScreen.WorkingArea;
             SystemMenu.Dock = DockStyle.Top;
             SystemMenu.MenuCommands.Add(new MenuCommand("System"));
             Controls.AddRange(new Control[] { Navigator, SystemToolBar, SystemMenu });
@@ -39,7 +42,13 @@ namespace ConsoleHost
             Globals.AddHelpMenu(SystemMenu);
             main.ShowForm(main.TopFormNodeName);
 
-            timer.Tick += delegate { foreach (IFormManager manager in FormManagers) manager.UpdateSystemGui(); };
+            timer.Tick += delegate
+            {
+                foreach (IFormManager manager in FormManagers)
+                    manager.UpdateSystemGui();
+                if (systemForm != null && !systemForm.IsDisposed)
+                    systemUpdates.ForEach(update => update());
+            };
             timer.Start();
         }
 
@@ -84,17 +93,25 @@ namespace ConsoleHost
         {
             if (systemForm == null || systemForm.IsDisposed)
             {
-                systemForm = new Form { Text = "System", MdiParent = this, Dock = DockStyle.Fill, AutoScroll = true };
+                systemForm = new Form { Text = "System", MdiParent = this, Dock = DockStyle.Fill, AutoScroll = true, FormBorderStyle = FormBorderStyle.None };
+                systemUpdates.Clear();
                 FlowLayoutPanel panel = new FlowLayoutPanel { Dock = DockStyle.Fill, AutoScroll = true };
                 foreach (IFormManager manager in FormManagers)
                 {
                     panel.Controls.Add(manager.Image);
+                    if (manager is IAMTFlowModule)
+                        panel.Controls.Add(new AMTFlowView(manager));
                     if (manager.Instrument == null)
                         continue;
-                    panel.Controls.Add(manager.StatusControl);
+                    UserControl status = manager.StatusControl;
+                    systemUpdates.Add(((IStatusControl)status).UpdateControl);
+                    panel.Controls.Add(status);
                     panel.Controls.Add(manager.ControlPanel);
                     foreach (ICounterControl counter in manager.CounterControls ?? new ICounterControl[0])
+                    {
+                        systemUpdates.Add(counter.UpdateControl);
                         panel.Controls.Add((Control)counter);
+                    }
                     foreach (Control control in ((ILeakDetectors)manager).LeakDetControls ?? new LeakDetectorUserControl[0])
                         panel.Controls.Add(control);
                     foreach (Control control in ((ISolventTracking)manager).SolventCounterControls ?? new SolventTrackingUserControl[0])
@@ -104,6 +121,7 @@ namespace ConsoleHost
             }
             systemForm.Show();
             systemForm.BringToFront();
+            ActivateFront();
             SetFormCaption("System");
         }
 
@@ -119,7 +137,32 @@ namespace ConsoleHost
 
         public bool FreezePainting
         {
-            set { if (value) SuspendLayout(); else ResumeLayout(); }
+            set
+            {
+                if (value)
+                    SuspendLayout();
+                else
+                {
+                    ResumeLayout();
+                    ActivateFront();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Makes the page a form manager brought to the front the active one, so that the page
+        /// left behind gets Deactivate and the new one Activated (Mono's MDI raises them only
+        /// when the child is activated from behind the active one).
+        /// </summary>
+        void ActivateFront()
+        {
+            Form front = MdiChildren.Where(f => f.Visible).OrderBy(f => f.Parent.Controls.GetChildIndex(f)).FirstOrDefault();
+            Form active = ActiveControl as Form;
+            if (front == null || front == active)
+                return;
+            if (active != null && active.Visible && active.IsMdiChild)
+                active.BringToFront();
+            ActivateMdiChild(front);
         }
 
         public void SetFormCaption(string caption)
@@ -127,10 +170,9 @@ namespace ConsoleHost
             Text = "Console - " + caption;
         }
 
+        // The form managers dock their pages to fill the MDI area, which is the size they get.
         public void SetSchematicSize()
         {
-            if (ActiveMdiChild != null)
-                ActiveMdiChild.WindowState = FormWindowState.Maximized;
         }
     }
 }

@@ -4,6 +4,16 @@
 // for TestSeconds and its results come from the values it was started with. Its ICS version,
 // firmware, nano scale and 18K class are settings: values IcsVersion, FirmwareVersion, Scale and
 // Is18K under the pump's configuration key, Software\Talrelor\Instruments\<type>\Configurations\<id>.
+//
+// The tests' model. A pump head held at a test pressure p loses DecayPerMinute of it each minute
+// (decay rate p * DecayPerMinute psi/min, leak rate UlPerPsi uL for each psi lost); a head passes
+// the static decay, dynamic leak and leak tests while its decay rate stays at or under
+// MaxDecayRate, i.e. up to the seals' rating of 15000 psi. The primary head is tested at the
+// accumulator's pressure when it is given none. The degasser health check passes when the lines
+// are primed for at least DegasserPrimeMinutes, the time the degasser takes to pull its vacuum
+// down to its set point; otherwise it fails with alarm 57 (failed to reach its set point). The
+// leak detector's calibration is its dry signal against its reference; it fails while the
+// detector is disabled (no signal).
 using System;
 using System.Globalization;
 using System.Text;
@@ -46,20 +56,24 @@ namespace AcquityBSMServerLib
         public static double TestSeconds = 3;
         /// <summary>Pressure in psi for each mL/min of flow through the column.</summary>
         const float PsiPerFlow = 2500f;
+        const double DecayPerMinute = 0.01, UlPerPsi = 0.0002, MaxDecayRate = 150, DegasserPrimeMinutes = 2;
+        const double SignalVolts = 1.20, ReferenceVolts = 2.50;
 
         readonly object sync = new object();
         readonly Timer clock;
         DateTime lastTick = DateTime.UtcNow;
 
         string id = "", serialNumber = "";
-        string icsVersion = "1.71.0", firmwareVersion = "1.00", scale = "ScaleNormal_0", is18K = "false";
+        string icsVersion = "1.71.0", firmwareVersion = "1.71", scale = "ScaleNormal_0", is18K = "false";
         string exclusiveClient;
         float flow, compositionA = 100, compositionB, rampRate = 0.45f, highPressureLimit = 15000;
         int solventA = 1, solventB = 1, ventValve = 2, sealWash = 2, leakDetectorConfig = 2;
         double litersPumped, litersPumpedThreshold = 1000;
         readonly bool[] switches = new bool[4];
-        readonly float[] solventVolume = new float[4], solventThreshold = new float[4], solventCapacity = new float[4];
+        readonly float[] solventVolume = new float[5], solventThreshold = new float[5], solventCapacity = new float[5];
+        static readonly string[] trackers = { "A1", "A2", "B1", "B2", "Waste" }; // the solvent trackers' ids 0-4
         int plungerMoves;
+        readonly string[] plungers = { "", "", "", "" }; // last manual move of A left, A right, B left, B right
 
         // The function running now, when it ends, and the results it leaves behind.
         string function = "FunctionNone_1000", functionText = "FunctionTextIDNone_0";
@@ -103,14 +117,16 @@ namespace AcquityBSMServerLib
             finishFunction = finish;
         }
 
+        // The finish may leave a function text behind.
         void EndFunction()
         {
-            if (finishFunction != null)
-                finishFunction();
+            Func<string> finish = finishFunction;
             finishFunction = null;
             function = "FunctionNone_1000";
             functionText = "FunctionTextIDNone_0";
             functionEnds = DateTime.MaxValue;
+            if (finish != null)
+                finish();
         }
 
         bool Running { get { return function != "FunctionNone_1000"; } }
@@ -209,6 +225,12 @@ namespace AcquityBSMServerLib
             get { return Math.Min(flow * PsiPerFlow, highPressureLimit); }
         }
 
+        // A disabled leak detector gives no signal.
+        double LeakSignal
+        {
+            get { return leakDetectorConfig == 2 ? SignalVolts : 0; }
+        }
+
         string StatusXml()
         {
             float pressure = Pressure;
@@ -263,9 +285,9 @@ namespace AcquityBSMServerLib
                 w.WriteElementString("DegasserHealthCheckStatus", Enumeration("tDegasserHealthCheckState", "DegasserHealthCheckStateNotRecommended_1"));
                 w.WriteElementString("LeakDetectorState", Enumeration("tLeakDetectorState", "LeakDetectorState_2"));
                 w.WriteElementString("LeakDetectorConfig", Enumeration("tLeakDetectorConfig", leakDetectorConfig == 2 ? "LeakDetectorConfig_2" : "LeakDetectorConfig_1"));
-                w.WriteElementString("LeakDetectorSignalVolts", "1.20");
-                w.WriteElementString("LeakDetectorReferenceVolts", "2.50");
-                w.WriteElementString("LeakDetectorOutputVolts", "1.30");
+                w.WriteElementString("LeakDetectorSignalVolts", F(LeakSignal, 2));
+                w.WriteElementString("LeakDetectorReferenceVolts", F(ReferenceVolts, 2));
+                w.WriteElementString("LeakDetectorOutputVolts", F(ReferenceVolts - LeakSignal, 2));
                 for (int i = 0; i < 4; i++)
                 {
                     w.WriteElementString("Switch" + (i + 1), Enumeration("tParameter1", switches[i] ? "Parameter1On_1A" : "Parameter1Off_0A"));
@@ -278,6 +300,14 @@ namespace AcquityBSMServerLib
                 w.WriteElementString("VCC", "5.0");
                 w.WriteElementString("VCCGround", "0.0");
                 w.WriteElementString("PlungerMoves", plungerMoves.ToString());
+                for (int i = 0; i < trackers.Length; i++)
+                {
+                    w.WriteElementString("TrackerVolume" + trackers[i], F(solventVolume[i], 2));
+                    w.WriteElementString("TrackerThreshold" + trackers[i], F(solventThreshold[i], 2));
+                    w.WriteElementString("TrackerVolumeCapacity" + trackers[i], F(solventCapacity[i], 2));
+                }
+                for (int i = 0; i < 4; i++)
+                    w.WriteElementString("Plunger" + "AB"[i / 2] + (i % 2 == 0 ? "Left" : "Right"), plungers[i]);
                 w.WriteEndElement();
             }
             return sb.ToString();
@@ -362,6 +392,8 @@ namespace AcquityBSMServerLib
                         return;
                     case "MovePlunger":
                         plungerMoves++;
+                        plungers[((int)Number(doc, "//Property[@name='pump']", 1) - 1) * 2 + (int)Number(doc, "//Property[@name='plunger']", 0)] =
+                            Number(doc, "//Property[@name='direction']", 1) == 1 ? "Forward" : "Backward";
                         return;
                     case "SetSolventVolume":
                     case "SetSolventThreshold":
@@ -429,7 +461,8 @@ namespace AcquityBSMServerLib
                         break;
                     case "CalibrateLeakDetector":
                         StartFunction("FunctionCalibrateLeakDetector_1005", "FunctionTextIDTestRunning_330", TestSeconds, () =>
-                            leakDetectorCalibration = "<LeakDetectorCalibration><LeakDetPassed>true</LeakDetPassed><LeakDetectCalValue>1.30</LeakDetectCalValue></LeakDetectorCalibration>");
+                            leakDetectorCalibration = string.Format("<LeakDetectorCalibration><LeakDetPassed>{0}</LeakDetPassed><LeakDetectCalValue>{1}</LeakDetectCalValue></LeakDetectorCalibration>",
+                                LeakSignal > 0 ? "true" : "false", F(ReferenceVolts - LeakSignal, 2)));
                         break;
                     case "SystemLeakTest":
                         float setPressure = Number(doc, "//Parameter[@name='setPressure']", 0);
@@ -488,20 +521,27 @@ namespace AcquityBSMServerLib
         {
         }
 
-        // IBSMDiagnostics: each test raises the pump to the test pressure and reports how much
-        // pressure it lost over the test, which this stand-in takes as 1% of the test pressure.
+        // IBSMDiagnostics: each test raises a pump's heads to the test pressure; see the model at the top.
+
+        static bool Passes(double pressure)
+        {
+            return pressure * DecayPerMinute <= MaxDecayRate;
+        }
+
+        // One head's results at test pressure p: its decay over a minute's hold and the leak that means.
+        static string Head(string prefix, double p)
+        {
+            double decay = p * DecayPerMinute, leak = decay * UlPerPsi;
+            return string.Format(CultureInfo.InvariantCulture,
+                "<{0}HighestPressure>{1:F0}</{0}HighestPressure><{0}FinalPressure>{2:F0}</{0}FinalPressure><{0}DecayRatePSIpMIN>{3:F1}</{0}DecayRatePSIpMIN>" +
+                "<{0}LeakRateNLpMIN>{4:F1}</{0}LeakRateNLpMIN><{0}InferredLeakRateUlPerMin>{5:F3}</{0}InferredLeakRateUlPerMin><{0}PctOfStroke>{6:F1}</{0}PctOfStroke><{0}Diagnosis>{7}</{0}Diagnosis>",
+                prefix, p, p - decay, decay, leak * 1000, leak, p / 400, Passes(p) ? "" : string.Format("Decay rate above the {0} psi/min limit", MaxDecayRate));
+        }
 
         static string DecayResults(string root, int pump, float accumulatorPressure, float primaryPressure)
         {
-            return string.Format(CultureInfo.InvariantCulture,
-                "<{0}><ResultsPumpA>{1}</ResultsPumpA><ResultsPumpB>{2}</ResultsPumpB>" +
-                "<AccHighestPressure>{3:F0}</AccHighestPressure><AccFinalPressure>{4:F0}</AccFinalPressure><AccDecayRatePSIpMIN>{5:F1}</AccDecayRatePSIpMIN>" +
-                "<AccLeakRateNLpMIN>{6:F1}</AccLeakRateNLpMIN><AccInferredLeakRateUlPerMin>{7:F2}</AccInferredLeakRateUlPerMin><AccPctOfStroke>{8:F1}</AccPctOfStroke><AccDiagnosis></AccDiagnosis>" +
-                "<PriHighestPressure>{9:F0}</PriHighestPressure><PriFinalPressure>{10:F0}</PriFinalPressure><PriDecayRatePSIpMIN>{11:F1}</PriDecayRatePSIpMIN>" +
-                "<PriLeakRateNLpMIN>{12:F1}</PriLeakRateNLpMIN><PriInferredLeakRateUlPerMin>{13:F2}</PriInferredLeakRateUlPerMin><PriPctOfStroke>{14:F1}</PriPctOfStroke><PriDiagnosis></PriDiagnosis></{0}>",
-                root, pump != 2 ? "true" : "false", pump == 2 ? "true" : "false",
-                accumulatorPressure, accumulatorPressure * 0.99, accumulatorPressure * 0.01, accumulatorPressure * 0.001, accumulatorPressure * 0.000001, 50.0,
-                primaryPressure, primaryPressure * 0.99, primaryPressure * 0.01, primaryPressure * 0.001, primaryPressure * 0.000001, 50.0);
+            return string.Format("<{0}><ResultsPumpA>{1}</ResultsPumpA><ResultsPumpB>{2}</ResultsPumpB>{3}{4}</{0}>", root, pump != 2 ? "true" : "false",
+                pump == 2 ? "true" : "false", Head("Acc", accumulatorPressure), Head("Pri", primaryPressure > 0 ? primaryPressure : accumulatorPressure));
         }
 
         public void PerformStaticDecayTest(float accumulatorTestPressure, float primaryTestPressure, int pump)
@@ -533,14 +573,17 @@ namespace AcquityBSMServerLib
             supports = 1;
         }
 
+        // Each head reports it was compressed, then its monitoring passed or its leak rate was over the limit.
         public void PerformLeakTest(int pump, float accTargetPressure, float primeMinutes, int endPoint, float testRetriesMax)
         {
+            int monitorAcc = Passes(accTargetPressure) ? 20 : 19, monitorPri = Passes(accTargetPressure) ? 39 : 38;
+            double leak = accTargetPressure * DecayPerMinute * UlPerPsi * 1000;
             lock (sync)
                 StartFunction("FunctionLeakTest_1011", "FunctionTextIDTestRunning_330", TestSeconds, () =>
                     leakTestResults = string.Format(CultureInfo.InvariantCulture,
                         "<AcquityBSMLeakTest><Pump>{0}</Pump><EndPoint>{1}</EndPoint><AccTargetPressure>{2:F0}</AccTargetPressure>" +
-                        "<AccLeakRateNLpMIN>{3:F1}</AccLeakRateNLpMIN><PriLeakRateNLpMIN>{4:F1}</PriLeakRateNLpMIN><Result>20</Result><Result>39</Result></AcquityBSMLeakTest>",
-                        pump, endPoint, accTargetPressure, accTargetPressure * 0.001, accTargetPressure * 0.001));
+                        "<AccLeakRateNLpMIN>{3:F1}</AccLeakRateNLpMIN><PriLeakRateNLpMIN>{3:F1}</PriLeakRateNLpMIN><Result>12</Result><Result>{4}</Result><Result>28</Result><Result>{5}</Result></AcquityBSMLeakTest>",
+                        pump, endPoint, accTargetPressure, leak, monitorAcc, monitorPri));
         }
 
         public void GetLeakTestResults(out string resultsXml)
@@ -550,16 +593,18 @@ namespace AcquityBSMServerLib
 
         public void PerformDegasserHealthCheckTest(float pumpASolvent, float pumpBSolvent, float primeDuration)
         {
+            bool passed = primeDuration >= DegasserPrimeMinutes;
             lock (sync)
             {
-                solventA = (int)pumpASolvent;
-                solventB = (int)pumpBSolvent;
+                if (pumpASolvent > 0) solventA = (int)pumpASolvent;
+                if (pumpBSolvent > 0) solventB = (int)pumpBSolvent;
                 StartFunction("FunctionPriming_1002", "FunctionTextIDDegasserTestRunning_340", TestSeconds, () =>
                 {
-                    functionText = "FunctionTextIDDegasserTestSuccess_342";
+                    if (passed)
+                        functionText = "FunctionTextIDDegasserTestSuccess_342";
                     return degasserResults = string.Format("<AcquityBSMDegasserHealthCheckTest><SolventA>{0}</SolventA><SolventB>{1}</SolventB>" +
-                        "<AlarmTypeResult>0</AlarmTypeResult><OffendingValueResult>0</OffendingValueResult></AcquityBSMDegasserHealthCheckTest>",
-                        (int)pumpASolvent, (int)pumpBSolvent);
+                        "<AlarmTypeResult>{2}</AlarmTypeResult><OffendingValueResult>{3}</OffendingValueResult></AcquityBSMDegasserHealthCheckTest>",
+                        (int)pumpASolvent, (int)pumpBSolvent, passed ? 0 : 57, passed ? "0" : F(primeDuration, 1));
                 });
             }
         }

@@ -5,12 +5,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using System.Drawing.Imaging;
 using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using Northwoods.Go;
+using Talrelor.ACQUITY.Remote;
 
 namespace Talrelor.ACQUITY
 {
@@ -59,16 +59,14 @@ namespace Talrelor.ACQUITY
             Label.Text = label;
         }
 
-        // A copy of the image drawn at the given opacity (percent).
+        // A copy of the image at the given opacity (percent). Pixel by pixel: Mono's colour
+        // matrix darkens the colours instead of the alpha.
         public Image SetOpacity(Image img, int percent)
         {
-            Bitmap bmp = new Bitmap(img.Width, img.Height);
-            using (Graphics g = Graphics.FromImage(bmp))
-            using (ImageAttributes attr = new ImageAttributes())
-            {
-                attr.SetColorMatrix(new ColorMatrix { Matrix33 = percent / 100f });
-                g.DrawImage(img, new Rectangle(0, 0, img.Width, img.Height), 0, 0, img.Width, img.Height, GraphicsUnit.Pixel, attr);
-            }
+            Bitmap bmp = new Bitmap(img);
+            for (int x = 0; x < bmp.Width; x++)
+                for (int y = 0; y < bmp.Height; y++)
+                    bmp.SetPixel(x, y, Color.FromArgb(bmp.GetPixel(x, y).A * percent / 100, bmp.GetPixel(x, y)));
             return bmp;
         }
 
@@ -275,6 +273,40 @@ namespace Talrelor.ACQUITY
         {
             XmlElement e = TransformMultiPortNode.Find(links, link.Name);
             if (e != null) link.curviness = TransformMultiPortNode.Number(e, "curviness");
+        }
+    }
+
+    // The automated system's view of an instrument's flow diagram: every half second it hands the
+    // instrument the automation status of its remote object, and it repaints often enough for
+    // the flowing links to move.
+    public class AMTFlowView : GoView
+    {
+        readonly Timer timer = new Timer { Interval = 100 };
+        int ticks;
+
+        public AMTFlowView(Globals.FormManager instrument)
+        {
+            IRemoteAMT remote = (IRemoteAMT)Globals.Remote.GetRemoteInterface(instrument.InstrumentId);
+            Document = ((IAMTFlowModule)instrument).FlowModule;
+            RectangleF all = Document.Select(o => o.Bounds).Aggregate(RectangleF.Union);
+            Size = Size.Ceiling(new SizeF(all.Right + 10, all.Bottom + 10));
+            timer.Tick += delegate
+            {
+                try
+                {
+                    if (ticks++ % 5 == 0)
+                        ((IAMTInstrument)instrument).AutomationStatusXml = "<AutomationStatus>" + remote.AutomationStatusXml + "</AutomationStatus>";
+                }
+                catch (Exception e) { TraceLog.WriteException(e, "AMTFlowView"); }
+                Invalidate();
+            };
+            timer.Start();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) timer.Dispose();
+            base.Dispose(disposing);
         }
     }
 }

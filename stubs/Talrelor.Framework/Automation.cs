@@ -26,14 +26,21 @@ namespace Talrelor.ACQUITY.Remote
         }
     }
 
+    // An instrument server that stores its startup and shutdown settings and runs its startup.
     public interface IRemoteStartup
     {
         string RestoreSettings(bool isAMT, bool isShutdown);
         void StoreSettings(bool isAMT, bool isShutdown, string xml);
+        bool RunStartup(bool isAMT, bool deferSetupMethod);
+        bool AdvanceStartup();
+        void InterruptStartup();
+        StState StartupState { get; }
+        int StartupStage { get; }
     }
 
     public interface IRemoteAMT
     {
+        string AutomationStatusXml { get; }
         bool IsAutomationEnabled(AutomationFunction f);
         void OnRunFunction(AutomationFunction f, bool force, string xml);
     }

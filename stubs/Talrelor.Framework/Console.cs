@@ -230,6 +230,7 @@ namespace Talrelor.ACQUITY
         public ConsoleToolBar(Size formSize, params ToolButton[] toolButtons)
         {
             Size = new Size(72, formSize.Height);
+            Font = new Font("Tahoma", 8.25f);
             Dock = DockStyle.Right;
             FlowDirection = FlowDirection.TopDown;
             foreach (ToolButton b in toolButtons)

@@ -163,7 +163,7 @@ namespace Talrelor.ACQUITY
 
         public BackgroundStyleType ConsoleBackStyle { get { return backStyle; } set { backStyle = value; ConsoleStyles.ChangeBackground(this, value); } }
         public FontStyleType ConsoleFontStyle { get { return fontStyle; } set { fontStyle = value; ConsoleStyles.ChangeFont(this, value); } }
-        public bool Offline { get { return offline; } set { offline = value; Invalidate(); } }
+        public bool Offline { get { return offline; } set { if (offline != value) { offline = value; Invalidate(); } } }
         public bool Exclusive { get; set; }
         public int DecimalPlaces { get; set; } = -1;
         public NumericFormatEnum NumericFormat { get; set; }
@@ -188,7 +188,9 @@ namespace Talrelor.ACQUITY
             string text = Text;
             while (truncate && text.Length > 1 && !Fits(e.Graphics, text, flags))
                 text = text.Substring(0, text.Length - 2) + "\u2026";
-            TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, offline || !Enabled ? SystemColors.GrayText : ForeColor, flags);
+            // Silver is the offline look a value was designed with; online it shows in the console's navy.
+            Color color = offline || !Enabled ? SystemColors.GrayText : ForeColor == Color.Silver ? Color.Navy : ForeColor;
+            TextRenderer.DrawText(e.Graphics, text, Font, ClientRectangle, color, flags);
         }
 
         bool Fits(Graphics g, string text, TextFormatFlags flags)

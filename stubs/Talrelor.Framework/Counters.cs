@@ -37,13 +37,13 @@ namespace Talrelor.ACQUITY
         public bool Offline
         {
             get { return !Enabled; }
-            set { Enabled = !value; }
+            set { Enabled = !value; ConsoleForm.SetControlState(this, value, exclusive); }
         }
 
         public bool Exclusive
         {
             get { return exclusive; }
-            set { exclusive = value; Invalidate(); }
+            set { exclusive = value; ConsoleForm.SetControlState(this, Offline, value); Invalidate(); }
         }
 
         protected override void OnPaint(PaintEventArgs e)
@@ -106,7 +106,7 @@ namespace Talrelor.ACQUITY
         public FontStyleType ConsoleFontStyle
         {
             get { return fontStyle; }
-            set { fontStyle = value; ConsoleStyles.ChangeFont(this, value); }
+            set { fontStyle = value; ConsoleStyles.ChangeFont(caption, value); ConsoleStyles.ChangeFont(counter, value); }
         }
     }
 
@@ -241,7 +241,8 @@ namespace Talrelor.ACQUITY
             this.instrument = instrument;
             this.isWaste = isWaste;
             Controls.AddRange(new Control[] { change, level, volume, title });
-            Height = 3 * (Font.Height + 8) + level.Height + 8;
+            volume.Height = 2 * Font.Height + 4;
+            Height = 4 * (Font.Height + 8) + level.Height + 8;
             change.Click += delegate { ChangeVolumes(); };
             timer.Tick += delegate { ReadState(); };
         }
@@ -271,7 +272,7 @@ namespace Talrelor.ACQUITY
                 current = float.Parse(root[TrackerVolume].InnerText, CultureInfo.InvariantCulture);
                 capacity = float.Parse(root[TrackerVolumeCapacity].InnerText, CultureInfo.InvariantCulture);
                 threshold = float.Parse(root[TrackerThreshold].InnerText, CultureInfo.InvariantCulture);
-                volume.Text = string.Format("{0:F2} of {1:F2} L, threshold {2:F2} L", current, capacity, threshold);
+                volume.Text = string.Format("{0:F2} of {1:F2} L\nthreshold {2:F2} L", current, capacity, threshold);
                 level.Value = capacity > 0 ? (int)(1000 * Math.Max(0, Math.Min(1, current / capacity))) : 0;
                 bool warn = threshold > 0 && (isWaste ? current >= threshold : current <= threshold);
                 volume.ForeColor = warn ? Color.Red : ForeColor;
@@ -514,7 +515,8 @@ namespace Talrelor.ACQUITY
 
 namespace Talrelor.ACQUITY.LogWriter
 {
-    // Writes an instrument function's results to the console's message log.
+    // Writes an instrument function's results to the console's message log, as the text that the
+    // instrument's form manager makes of them (as XML when it makes none).
     public class LogWriter
     {
         readonly object context;
@@ -526,7 +528,11 @@ namespace Talrelor.ACQUITY.LogWriter
 
         public void Diagnostic(string function, string instrument, string resultsXml)
         {
-            MessageLog.ConsoleLog.Post(instrument, string.Format("{0} ({1}): {2}", function, context, resultsXml));
+            string text;
+            IFormManager manager = Globals.GetFormManager(instrument) as IFormManager;
+            if (manager == null || !manager.XmlToText(resultsXml, out text))
+                text = resultsXml;
+            MessageLog.ConsoleLog.Post(instrument, string.Format("{0} ({1}):{2}{3}", function, context, Environment.NewLine, text));
         }
     }
 }

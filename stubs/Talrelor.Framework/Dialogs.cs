@@ -322,7 +322,8 @@ namespace Talrelor.ACQUITY
 
     // The system startup utility: one page for each instrument with a startup form manager,
     // showing its prime and equilibration settings. Start stores the settings and runs every
-    // instrument's startup; once all of them have finished priming (Available) they are advanced
+    // instrument's startup; once all of them have finished priming (Available, or Waiting on an
+    // instrument server) they are advanced
     // together to their final flow. Closing interrupts a startup still running.
     public class SysStartupForm : Form
     {
@@ -355,7 +356,7 @@ namespace Talrelor.ACQUITY
             foreach (IInstrumentBase instrument in Globals.Remote.RemoteInterfaces)
             {
                 object manager = Globals.GetFormManager(instrument.Name);
-                Entry entry = CompatEntry(manager);
+                Entry entry = RemoteEntry(instrument, manager) ?? CompatEntry(manager);
                 if (entry == null)
                     continue;
                 FlowLayoutPanel page = new FlowLayoutPanel();
@@ -395,7 +396,29 @@ namespace Talrelor.ACQUITY
             timer.Start();
         }
 
-        // The form manager's own (compatibility) startup sequence drives the instrument.
+        // An instrument server that runs the startup itself from the settings the form manager
+        // stores for it.
+        static Entry RemoteEntry(IInstrumentBase instrument, object manager)
+        {
+            IRemoteStartup remote = instrument as IRemoteStartup;
+            IStartupShutdownFormManager settings = manager as IStartupShutdownFormManager;
+            IStartupFormManager2 controls = manager as IStartupFormManager2;
+            if (remote == null || settings == null || controls == null)
+                return null;
+            settings.PersistStartupSettings(false, false);
+            Entry entry = new Entry();
+            entry.prime = controls.PrimeControl;
+            entry.equil = controls.EquilControl;
+            entry.store = () => settings.PersistStartupSettings(true, false);
+            entry.run = () => remote.RunStartup(false, false);
+            entry.advance = () => remote.AdvanceStartup();
+            entry.interrupt = remote.InterruptStartup;
+            entry.startupState = () => remote.StartupState;
+            entry.startupStage = () => remote.StartupStage;
+            return entry;
+        }
+
+        // Otherwise the form manager's own (compatibility) startup sequence drives the instrument.
         static Entry CompatEntry(object manager)
         {
             IStartupShutdownFormManager settings = manager as IStartupShutdownFormManager;
@@ -426,7 +449,7 @@ namespace Talrelor.ACQUITY
             List<Entry> running = entries.FindAll(Running);
             foreach (Entry entry in entries)
                 entry.state.Text = "Startup state: " + (Running(entry) ? entry.startupState().ToString() : "not running");
-            if (running.Count > 0 && running.TrueForAll(e => e.startupState() == StState.Available))
+            if (running.Count > 0 && running.TrueForAll(e => e.startupState() == StState.Available || e.startupState() == StState.Waiting))
                 running.ForEach(e => e.advance());
             if (!start.Enabled && running.Count == 0)
                 start.Enabled = true;

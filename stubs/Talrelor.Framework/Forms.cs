@@ -34,10 +34,8 @@ namespace Talrelor.ACQUITY
             get { return isOffline; }
             set
             {
-                if (isOffline == value)
-                    return;
                 isOffline = value;
-                SetControlState(this);
+                SetControlState(this, isOffline, isExclusive);
             }
         }
 
@@ -46,10 +44,8 @@ namespace Talrelor.ACQUITY
             get { return isExclusive; }
             set
             {
-                if (isExclusive == value)
-                    return;
                 isExclusive = value;
-                SetControlState(this);
+                SetControlState(this, isOffline, isExclusive);
             }
         }
 
@@ -65,17 +61,19 @@ namespace Talrelor.ACQUITY
             Exclusive = exclusive.ContainsValue(true);
         }
 
-        void SetControlState(Control parent)
+        // Hands the states to every console control under parent (each set, so that controls
+        // whose designed state differs follow too).
+        internal static void SetControlState(Control parent, bool offline, bool exclusive)
         {
             foreach (Control c in parent.Controls)
             {
                 IConsoleControl ic = c as IConsoleControl;
                 if (ic != null)
                 {
-                    ic.Offline = isOffline;
-                    ic.Exclusive = isExclusive;
+                    ic.Offline = offline;
+                    ic.Exclusive = exclusive;
                 }
-                SetControlState(c);
+                SetControlState(c, offline, exclusive);
             }
         }
     }
@@ -363,6 +361,9 @@ namespace Talrelor.ACQUITY
                     MessageBoxButtons.OK, AcquityMessageBox.MessageType.Error);
                 return;
             }
+            // An entry out of its range (its error icon shows why) keeps the test from starting.
+            if (HasInputError(this))
+                return;
             ClearResults();
             if (Start())
             {
@@ -371,6 +372,14 @@ namespace Talrelor.ACQUITY
                 aborted = false;
                 SetRunning(true);
             }
+        }
+
+        static bool HasInputError(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+                if ((c is ConsoleTextBox && ((ConsoleTextBox)c).HasError) || HasInputError(c))
+                    return true;
+            return false;
         }
 
         void SetRunning(bool value)

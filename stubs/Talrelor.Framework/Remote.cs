@@ -159,9 +159,9 @@ namespace Talrelor.ACQUITY
 
         void Poll(object unused)
         {
-            if (!Monitor.TryEnter(timer))
+            if (!Monitor.TryEnter(this))
                 return;
-            try { PollOnce(); } finally { Monitor.Exit(timer); }
+            try { PollOnce(); } finally { Monitor.Exit(this); }
         }
 
         void PollOnce()

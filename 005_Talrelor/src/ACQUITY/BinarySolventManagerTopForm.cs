@@ -1928,6 +1928,10 @@ namespace Talrelor.ACQUITY
       if (troubleshootMeasureLeakRate != null)
         troubleshootMeasureLeakRate.Update += new EventHandler(MenuItemOnlineOffline);
 
+      MenuCommand troubleshootCalLeakDetectors = new MenuCommand(Resources.GetString("ASMTopForm_CalLeakDetectors"), new EventHandler(troubleshootCalLeakDetectors_Click));
+      troubleshootCalLeakDetectors.Update += new EventHandler(troubleshootCalLeakDetectors_Update);
+      troubleshootMenu.MenuCommands.Add(troubleshootCalLeakDetectors);
+
       // Service Menu
       Globals.AddServiceMenuItems(troubleshootMenu);
 
@@ -2057,6 +2061,19 @@ namespace Talrelor.ACQUITY
         MenuItemOnlineOffline(sender, e);
       else
         (sender as MenuCommand).Enabled = false;
+    }
+
+    private void troubleshootCalLeakDetectors_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        using (BSMCalLeakDetector dlg = new BSMCalLeakDetector(iRemoteBSM))
+          dlg.ShowDialog();
+      }
+      catch (Exception ex)
+      {
+        TraceLog.WriteException(ex);
+      }
     }
 
     internal static void ResetLiterCounterRequested(Talrelor.ACQUITY.Remote.IRemoteBSM iRemote)

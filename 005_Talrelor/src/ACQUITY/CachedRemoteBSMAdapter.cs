@@ -10,7 +10,7 @@ namespace Talrelor.ACQUITY
     /// parameters go straight to the remote object.
     /// </summary>
     public class CachedRemoteBSMAdapter : CachedRemoteAdapter2
-        , IRemoteBSM
+        , IRemoteBSM, IRemoteStartup
     {
         /// <summary>
         /// Set in OnInitialize by a cast that yields null if the remote is not an IRemoteBSM, so
@@ -213,6 +213,18 @@ namespace Talrelor.ACQUITY
         public void SetSolventTrackingThreshold(int index, float volume) { TriggerMethodCall(index, volume); }
         public void SetSolventTrackingVolume(int index, float volume) { TriggerMethodCall(index, volume); }
         public void SetSolventTrackingVolumeCapacity(int index, float volume) { TriggerMethodCall(index, volume); }
+
+        //
+        // IRemoteStartup implementation to proxy pass-throughs
+        //
+
+        public string RestoreSettings(bool isAMT, bool isShutdown) { return (iRemoteBSM as IRemoteStartup).RestoreSettings(isAMT, isShutdown); }
+        public void StoreSettings(bool isAMT, bool isShutdown, string xml) { (iRemoteBSM as IRemoteStartup).StoreSettings(isAMT, isShutdown, xml); }
+        public bool RunStartup(bool isAMT, bool deferSetupMethod) { return (iRemoteBSM as IRemoteStartup).RunStartup(isAMT, deferSetupMethod); }
+        public bool AdvanceStartup() { return (iRemoteBSM as IRemoteStartup).AdvanceStartup(); }
+        public void InterruptStartup() { (iRemoteBSM as IRemoteStartup).InterruptStartup(); }
+        public StState StartupState { get { return (iRemoteBSM as IRemoteStartup).StartupState; } }
+        public int StartupStage { get { return (iRemoteBSM as IRemoteStartup).StartupStage; } }
 
         //
         // IInstrumentInterfaces implementation to proxy pass-throughs

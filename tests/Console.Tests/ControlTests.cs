@@ -1,0 +1,377 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml;
+using Crownwood.DotNetMagic.Menus;
+using Talrelor.ACQUITY;
+using Talrelor.ACQUITY.Remote;
+using Xunit;
+
+namespace BSM.ConsoleTests
+{
+    /// <summary>
+    /// Issue 4: the console's control jobs, started from the pages the host shows, checked in the
+    /// pump's status.
+    /// </summary>
+    public class ControlTests
+    {
+        static BinarySolventManagerTopForm Top()
+        {
+            Host.FormManager.ShowForm(Host.FormManager.TopFormNodeName);
+            return Host.Window.MdiChildren.OfType<BinarySolventManagerTopForm>().Single();
+        }
+
+        static CoreBSMSchematicForm Schematic()
+        {
+            Host.Window.Navigator.SelectedNode = Host.Window.Navigator.Nodes.Cast<TreeNode>().Single(n => n.Name == Host.FormManager.TopFormNodeName).Nodes[0];
+            Host.WaitFor(() => Host.Window.ActiveMdiChild is CoreBSMSchematicForm);
+            return (CoreBSMSchematicForm)Host.Window.ActiveMdiChild;
+        }
+
+        static IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        static T Find<T>(Control parent, string name) where T : Control
+        {
+            return Descendants(parent).OfType<T>().First(c => c.Name == name);
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>Presses the visible button with the text once it is enabled.</summary>
+        static void Press(Control parent, string text)
+        {
+            Button button = Descendants(parent).OfType<Button>().OrderBy(b => !b.Visible).First(b => b.Text == text);
+            Host.WaitFor(() => button.Enabled);
+            button.PerformClick();
+        }
+
+        static readonly HashSet<Form> answered = new HashSet<Form>();
+
+        /// <summary>Answers the next dialog of the caption (or type) once it is shown.</summary>
+        static void Answer(string caption, Action<Form> answer)
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f.Text == caption || f.GetType().Name == caption) && !answered.Contains(f));
+                if (form == null)
+                    return;
+                Application.Idle -= idle;
+                answered.Add(form);
+                answer(form);
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>The page's menu command under the header, refreshed as an opening menu does.</summary>
+        static MenuCommand Command(Control form, string header, string text)
+        {
+            MenuCommand command = form.Controls.OfType<MenuControl>().First().MenuCommands.First(c => c.Text == header)
+                .MenuCommands.First(c => c.Text == text);
+            command.OnUpdate(EventArgs.Empty);
+            return command;
+        }
+
+        static XmlElement Status(string element, string value)
+        {
+            return Host.WaitForStatus(s => s[element].InnerText == value);
+        }
+
+        static string Ics(string type, string id)
+        {
+            return AcquityResources.GetICSEnumeration("AcquityBSM", type, id);
+        }
+
+        static void Flow(float flow)
+        {
+            Host.Pump.SetFlow(flow, 100, 0, Solvents.Solvent1, Solvents.Solvent1);
+            Status("Flow", flow.ToString("F3", CultureInfo.InvariantCulture));
+        }
+
+        [Fact]
+        public void FlowLabelOfTheTopFormSetsFlowAndSolventWithBAsTheComplementOfA()
+        {
+            BinarySolventManagerTopForm top = Top();
+            Answer("Flow", f =>
+            {
+                Find<ConsoleTextBox>(f, "flowBox").Text = "0.500";
+                ConsoleTextBox pctA = Find<ConsoleTextBox>(f, "pctBox1");
+                pctA.Focus();
+                pctA.Text = "30.0";
+                Find<ComboBox>(f, "solventBoxB").SelectedIndex = 1;
+                Press(f, "OK");
+            });
+            Click(Find<Control>(top, "flowBox"));
+            XmlElement status = Status("Flow", "0.500");
+            Assert.Equal("70.0", status["CompositionB"].InnerText);
+            Assert.Equal("2", status["SolventSelectB"].InnerText);
+            Host.WaitFor(() => Find<Control>(top, "pct2Box").Text == "70.0");
+            Host.Pump.StopPump();
+        }
+
+        [Fact]
+        public void ControlMenuToolBarsAndStatusControlOpenTheFlowForm()
+        {
+            BinarySolventManagerTopForm top = Top();
+            Action[] entries =
+            {
+                () => Command(top, "Control", "Set Flow...").PerformClick(),
+                () => Press(top.ToolBar, "Flow"),
+                () => Press(Host.Window.SystemToolBar, "Flow"),
+                () => Click(Find<Control>(Host.FormManager.StatusControl, "flowBox")),
+            };
+            foreach (Action open in entries)
+            {
+                bool shown = false;
+                Answer("BSMFlowForm", f => { shown = true; Press(f, "Cancel"); });
+                open();
+                Assert.True(shown);
+            }
+        }
+
+        [Fact]
+        public void FlowFormRefusesAFlowOverTheMaximum()
+        {
+            bool refused = false;
+            Answer("Flow", f =>
+            {
+                Find<ConsoleTextBox>(f, "flowBox").Text = "5.000";
+                Press(f, "OK");
+                refused = f.Visible;
+                Press(f, "Cancel");
+            });
+            Click(Find<Control>(Top(), "flowBox"));
+            Assert.True(refused);
+            Assert.Equal("0.000", Status("Flow", "0.000")["Flow"].InnerText);
+        }
+
+        [Fact]
+        public void ControlPanelFlowSetsTheFlowAfterRefusingAnEmptyOne()
+        {
+            bool refused = false;
+            Answer("AcquityBSMFlowForm", f =>
+            {
+                ConsoleTextBox flow = Find<ConsoleTextBox>(f, "flowBox");
+                flow.Text = "";
+                Press(f, "OK");
+                refused = f.Visible;
+                flow.Text = "0.250";
+                Press(f, "OK");
+            });
+            Click(Find<Control>(Host.FormManager.ControlPanel, "flowBox"));
+            Assert.True(refused);
+            Status("Flow", "0.250");
+            Host.Pump.StopPump();
+        }
+
+        [Fact]
+        public void SchematicFlowLabelsSetSystemFlowAndHeadFlows()
+        {
+            CoreBSMSchematicForm schematic = Schematic();
+            Answer("BSMDiagBSMFlowForm", f =>
+            {
+                Find<ConsoleTextBox>(f, "flowBox").Text = "0.400";
+                ConsoleTextBox pctA = Find<ConsoleTextBox>(f, "pctBox1");
+                pctA.Focus();
+                pctA.Text = "40.0";
+                Press(f, "OK");
+            });
+            Click(Find<Control>(schematic, "flowRateSystem"));
+            Assert.Equal("60.0", Status("Flow", "0.400")["CompositionB"].InnerText);
+
+            Host.WaitFor(() => Find<Control>(schematic, "flowRateA").Text.StartsWith("0.160"));
+            Answer("BSMDiagBSMFlowForm", f =>
+            {
+                Find<ConsoleTextBox>(f, "pctBox1").Text = "0.300";
+                Find<ConsoleTextBox>(f, "pctBox2").Text = "0.100";
+                Press(f, "OK");
+            });
+            Click(Find<Control>(schematic, "flowRateA"));
+            Assert.Equal("75.0", Status("Flow", "0.400")["CompositionA"].InnerText);
+            Host.Pump.StopPump();
+        }
+
+        [Fact]
+        public void SchematicFlowFormRefusesCompositionsNotAddingUpAndHeadFlowsOverTheMaximum()
+        {
+            CoreBSMSchematicForm schematic = Schematic();
+            bool[] refused = new bool[2];
+            Answer("BSMDiagBSMFlowForm", f =>
+            {
+                Find<ConsoleTextBox>(f, "pctBox1").Text = "60.0";
+                Find<ConsoleTextBox>(f, "pctBox2").Text = "60.0";
+                Press(f, "OK");
+                refused[0] = f.Visible;
+                Press(f, "Cancel");
+            });
+            Click(Find<Control>(schematic, "compositionA"));
+            Answer("BSMDiagBSMFlowForm", f =>
+            {
+                Find<ConsoleTextBox>(f, "pctBox1").Text = "1.500";
+                Find<ConsoleTextBox>(f, "pctBox2").Text = "1.000";
+                Press(f, "OK");
+                refused[1] = f.Visible;
+                Press(f, "Cancel");
+            });
+            Click(Find<Control>(schematic, "flowRateB"));
+            Assert.Equal(new[] { true, true }, refused);
+        }
+
+        [Fact]
+        public void SchematicSolventAndVentValveLabelsSelectThem()
+        {
+            CoreBSMSchematicForm schematic = Schematic();
+            Host.WaitFor(() => Find<Control>(schematic, "flowRateSystem").Text != "");
+            Answer("Solvent A", f => { ((RadioParameterForm)f).Setting = 1; Press(f, "OK"); });
+            Click(Find<Control>(schematic, "solventSelectA"));
+            Status("SolventSelectA", "2");
+
+            foreach (string vent in new[] { "ValveStateVent_1", "ValveStateSystem_2" })
+            {
+                Answer("Vent Valve", f => { ((RadioParameterForm)f).Setting = vent == "ValveStateVent_1" ? 0 : 1; Press(f, "OK"); });
+                Click(Find<Control>(schematic, "ventValve"));
+                Status("VentState", Ics("tVentState", vent));
+                Host.WaitFor(() => Find<Control>(schematic, "ventValve").Text == Ics("tVentState", vent));
+            }
+        }
+
+        [Fact]
+        public void StopFlowFromTheMenuTheToolBarsAndTheControlPanel()
+        {
+            BinarySolventManagerTopForm top = Top();
+            Action[] stops =
+            {
+                () => Command(top, "Control", "Stop Flow").PerformClick(),
+                () => Press(top.ToolBar, "Stop"),
+                () => Press(Host.Window.SystemToolBar, "Stop"),
+                () => Find<Button>(Host.FormManager.ControlPanel, "stopFlowButton").PerformClick(),
+            };
+            foreach (Action stop in stops)
+            {
+                Flow(0.2f);
+                stop();
+                Status("Flow", "0.000");
+            }
+        }
+
+        [Fact]
+        public void WetPrimeRefusesNoSolventThenPrimesTheChosenLine()
+        {
+            bool refused = false;
+            Answer("Prime Solvents", f =>
+            {
+                CheckBox[] pumps = Descendants(f).OfType<CheckBox>().ToArray();
+                foreach (CheckBox pump in pumps)
+                    pump.Checked = false;
+                Answer("Prime Solvents", message => Press(message, "OK"));
+                Press(f, "OK");
+                refused = f.Visible;
+                pumps[0].Checked = true;
+                Descendants(f).OfType<ComboBox>().First().SelectedIndex = 1;
+                Press(f, "OK");
+            });
+            Command(Top(), "Control", "Prime Solvents...").PerformClick();
+            Assert.True(refused);
+            Assert.Equal("2", Status("Function", Ics("tFunction", "FunctionPriming_1002"))["SolventSelectA"].InnerText);
+            Host.Pump.StopPump();
+            Status("Function", Ics("tFunction", "FunctionNone_1000"));
+        }
+
+        [Fact]
+        public void PrimeSealWashTurnsOnAndOffWithItsCheckMark()
+        {
+            BinarySolventManagerTopForm top = Top();
+            Answer("Prime Seal Wash", f => Press(f, "Yes"));
+            Command(top, "Control", "Prime Seal Wash").PerformClick();
+            Status("SealWashState", Ics("tSealWashState", "SealWashStatePriming_3"));
+            Host.WaitFor(() => Command(top, "Control", "Prime Seal Wash").Checked);
+
+            Command(top, "Control", "Prime Seal Wash").PerformClick();
+            Status("SealWashState", Ics("tSealWashState", "SealWashStateOn_2"));
+            Host.WaitFor(() => !Command(top, "Control", "Prime Seal Wash").Checked);
+        }
+
+        [Fact]
+        public void ResetPumpAndResetNVRamInServiceMode()
+        {
+            BinarySolventManagerTopForm top = Top();
+            Flow(0.2f);
+            Command(top, "Control", "Reset BSM").PerformClick();
+            Status("Flow", "0.000");
+
+            Host.Pump.SetLitersPumpedThreshold(500);
+            Status("LitersPumpedThreshold", "500.000");
+            Assert.False(Command(top, "Troubleshoot", "Reset NVRAM...").Visible);
+            Globals.isServiceMode = true;
+            try
+            {
+                Answer("Reset NVRAM", f => Press(f, "Yes"));
+                Answer("Reset NVRAM", f => Press(f, "OK"));
+                MenuCommand reset = Command(top, "Troubleshoot", "Reset NVRAM...");
+                Assert.True(reset.Visible);
+                reset.PerformClick();
+            }
+            finally
+            {
+                Globals.isServiceMode = false;
+            }
+            Status("LitersPumpedThreshold", "1000.000");
+        }
+
+        [Fact]
+        public void SchematicToolBarTakesAndReleasesExclusiveControl()
+        {
+            CoreBSMSchematicForm schematic = Schematic();
+            Press(schematic.ToolBar, "Control");
+            Status("IsExclusive", "true");
+            Answer("Return Control", f => Press(f, "OK"));
+            Press(schematic.ToolBar, "Control");
+            Status("IsExclusive", "false");
+        }
+
+        [Fact]
+        public void ModuleInformationShowsAndSetsTheSerialNumber()
+        {
+            BinarySolventManagerTopForm top = Top();
+            string shown = null;
+            Answer("BSM Module Information", f => { Descendants(f).OfType<TextBox>().Single().Text = "T101"; Press(f, "OK"); });
+            Command(top, "Configure", "Module Information...").PerformClick();
+            Answer("BSM Module Information", f =>
+            {
+                TextBox serial = Descendants(f).OfType<TextBox>().Single();
+                shown = serial.Text;
+                serial.Text = "T100";
+                Press(f, "OK");
+            });
+            Command(top, "Configure", "Module Information...").PerformClick();
+            Assert.Equal("T101", shown);
+            Assert.Contains("<SerialNumber>T100</SerialNumber>", Host.Pump.PumpConfig);
+        }
+
+        [Fact]
+        public void PumpedVolumeCounterSetsItsThresholdAndResetsTheVolume()
+        {
+            PMIUserControl counter = (PMIUserControl)Host.FormManager.CounterControls[0];
+            Answer("Pumped Volume Threshold", f => { Descendants(f).OfType<NumericUpDown>().Single().Value = 500; Press(f, "OK"); });
+            Click(Descendants(counter).OfType<MaintenanceCounterControl>().Single());
+            Status("LitersPumpedThreshold", "500.000");
+            Host.WaitFor(() => { counter.UpdateControl(); return counter.Threshold == 500; });
+            Host.Pump.SetLitersPumpedThreshold(1000);
+
+            Host.Pump.SetLitersPumped(2);
+            Status("LitersPumped", "2.000");
+            Answer("Reset Pumped Volume", f => Press(f, "Yes"));
+            Command(Top(), "Maintain", "Reset Pumped Volume...").PerformClick();
+            Status("LitersPumped", "0.000");
+        }
+    }
+}
