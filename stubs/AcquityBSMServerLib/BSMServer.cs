@@ -535,7 +535,7 @@ namespace AcquityBSMServerLib
             return string.Format(CultureInfo.InvariantCulture,
                 "<{0}HighestPressure>{1:F0}</{0}HighestPressure><{0}FinalPressure>{2:F0}</{0}FinalPressure><{0}DecayRatePSIpMIN>{3:F1}</{0}DecayRatePSIpMIN>" +
                 "<{0}LeakRateNLpMIN>{4:F1}</{0}LeakRateNLpMIN><{0}InferredLeakRateUlPerMin>{5:F3}</{0}InferredLeakRateUlPerMin><{0}PctOfStroke>{6:F1}</{0}PctOfStroke><{0}Diagnosis>{7}</{0}Diagnosis>",
-                prefix, p, p - decay, decay, leak * 1000, leak, p / 400, Passes(p) ? "" : string.Format("Decay rate above the {0} psi/min limit", MaxDecayRate));
+                prefix, p, p - decay, decay, leak * 1000, leak, p / 400, Passes(p) ? "" : "Leak rate over limit");
         }
 
         static string DecayResults(string root, int pump, float accumulatorPressure, float primaryPressure)

@@ -331,6 +331,12 @@ namespace Talrelor.ACQUITY
             base.OnTextChanged(e);
         }
 
+        // Enter in a box holding a value out of range does not accept the dialog.
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            return (keyData == Keys.Enter && HasError) || base.ProcessDialogKey(keyData);
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }

@@ -70,8 +70,7 @@ namespace Talrelor.ACQUITY
                 table.Controls.Add(picture, 0, 0);
                 table.Controls.Add(label, 1, 0);
                 table.Controls.Add(check, 1, 1);
-                table.Controls.Add(row, 0, 2);
-                table.SetColumnSpan(row, 2);
+                table.Controls.Add(row, 1, 2);
                 form.Controls.Add(table);
                 form.ActiveControl = (Control)form.AcceptButton;
 

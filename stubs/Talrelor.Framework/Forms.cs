@@ -94,6 +94,7 @@ namespace Talrelor.ACQUITY
             {
                 Button button = new Button();
                 button.Text = name == "ok" ? "OK" : name == "cancel" ? "Cancel" : "Help";
+                button.ForeColor = SystemColors.ControlText;
                 button.Tag = name;
                 button.CausesValidation = false;
                 button.TabStop = false;
@@ -387,6 +388,10 @@ namespace Talrelor.ACQUITY
             running = value;
             if (startStopButton != null)
                 startStopButton.Text = value ? StopText : startText;
+            // A dialog may hold the button disabled while its test starts; once the run is over
+            // another can be started.
+            if (!value && startStopButton != null)
+                startStopButton.Enabled = true;
             if (value)
                 OnDiagStarted();
             else

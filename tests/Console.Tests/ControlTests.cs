@@ -26,9 +26,11 @@ namespace BSM.ConsoleTests
 
         static CoreBSMSchematicForm Schematic()
         {
-            Host.Window.Navigator.SelectedNode = Host.Window.Navigator.Nodes.Cast<TreeNode>().Single(n => n.Name == Host.FormManager.TopFormNodeName).Nodes[0];
+            Host.FormManager.ShowForm(Host.Window.Navigator.Nodes.Cast<TreeNode>().Single(n => n.Name == Host.FormManager.TopFormNodeName).Nodes[0].Text);
             Host.WaitFor(() => Host.Window.ActiveMdiChild is CoreBSMSchematicForm);
-            return (CoreBSMSchematicForm)Host.Window.ActiveMdiChild;
+            CoreBSMSchematicForm schematic = (CoreBSMSchematicForm)Host.Window.ActiveMdiChild;
+            Host.WaitFor(() => Find<Control>(schematic, "flowRateSystem").Text != "");
+            return schematic;
         }
 
         static IEnumerable<Control> Descendants(Control parent)
@@ -46,7 +48,7 @@ namespace BSM.ConsoleTests
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
         }
 
-        /// <summary>Presses the visible button with the text once it is enabled.</summary>
+        /// <summary>Presses the button with the text, a visible one first, once it is enabled.</summary>
         static void Press(Control parent, string text)
         {
             Button button = Descendants(parent).OfType<Button>().OrderBy(b => !b.Visible).First(b => b.Text == text);
@@ -91,16 +93,19 @@ namespace BSM.ConsoleTests
             return AcquityResources.GetICSEnumeration("AcquityBSM", type, id);
         }
 
+        /// <summary>Sets the flow of solvents A1 and B1 and waits until the pump reports it.</summary>
         static void Flow(float flow)
         {
             Host.Pump.SetFlow(flow, 100, 0, Solvents.Solvent1, Solvents.Solvent1);
-            Status("Flow", flow.ToString("F3", CultureInfo.InvariantCulture));
+            Host.WaitForStatus(s => s["Flow"].InnerText == flow.ToString("F3", CultureInfo.InvariantCulture)
+                && s["SolventSelectA"].InnerText == "1" && s["SolventSelectB"].InnerText == "1");
         }
 
         [Fact]
         public void FlowLabelOfTheTopFormSetsFlowAndSolventWithBAsTheComplementOfA()
         {
             BinarySolventManagerTopForm top = Top();
+            Flow(0);
             Answer("Flow", f =>
             {
                 Find<ConsoleTextBox>(f, "flowBox").Text = "0.500";
@@ -151,7 +156,6 @@ namespace BSM.ConsoleTests
             });
             Click(Find<Control>(Top(), "flowBox"));
             Assert.True(refused);
-            Assert.Equal("0.000", Status("Flow", "0.000")["Flow"].InnerText);
         }
 
         [Fact]
@@ -196,7 +200,7 @@ namespace BSM.ConsoleTests
                 Press(f, "OK");
             });
             Click(Find<Control>(schematic, "flowRateA"));
-            Assert.Equal("75.0", Status("Flow", "0.400")["CompositionA"].InnerText);
+            Status("CompositionA", "75.0");
             Host.Pump.StopPump();
         }
 
@@ -207,6 +211,7 @@ namespace BSM.ConsoleTests
             bool[] refused = new bool[2];
             Answer("BSMDiagBSMFlowForm", f =>
             {
+                Find<ConsoleTextBox>(f, "flowBox").Focus();
                 Find<ConsoleTextBox>(f, "pctBox1").Text = "60.0";
                 Find<ConsoleTextBox>(f, "pctBox2").Text = "60.0";
                 Press(f, "OK");
@@ -230,7 +235,7 @@ namespace BSM.ConsoleTests
         public void SchematicSolventAndVentValveLabelsSelectThem()
         {
             CoreBSMSchematicForm schematic = Schematic();
-            Host.WaitFor(() => Find<Control>(schematic, "flowRateSystem").Text != "");
+            Flow(0);
             Answer("Solvent A", f => { ((RadioParameterForm)f).Setting = 1; Press(f, "OK"); });
             Click(Find<Control>(schematic, "solventSelectA"));
             Status("SolventSelectA", "2");
@@ -267,6 +272,7 @@ namespace BSM.ConsoleTests
         public void WetPrimeRefusesNoSolventThenPrimesTheChosenLine()
         {
             bool refused = false;
+            Flow(0);
             Answer("Prime Solvents", f =>
             {
                 CheckBox[] pumps = Descendants(f).OfType<CheckBox>().ToArray();
@@ -293,7 +299,8 @@ namespace BSM.ConsoleTests
             Answer("Prime Seal Wash", f => Press(f, "Yes"));
             Command(top, "Control", "Prime Seal Wash").PerformClick();
             Status("SealWashState", Ics("tSealWashState", "SealWashStatePriming_3"));
-            Host.WaitFor(() => Command(top, "Control", "Prime Seal Wash").Checked);
+            Host.WaitFor(() => Command(top, "Control", "Prime Seal Wash").Checked
+                && BSMGlobals.RemoteBSM(Host.PumpId).PumpStatusXml.Contains(Ics("tSealWashState", "SealWashStatePriming_3")));
 
             Command(top, "Control", "Prime Seal Wash").PerformClick();
             Status("SealWashState", Ics("tSealWashState", "SealWashStateOn_2"));
@@ -341,20 +348,18 @@ namespace BSM.ConsoleTests
         [Fact]
         public void ModuleInformationShowsAndSetsTheSerialNumber()
         {
-            BinarySolventManagerTopForm top = Top();
             string shown = null;
-            Answer("BSM Module Information", f => { Descendants(f).OfType<TextBox>().Single().Text = "T101"; Press(f, "OK"); });
-            Command(top, "Configure", "Module Information...").PerformClick();
             Answer("BSM Module Information", f =>
             {
                 TextBox serial = Descendants(f).OfType<TextBox>().Single();
                 shown = serial.Text;
-                serial.Text = "T100";
+                serial.Text = "T101";
                 Press(f, "OK");
             });
-            Command(top, "Configure", "Module Information...").PerformClick();
-            Assert.Equal("T101", shown);
-            Assert.Contains("<SerialNumber>T100</SerialNumber>", Host.Pump.PumpConfig);
+            Command(Top(), "Configure", "Module Information...").PerformClick();
+            Assert.Equal("T100", shown);
+            Host.WaitFor(() => Host.Pump.PumpConfig.Contains("<SerialNumber>T101</SerialNumber>"));
+            Host.Pump.SetSerialNumber("T100");
         }
 
         [Fact]

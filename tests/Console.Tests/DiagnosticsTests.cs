@@ -74,16 +74,11 @@ namespace BSM.ConsoleTests
             get { return Host.Pump; }
         }
 
-        /// <summary>Enters the pressure, starts the test and waits until the pump has finished it.</summary>
+        /// <summary>Enters the test pressure and clicks Start.</summary>
         static void Start(Form dialog, float pressure)
         {
             Get<TextBox>(dialog, "pressureInput").Text = pressure.ToString();
             Get<Button>(dialog, "startStopButton").PerformClick();
-        }
-
-        static void ServiceMode(bool on)
-        {
-            Globals.isServiceMode = on;
         }
 
         static string LogAfter(Action action)
@@ -100,7 +95,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void StaticDecayTestShowsTheDecayAtTheEnteredPressure()
         {
-            ServiceMode(true);
+            Globals.isServiceMode = true;
             try
             {
                 Run<BSMStaticDecayTest>(Item("Maintain", "Static Decay Test...").PerformClick, d =>
@@ -112,7 +107,7 @@ namespace BSM.ConsoleTests
                     Assert.Equal("", Get<Label>(d, "accDiagnosis").Text);
                 });
             }
-            finally { ServiceMode(false); }
+            finally { Globals.isServiceMode = false; }
         }
 
         // The 1.40 server's menu handler; this pump's server is later, so it is called as that handler does.
@@ -124,9 +119,9 @@ namespace BSM.ConsoleTests
                 Start(d, 16000);
                 Host.WaitFor(() => Get<Label>(d, "accLeakRateNLpMIN").Text != "");
                 Assert.Equal("32.0", Get<Label>(d, "accLeakRateNLpMIN").Text);
-                Assert.Contains("above", Get<Label>(d, "accDiagnosis").Text);
+                Assert.Equal("Leak rate over limit", Get<Label>(d, "accDiagnosis").Text);
             }));
-            Assert.Contains("Accumulator head\r\n        Decay rate above the 150 psi/min limit", log);
+            Assert.Contains("Accumulator head\r\n        Leak rate over limit", log);
             Assert.Contains("Leak rate: 32.0 nL/min", log);
         }
 
@@ -194,7 +189,7 @@ namespace BSM.ConsoleTests
         public void LeakDetectorCalibrationRunsInServiceModeOnly()
         {
             Assert.False(Item("Troubleshoot", "Calibrate Leak Detector...").Enabled);
-            ServiceMode(true);
+            Globals.isServiceMode = true;
             try
             {
                 Run<BSMCalLeakDetector>(Item("Troubleshoot", "Calibrate Leak Detector...").PerformClick, d =>
@@ -205,7 +200,7 @@ namespace BSM.ConsoleTests
                     Assert.Equal("1.30", Get<Label>(d, "cCalVal").Text);
                 });
             }
-            finally { ServiceMode(false); }
+            finally { Globals.isServiceMode = false; }
         }
 
         [Fact]

@@ -150,13 +150,14 @@ namespace BSM.ConsoleTests
             Assert.Equal(0, plot.ZoomDepth);
 
             Host.Pump.SetFlow(0.4f, 100, 0, Solvents.Solvent1, Solvents.Solvent1);
-            Status("Pressure", "1000");
+            string pressure = Status("Flow", "0.400")["Pressure"].InnerText;
             string data = Path.GetTempFileName() + ".txt", print = Path.GetTempFileName() + ".png";
             Host.WaitFor(() =>
             {
+                File.Delete(data);
                 AnswerFile(data);
                 Command(top, "Troubleshoot", "Save Plot...").PerformClick();
-                return File.ReadAllLines(data).Last().EndsWith("\t1000.00");
+                return File.ReadAllLines(data).Last().EndsWith("\t" + pressure + ".00");
             });
             AnswerFile(print);
             Command(top, "Troubleshoot", "Print Plot...").PerformClick();
@@ -179,6 +180,8 @@ namespace BSM.ConsoleTests
             });
             Command(Host.Window.SystemMenu.MenuCommands, "System", "Startup...").PerformClick();
             Host.Pump.StopPump();
+            // Shutdown stays behind the automation server's licence, which is never granted.
+            Assert.DoesNotContain(Host.Window.SystemMenu.MenuCommands[0].MenuCommands, c => c.Text == "Shutdown...");
         }
 
         [Fact]
@@ -212,8 +215,8 @@ namespace BSM.ConsoleTests
             IRemote console = Globals.Remote;
             Globals.Remote = new ConsoleSystem(console.RemoteInterfaces.Concat(new[] { server }).ToArray());
             BSMFormManager manager = new BSMFormManager();
-            manager.Initialize(id, Host.Window, null, null);
-            Globals.Remote = console;
+            try { manager.Initialize(id, Host.Window, null, null); }
+            finally { Globals.Remote = console; }
 
             Descendants(manager.PrimeControl).OfType<ConsoleCheckBox>().First().Checked = false;
             Descendants(manager.PrimeControl).OfType<ConsoleTextBox>().Single().Text = "2.5";

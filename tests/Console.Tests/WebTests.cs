@@ -24,16 +24,17 @@ namespace BSM.ConsoleTests
 
         public WebHostProcess()
         {
-            Host.Window.Refresh();
+            Host.Window.Refresh(); // the console is up and publishes BSMCom
             TcpListener free = new TcpListener(IPAddress.Loopback, 0);
             free.Start();
-            Address = ConfigurationManager.AppSettings["ipaddress"] + ":" + ((IPEndPoint)free.LocalEndpoint).Port;
+            string host = ConfigurationManager.AppSettings["ipaddress"];
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
             free.Stop();
+            Address = host + ":" + port;
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "003_TalrelorACQUITY/ACQ-BSM.asmx")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            string[] a = Address.Split(':');
-            process = Process.Start(new ProcessStartInfo("mono", string.Format("WebHost.exe --address {0} --port {1} --applications /ICSWebServices:{2}/003_TalrelorACQUITY", a[0], a[1], dir))
+            process = Process.Start(new ProcessStartInfo("mono", string.Format("WebHost.exe --address {0} --port {1} --applications /ICSWebServices:{2}/003_TalrelorACQUITY", host, port, dir))
             { UseShellExecute = false, RedirectStandardOutput = true, WorkingDirectory = AppDomain.CurrentDomain.BaseDirectory });
             process.StandardOutput.ReadLine(); // Listening on ...
         }
