@@ -36,7 +36,7 @@ namespace BSM.AutomatedSystemTests
                 dialog = Application.OpenForms.OfType<DallenorBSMFlowForm>().FirstOrDefault(f => f.Visible);
                 if (dialog == null) return;
                 Application.Idle -= idle;
-                dialog.Close();
+                dialog.DialogResult = DialogResult.Cancel;
             };
             Application.Idle += idle;
             RectangleF label = diagram.Labels[1].Bounds;

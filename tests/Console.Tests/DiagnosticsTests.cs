@@ -48,7 +48,7 @@ namespace BSM.ConsoleTests
                 shown = true;
                 try { body(dialog); }
                 catch (Exception e) { error = e; }
-                if (dialog.Visible) dialog.Close();
+                dialog.BeginInvoke((Action)dialog.Close); // closed from a message, which ends the modal loop
             };
             Available();
             Application.Idle += idle;
@@ -74,15 +74,24 @@ namespace BSM.ConsoleTests
             get { return Host.Pump; }
         }
 
+        // As a user clicks it: once it can be clicked.
+        static void Click(Form dialog, string button)
+        {
+            Button b = Get<Button>(dialog, button);
+            Host.WaitFor(() => b.CanSelect);
+            b.PerformClick();
+        }
+
         /// <summary>Enters the test pressure and clicks Start.</summary>
         static void Start(Form dialog, float pressure)
         {
             Get<TextBox>(dialog, "pressureInput").Text = pressure.ToString();
-            Get<Button>(dialog, "startStopButton").PerformClick();
+            Click(dialog, "startStopButton");
         }
 
         static string LogAfter(Action action)
         {
+            Available(); // the host names the log file
             long start = File.Exists(MessageLog.FileName) ? new FileInfo(MessageLog.FileName).Length : 0;
             action();
             using (FileStream log = File.OpenRead(MessageLog.FileName))
@@ -166,9 +175,9 @@ namespace BSM.ConsoleTests
                 Label shown = Get<Label>(d, "result");
                 Host.WaitFor(() => Get<Label>(d, "pumpStatus").Text == "Ready");
                 d.minutesEditBox.Text = minutes;
-                Get<Button>(d, "startStopButton").PerformClick();
+                Click(d, "startStopButton");
                 Host.WaitFor(() => shown.Text == result);
-                Get<Button>(d, "cancelButton").PerformClick();
+                Click(d, "cancelButton");
             }));
             Assert.Contains(logged, log);
         }
@@ -179,7 +188,7 @@ namespace BSM.ConsoleTests
             Run<BSMManualPlungerCtrl>(Item("Maintain", "Manual Plunger Moves...").PerformClick, d =>
             {
                 Get<RadioButton>(d, "accumulatorB").Checked = true;
-                Get<Button>(d, "moveForward").PerformClick();
+                Click(d, "moveForward");
                 Assert.Equal("Moved forward", Get<Label>(d, "AccumulatorBText").Text);
                 Host.WaitForStatus(s => s["PlungerBRight"].InnerText == "Forward");
             });
@@ -194,7 +203,7 @@ namespace BSM.ConsoleTests
             {
                 Run<BSMCalLeakDetector>(Item("Troubleshoot", "Calibrate Leak Detector...").PerformClick, d =>
                 {
-                    Get<Button>(d, "startStopButton").PerformClick();
+                    Click(d, "startStopButton");
                     Host.WaitFor(() => Get<Label>(d, "ldpassed").Text != "");
                     Assert.Equal("Yes", Get<Label>(d, "ldpassed").Text);
                     Assert.Equal("1.30", Get<Label>(d, "cCalVal").Text);
