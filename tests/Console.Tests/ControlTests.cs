@@ -18,12 +18,6 @@ namespace BSM.ConsoleTests
     /// </summary>
     public class ControlTests
     {
-        static BinarySolventManagerTopForm Top()
-        {
-            Host.FormManager.ShowForm(Host.FormManager.TopFormNodeName);
-            return Host.Window.MdiChildren.OfType<BinarySolventManagerTopForm>().Single();
-        }
-
         static CoreBSMSchematicForm Schematic()
         {
             Host.FormManager.ShowForm(Host.Window.Navigator.Nodes.Cast<TreeNode>().Single(n => n.Name == Host.FormManager.TopFormNodeName).Nodes[0].Text);
@@ -104,7 +98,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void FlowLabelOfTheTopFormSetsFlowAndSolventWithBAsTheComplementOfA()
         {
-            BinarySolventManagerTopForm top = Top();
+            BinarySolventManagerTopForm top = Host.TopForm();
             Flow(0);
             Answer("Flow", f =>
             {
@@ -126,7 +120,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void ControlMenuToolBarsAndStatusControlOpenTheFlowForm()
         {
-            BinarySolventManagerTopForm top = Top();
+            BinarySolventManagerTopForm top = Host.TopForm();
             Action[] entries =
             {
                 () => Command(top, "Control", "Set Flow...").PerformClick(),
@@ -154,7 +148,7 @@ namespace BSM.ConsoleTests
                 refused = f.Visible;
                 Press(f, "Cancel");
             });
-            Click(Find<Control>(Top(), "flowBox"));
+            Click(Find<Control>(Host.TopForm(), "flowBox"));
             Assert.True(refused);
         }
 
@@ -252,7 +246,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void StopFlowFromTheMenuTheToolBarsAndTheControlPanel()
         {
-            BinarySolventManagerTopForm top = Top();
+            BinarySolventManagerTopForm top = Host.TopForm();
             Action[] stops =
             {
                 () => Command(top, "Control", "Stop Flow").PerformClick(),
@@ -285,7 +279,7 @@ namespace BSM.ConsoleTests
                 Descendants(f).OfType<ComboBox>().First().SelectedIndex = 1;
                 Press(f, "OK");
             });
-            Command(Top(), "Control", "Prime Solvents...").PerformClick();
+            Command(Host.TopForm(), "Control", "Prime Solvents...").PerformClick();
             Assert.True(refused);
             Assert.Equal("2", Status("Function", Ics("tFunction", "FunctionPriming_1002"))["SolventSelectA"].InnerText);
             Host.Pump.StopPump();
@@ -295,7 +289,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void PrimeSealWashTurnsOnAndOffWithItsCheckMark()
         {
-            BinarySolventManagerTopForm top = Top();
+            BinarySolventManagerTopForm top = Host.TopForm();
             Answer("Prime Seal Wash", f => Press(f, "Yes"));
             Command(top, "Control", "Prime Seal Wash").PerformClick();
             Status("SealWashState", Ics("tSealWashState", "SealWashStatePriming_3"));
@@ -310,7 +304,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void ResetPumpAndResetNVRamInServiceMode()
         {
-            BinarySolventManagerTopForm top = Top();
+            BinarySolventManagerTopForm top = Host.TopForm();
             Flow(0.2f);
             Command(top, "Control", "Reset BSM").PerformClick();
             Status("Flow", "0.000");
@@ -356,7 +350,7 @@ namespace BSM.ConsoleTests
                 serial.Text = "T101";
                 Press(f, "OK");
             });
-            Command(Top(), "Configure", "Module Information...").PerformClick();
+            Command(Host.TopForm(), "Configure", "Module Information...").PerformClick();
             Assert.Equal("T100", shown);
             Host.WaitFor(() => Host.Pump.PumpConfig.Contains("<SerialNumber>T101</SerialNumber>"));
             Host.Pump.SetSerialNumber("T100");
@@ -375,7 +369,7 @@ namespace BSM.ConsoleTests
             Host.Pump.SetLitersPumped(2);
             Status("LitersPumped", "2.000");
             Answer("Reset Pumped Volume", f => Press(f, "Yes"));
-            Command(Top(), "Maintain", "Reset Pumped Volume...").PerformClick();
+            Command(Host.TopForm(), "Maintain", "Reset Pumped Volume...").PerformClick();
             Status("LitersPumped", "0.000");
         }
     }

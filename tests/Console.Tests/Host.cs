@@ -78,6 +78,13 @@ namespace BSM.ConsoleTests
             return status;
         }
 
+        /// <summary>The plug-in's top form, shown as its navigator node shows it.</summary>
+        public static BinarySolventManagerTopForm TopForm()
+        {
+            FormManager.ShowForm(FormManager.TopFormNodeName);
+            return Window.MdiChildren.OfType<BinarySolventManagerTopForm>().Single();
+        }
+
         /// <summary>The plug-in's open form of type T.</summary>
         public static T Form<T>() where T : Form
         {

@@ -10,12 +10,6 @@ namespace BSM.ConsoleTests
     /// <summary>Issue 3, job 2: what the pump reports reaches the pages and controls the host shows.</summary>
     public class LiveStatusTests
     {
-        static BinarySolventManagerTopForm ShowTop()
-        {
-            Host.FormManager.ShowForm(Host.FormManager.TopFormNodeName);
-            return Host.Window.MdiChildren.OfType<BinarySolventManagerTopForm>().Single();
-        }
-
         static ConsoleLabel Label(Control parent, string name)
         {
             return (ConsoleLabel)parent.Controls.Find(name, true).Single();
@@ -29,7 +23,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void FlowAndCompositionReachTopFormSchematicStatusControlsAndCounter()
         {
-            BinarySolventManagerTopForm top = ShowTop();
+            BinarySolventManagerTopForm top = Host.TopForm();
             Host.Pump.SetFlow(1.25f, 40, 60, Solvents.Solvent2, Solvents.Solvent1);
             try
             {
@@ -43,7 +37,7 @@ namespace BSM.ConsoleTests
 
                 // The system view, from the top form's tool button: the host keeps its status
                 // control and counter and updates them on its timer.
-                ShowTop().toolbar.Controls.OfType<Button>().Single(b => b.Text == "System").PerformClick();
+                Host.TopForm().toolbar.Controls.OfType<Button>().Single(b => b.Text == "System").PerformClick();
                 Control system = Host.Window.ActiveMdiChild;
                 BSMStatusControl small = Find<BSMStatusControl>(system);
                 Host.WaitFor(() => Label(small, "flowBox").Text == "1.250" && !Label(small, "flowBox").Offline);
@@ -69,7 +63,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void StateLineShowsTheRunningFunctionAndClearsWhenIdle()
         {
-            BinarySolventManagerTopForm top = ShowTop();
+            BinarySolventManagerTopForm top = Host.TopForm();
             Host.Pump.PrimePump(0.05f, Solvents.NoPrime, Solvents.NoPrime);
             XmlElement status = Host.WaitForStatus(s => s["Function"].InnerText == "Priming");
             Host.WaitFor(() => Label(top, "stateText").Text == "Priming: " + status["FunctionTextID"].InnerText);

@@ -19,12 +19,6 @@ namespace BSM.ConsoleTests
     /// </summary>
     public class SettingsTests
     {
-        static BinarySolventManagerTopForm Top()
-        {
-            Host.FormManager.ShowForm(Host.FormManager.TopFormNodeName);
-            return Host.Window.MdiChildren.OfType<BinarySolventManagerTopForm>().Single();
-        }
-
         static IEnumerable<Control> Descendants(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
@@ -98,7 +92,7 @@ namespace BSM.ConsoleTests
                 Descendants(f).OfType<TextBox>().Single().Text = "Seals replaced";
                 Press(f, "OK");
             });
-            Command(Top(), "Maintain", "Create Log Entry...").PerformClick();
+            Command(Host.TopForm(), "Maintain", "Create Log Entry...").PerformClick();
             Assert.EndsWith("\t" + Host.PumpId + "\tSeals replaced", File.ReadAllLines(MessageLog.FileName).Last());
         }
 
@@ -113,7 +107,7 @@ namespace BSM.ConsoleTests
                 shown = Descendants(f).OfType<TreeView>().Single().Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text).ToArray();
                 Press(f, "OK");
             });
-            Command(Top(), "Maintain", "Maintenance Summary...").PerformClick();
+            Command(Host.TopForm(), "Maintain", "Maintenance Summary...").PerformClick();
             Assert.Contains("Item Id=LitersPumpedThreshold Name=Pumped volume threshold (L) Value=250.000", shown);
             Host.Pump.SetLitersPumpedThreshold(1000);
         }
@@ -132,7 +126,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void PlotPlotsPressureZoomsAndIsSavedAndPrintedFromTheTopFormsMenus()
         {
-            BinarySolventManagerTopForm top = Top();
+            BinarySolventManagerTopForm top = Host.TopForm();
             StatusPlot plot = Descendants(top).OfType<StatusPlot>().Single();
             Answer("Plot Properties", f =>
             {
@@ -238,7 +232,7 @@ namespace BSM.ConsoleTests
         [Fact]
         public void SolventTrackingAndLeakDetectorControlsOfTheSystemViewShowAndSetThePumpsValues()
         {
-            Press(Top().ToolBar, "System");
+            Press(Host.TopForm().ToolBar, "System");
             Control view = Host.Window.MdiChildren.Single(f => f.Text == "System");
             SolventTrackingUserControl waste = Descendants(view).OfType<SolventTrackingUserControl>().Single(c => c.Name == "Waste");
             Answer(waste.Name, f =>

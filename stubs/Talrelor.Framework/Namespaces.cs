@@ -1,11 +1,5 @@
-// SKELETON: placeholder declarations so that the compiler reaches member-level errors; each type
-// moves to its area file as it is written.
-using System;
-using System.Windows.Forms;
-
-namespace Talrelor.ACQUITY
-{
-}
+// Stand-in for the maker's framework, which is not here: the namespaces that the plug-in's files
+// import without using a type from them (a namespace exists only while it holds a type).
 namespace Talrelor.ACQUITY.Remote.Services { class Placeholder { } }
 namespace Talrelor.ACQUITY.Plot { class Placeholder { } }
 namespace Talrelor.ACQUITY.PlotControl { class Placeholder { } }
