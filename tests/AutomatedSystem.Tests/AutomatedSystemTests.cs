@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Talrelor.ACQUITY;
 using Talrelor.ACQUITY.Remote;
 using Xunit;
+using BSM.ConsoleTests;
 
 namespace BSM.AutomatedSystemTests
 {

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -16,10 +17,11 @@ namespace BSM.ConsoleTests
 {
     /// <summary>
     /// One console for the whole test run, started as the README's start command starts it:
-    /// ConsoleHost's main window with the plug-in's form manager over a pump. Tests drive it as a
-    /// user would and read the pump's status back.
+    /// ConsoleHost's main window with the plug-in's form manager over a pump, for the automated
+    /// system when the test assembly's AutomatedSystem setting says so. Tests drive it as a user
+    /// would and read the pump's status back.
     /// </summary>
-    static class Host
+    static partial class Host
     {
         public const string PumpId = "ACQ-BSM#T100";
         static MainForm window;
@@ -30,11 +32,12 @@ namespace BSM.ConsoleTests
             {
                 if (window == null)
                 {
-                    string dir = Path.Combine(Path.GetTempPath(), "bsm-console-tests-" + Guid.NewGuid().ToString("N"));
+                    string dir = Path.Combine(Path.GetTempPath(), "bsm-tests-" + Guid.NewGuid().ToString("N"));
                     AcquitySettings.SettingsFilePath = Path.Combine(dir, "Settings.xml");
                     MessageLog.FileName = Path.Combine(dir, "MessageLog.txt");
                     BSMServerClass.TestSeconds = 1;
-                    window = new MainForm(ConsoleHost.Program.Connect(PumpId, false), false);
+                    bool automated = ConfigurationManager.AppSettings["AutomatedSystem"] == "true";
+                    window = new MainForm(ConsoleHost.Program.Connect(PumpId, automated), automated);
                     window.Show();
                     WaitFor(() => Pump.PumpStatusXml != null);
                 }
