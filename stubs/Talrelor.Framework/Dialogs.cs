@@ -383,6 +383,9 @@ namespace Talrelor.ACQUITY
             start.Enabled = entries.Count > 0;
             start.Click += delegate
             {
+                // An entry out of its range (its error icon shows why) is neither stored nor run.
+                if (DiagDialogBaseClass.HasInputError(this))
+                    return;
                 foreach (Entry entry in entries)
                 {
                     entry.store();

@@ -90,6 +90,8 @@ namespace Talrelor.ACQUITY
         {
             FlowLayoutPanel row = new FlowLayoutPanel();
             row.Dock = DockStyle.Fill;
+            // A click on the tool bar validates none of the form's boxes.
+            row.CausesValidation = false;
             foreach (string name in new string[] { "ok", "cancel", "help" })
             {
                 Button button = new Button();
@@ -375,10 +377,11 @@ namespace Talrelor.ACQUITY
             }
         }
 
-        static bool HasInputError(Control parent)
+        // Whether an enabled box (one the user can fill) holds an entry out of its range.
+        internal static bool HasInputError(Control parent)
         {
             foreach (Control c in parent.Controls)
-                if ((c is ConsoleTextBox && ((ConsoleTextBox)c).HasError) || HasInputError(c))
+                if ((c is ConsoleTextBox && c.Enabled && ((ConsoleTextBox)c).HasError) || HasInputError(c))
                     return true;
             return false;
         }

@@ -50,6 +50,18 @@ namespace BSM.ConsoleTests
             button.PerformClick();
         }
 
+        /// <summary>Presses Enter in the box, as the keyboard does.</summary>
+        static void Enter(Control box)
+        {
+            typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { Keys.Enter });
+        }
+
+        /// <summary>The dialog is still open and has no result to act on.</summary>
+        static bool Refused(Form form)
+        {
+            return form.Visible && form.DialogResult == DialogResult.None;
+        }
+
         static readonly HashSet<Form> answered = new HashSet<Form>();
 
         /// <summary>Answers the next dialog of the caption (or type) once it is shown.</summary>
@@ -144,8 +156,8 @@ namespace BSM.ConsoleTests
             Answer("Flow", f =>
             {
                 Find<ConsoleTextBox>(f, "flowBox").Text = "5.000";
-                Press(f, "OK");
-                refused = f.Visible;
+                Enter(Find<ConsoleTextBox>(f, "pctBox1"));
+                refused = Refused(f);
                 Press(f, "Cancel");
             });
             Click(Find<Control>(Host.TopForm(), "flowBox"));
@@ -160,10 +172,10 @@ namespace BSM.ConsoleTests
             {
                 ConsoleTextBox flow = Find<ConsoleTextBox>(f, "flowBox");
                 flow.Text = "";
-                Press(f, "OK");
-                refused = f.Visible;
+                Enter(flow);
+                refused = Refused(f);
                 flow.Text = "0.250";
-                Press(f, "OK");
+                Enter(flow);
             });
             Click(Find<Control>(Host.FormManager.ControlPanel, "flowBox"));
             Assert.True(refused);
@@ -199,10 +211,11 @@ namespace BSM.ConsoleTests
         }
 
         [Fact]
-        public void SchematicFlowFormRefusesCompositionsNotAddingUpAndHeadFlowsOverTheMaximum()
+        public void SchematicFlowFormRefusesCompositionsNotAddingUpAndHeadFlowsOverTheMaximumAndCancelsPastARefusedEntry()
         {
             CoreBSMSchematicForm schematic = Schematic();
             bool[] refused = new bool[2];
+            bool cancelReached = false;
             Answer("BSMDiagBSMFlowForm", f =>
             {
                 Find<ConsoleTextBox>(f, "flowBox").Focus();
@@ -210,6 +223,11 @@ namespace BSM.ConsoleTests
                 Find<ConsoleTextBox>(f, "pctBox2").Text = "60.0";
                 Press(f, "OK");
                 refused[0] = f.Visible;
+                // A click moves the focus to the tool bar's Cancel even from a box left out of range.
+                ConsoleTextBox pctA = Find<ConsoleTextBox>(f, "pctBox1");
+                pctA.Focus();
+                pctA.Text = "150";
+                cancelReached = Descendants(f).OfType<Button>().First(b => b.Visible && b.Text == "Cancel").Focus();
                 Press(f, "Cancel");
             });
             Click(Find<Control>(schematic, "compositionA"));
@@ -217,12 +235,13 @@ namespace BSM.ConsoleTests
             {
                 Find<ConsoleTextBox>(f, "pctBox1").Text = "1.500";
                 Find<ConsoleTextBox>(f, "pctBox2").Text = "1.000";
-                Press(f, "OK");
-                refused[1] = f.Visible;
+                Enter(Find<ConsoleTextBox>(f, "pctBox2"));
+                refused[1] = Refused(f);
                 Press(f, "Cancel");
             });
             Click(Find<Control>(schematic, "flowRateB"));
             Assert.Equal(new[] { true, true }, refused);
+            Assert.True(cancelReached);
         }
 
         [Fact]

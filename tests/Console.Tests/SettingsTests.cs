@@ -160,19 +160,25 @@ namespace BSM.ConsoleTests
         }
 
         [Fact]
-        public void SystemStartupFromTheMenuPrimesThenSetsTheFinalFlow()
+        public void SystemStartupFromTheMenuRefusesAFinalFlowOutOfRangeThenPrimesAndSetsTheFinalFlow()
         {
+            bool refused = false;
             Answer("System Startup", f =>
             {
                 BSMPrimeControl prime = Descendants(f).OfType<BSMPrimeControl>().Single();
                 Descendants(prime).OfType<ConsoleTextBox>().Single().Text = "0.1";
-                Descendants(f).OfType<CoreBSMFlowControl>().Single().Controls.Find("flowBox", true)[0].Text = "0.300";
+                Control finalFlow = Descendants(f).OfType<CoreBSMFlowControl>().Single().Controls.Find("flowBox", true)[0];
+                finalFlow.Text = "3";
+                Press(f, "Start");
+                refused = Descendants(f).OfType<Button>().First(b => b.Text == "Start").Enabled;
+                finalFlow.Text = "0.300";
                 Press(f, "Start");
                 Status("Function", AcquityResources.GetICSEnumeration("AcquityBSM", "tFunction", "FunctionSysPrep_1009"));
                 Status("Flow", "0.300");
                 Press(f, "Close");
             });
             Command(Host.Window.SystemMenu.MenuCommands, "System", "Startup...").PerformClick();
+            Assert.True(refused);
             Host.Pump.StopPump();
             // Shutdown stays behind the automation server's licence, which is never granted.
             Assert.DoesNotContain(Host.Window.SystemMenu.MenuCommands[0].MenuCommands, c => c.Text == "Shutdown...");

@@ -149,7 +149,6 @@ namespace Talrelor.ACQUITY
 			// okButton
 			// 
 			this.okButton.Cursor = System.Windows.Forms.Cursors.Hand;
-			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			resources.ApplyResources(this.okButton, "okButton");
 			this.okButton.ForeColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(255)), ((byte)(204)));
 			this.okButton.Name = "okButton";

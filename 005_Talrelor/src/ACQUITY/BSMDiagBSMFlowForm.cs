@@ -256,7 +256,6 @@ namespace Talrelor.ACQUITY
             // okButton
             // 
             this.okButton.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             resources.ApplyResources(this.okButton, "okButton");
             this.okButton.ForeColor = System.Drawing.Color.FromArgb(((System.Byte)(255)), ((System.Byte)(255)), ((System.Byte)(204)));
             this.okButton.Name = "okButton";

@@ -135,7 +135,6 @@ namespace Talrelor.ACQUITY
 		    // okButton
 		    // 
 		    this.okButton.Cursor = System.Windows.Forms.Cursors.Hand;
-		    this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 		    resources.ApplyResources( this.okButton, "okButton" );
 		    this.okButton.ForeColor = System.Drawing.Color.FromArgb( ( (System.Byte)( 255 ) ), ( (System.Byte)( 255 ) ), ( (System.Byte)( 204 ) ) );
 		    this.okButton.Name = "okButton";
@@ -241,8 +240,7 @@ namespace Talrelor.ACQUITY
             {
                 c.Establish();
 
-                // The button's own DialogResult is OK, so this is true only when okButton_Click
-                // did not change it to Cancel.
+                // Only okButton_Click sets OK, and only when no entry is refused and none is blank.
                 if ( ShowDialog() == DialogResult.OK )
                 {
                     createMethod = c.OnOk();
