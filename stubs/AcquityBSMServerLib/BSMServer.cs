@@ -576,7 +576,8 @@ namespace AcquityBSMServerLib
         // Each head reports it was compressed, then its monitoring passed or its leak rate was over the limit.
         public void PerformLeakTest(int pump, float accTargetPressure, float primeMinutes, int endPoint, float testRetriesMax)
         {
-            int monitorAcc = Passes(accTargetPressure) ? 20 : 19, monitorPri = Passes(accTargetPressure) ? 39 : 38;
+            bool passes = Passes(accTargetPressure);
+            int monitorAcc = passes ? 20 : 19, monitorPri = passes ? 39 : 38;
             double leak = accTargetPressure * DecayPerMinute * UlPerPsi * 1000;
             lock (sync)
                 StartFunction("FunctionLeakTest_1011", "FunctionTextIDTestRunning_330", TestSeconds, () =>

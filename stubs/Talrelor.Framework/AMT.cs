@@ -66,7 +66,10 @@ namespace Talrelor.ACQUITY
             Bitmap bmp = new Bitmap(img);
             for (int x = 0; x < bmp.Width; x++)
                 for (int y = 0; y < bmp.Height; y++)
-                    bmp.SetPixel(x, y, Color.FromArgb(bmp.GetPixel(x, y).A * percent / 100, bmp.GetPixel(x, y)));
+                {
+                    Color pixel = bmp.GetPixel(x, y);
+                    bmp.SetPixel(x, y, Color.FromArgb(pixel.A * percent / 100, pixel));
+                }
             return bmp;
         }
 

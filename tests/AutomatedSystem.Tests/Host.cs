@@ -14,15 +14,5 @@ namespace BSM.ConsoleTests
             Descendants(TopForm()).OfType<Button>().First(b => b.Text == "System").PerformClick();
             return Descendants(Window.MdiChildren.Single(f => f.Text == "System")).OfType<T>().Single();
         }
-
-        public static System.Collections.Generic.IEnumerable<Control> Descendants(Control parent)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                yield return c;
-                foreach (Control d in Descendants(c))
-                    yield return d;
-            }
-        }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +8,7 @@ using Crownwood.DotNetMagic.Menus;
 using Talrelor.ACQUITY;
 using Talrelor.ACQUITY.Remote;
 using Xunit;
+using static BSM.ConsoleTests.Host;
 
 namespace BSM.ConsoleTests
 {
@@ -27,11 +27,6 @@ namespace BSM.ConsoleTests
             return schematic;
         }
 
-        static IEnumerable<Control> Descendants(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-        }
-
         static T Find<T>(Control parent, string name) where T : Control
         {
             return Descendants(parent).OfType<T>().First(c => c.Name == name);
@@ -40,14 +35,6 @@ namespace BSM.ConsoleTests
         static void Click(Control control)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>Presses the button with the text, a visible one first, once it is enabled.</summary>
-        static void Press(Control parent, string text)
-        {
-            Button button = Descendants(parent).OfType<Button>().OrderBy(b => !b.Visible).First(b => b.Text == text);
-            Host.WaitFor(() => button.Enabled);
-            button.PerformClick();
         }
 
         /// <summary>Presses Enter in the box, as the keyboard does.</summary>
@@ -60,38 +47,6 @@ namespace BSM.ConsoleTests
         static bool Refused(Form form)
         {
             return form.Visible && form.DialogResult == DialogResult.None;
-        }
-
-        static readonly HashSet<Form> answered = new HashSet<Form>();
-
-        /// <summary>Answers the next dialog of the caption (or type) once it is shown.</summary>
-        static void Answer(string caption, Action<Form> answer)
-        {
-            EventHandler idle = null;
-            idle = delegate
-            {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && (f.Text == caption || f.GetType().Name == caption) && !answered.Contains(f));
-                if (form == null)
-                    return;
-                Application.Idle -= idle;
-                answered.Add(form);
-                answer(form);
-            };
-            Application.Idle += idle;
-        }
-
-        /// <summary>The page's menu command under the header, refreshed as an opening menu does.</summary>
-        static MenuCommand Command(Control form, string header, string text)
-        {
-            MenuCommand command = form.Controls.OfType<MenuControl>().First().MenuCommands.First(c => c.Text == header)
-                .MenuCommands.First(c => c.Text == text);
-            command.OnUpdate(EventArgs.Empty);
-            return command;
-        }
-
-        static XmlElement Status(string element, string value)
-        {
-            return Host.WaitForStatus(s => s[element].InnerText == value);
         }
 
         static string Ics(string type, string id)

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
@@ -7,6 +8,7 @@ using System.Windows.Forms;
 using System.Xml;
 using AcquityBSMServerLib;
 using ConsoleHost;
+using Crownwood.DotNetMagic.Menus;
 using MainForm = ConsoleHost.MainForm;
 using Talrelor.ACQUITY;
 using Xunit;
@@ -92,6 +94,63 @@ namespace BSM.ConsoleTests
         public static T Form<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().FirstOrDefault();
+        }
+
+        /// <summary>Waits until the pump reports the value for the status element.</summary>
+        public static XmlElement Status(string element, string value)
+        {
+            return WaitForStatus(s => s[element].InnerText == value);
+        }
+
+        public static IEnumerable<Control> Descendants(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
+        }
+
+        /// <summary>Presses the button with the text, a visible one first, once it is enabled.</summary>
+        public static void Press(Control parent, string text)
+        {
+            Button button = Descendants(parent).OfType<Button>().OrderBy(b => !b.Visible).First(b => b.Text == text);
+            WaitFor(() => button.Enabled);
+            button.PerformClick();
+        }
+
+        static readonly HashSet<Form> answered = new HashSet<Form>();
+
+        /// <summary>Answers the next dialog that the condition picks once it is shown.</summary>
+        public static void Answer(Func<Form, bool> which, Action<Form> answer)
+        {
+            EventHandler idle = null;
+            idle = delegate
+            {
+                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !answered.Contains(f) && which(f));
+                if (form == null)
+                    return;
+                Application.Idle -= idle;
+                answered.Add(form);
+                answer(form);
+            };
+            Application.Idle += idle;
+        }
+
+        /// <summary>Answers the next dialog whose caption starts with the text, or whose type has that name.</summary>
+        public static void Answer(string caption, Action<Form> answer)
+        {
+            Answer(f => f.Text.StartsWith(caption) || f.GetType().Name == caption, answer);
+        }
+
+        /// <summary>The menu command under the header, refreshed as an opening menu does.</summary>
+        public static MenuCommand Command(MenuCommandCollection menu, string header, string text)
+        {
+            MenuCommand command = menu.First(c => c.Text == header).MenuCommands.First(c => c.Text == text);
+            command.OnUpdate(EventArgs.Empty);
+            return command;
+        }
+
+        /// <summary>The page's menu command under the header.</summary>
+        public static MenuCommand Command(Control form, string header, string text)
+        {
+            return Command(form.Controls.OfType<MenuControl>().First().MenuCommands, header, text);
         }
     }
 }

@@ -1,15 +1,13 @@
 using System;
-using System.Collections.Generic;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using Crownwood.DotNetMagic.Menus;
 using Talrelor.ACQUITY;
 using Talrelor.ACQUITY.Remote;
 using Xunit;
+using static BSM.ConsoleTests.Host;
 
 namespace BSM.ConsoleTests
 {
@@ -19,38 +17,6 @@ namespace BSM.ConsoleTests
     /// </summary>
     public class SettingsTests
     {
-        static IEnumerable<Control> Descendants(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Descendants(c)));
-        }
-
-        static void Press(Control parent, string text)
-        {
-            Button button = Descendants(parent).OfType<Button>().First(b => b.Text == text);
-            Host.WaitFor(() => button.Enabled);
-            button.PerformClick();
-        }
-
-        /// <summary>Answers the next dialog that the condition picks once it is shown.</summary>
-        static void Answer(Func<Form, bool> which, Action<Form> answer)
-        {
-            EventHandler idle = null;
-            idle = delegate
-            {
-                Form form = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && which(f));
-                if (form == null)
-                    return;
-                Application.Idle -= idle;
-                answer(form);
-            };
-            Application.Idle += idle;
-        }
-
-        static void Answer(string caption, Action<Form> answer)
-        {
-            Answer(f => f.Text.StartsWith(caption), answer);
-        }
-
         /// <summary>Answers the next file dialog with the file name.</summary>
         static void AnswerFile(string path)
         {
@@ -59,23 +25,6 @@ namespace BSM.ConsoleTests
                 Descendants(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
                 Press(f, "Save");
             });
-        }
-
-        static MenuCommand Command(MenuCommandCollection menu, string header, string text)
-        {
-            MenuCommand command = menu.First(c => c.Text == header).MenuCommands.First(c => c.Text == text);
-            command.OnUpdate(EventArgs.Empty);
-            return command;
-        }
-
-        static MenuCommand Command(Control form, string header, string text)
-        {
-            return Command(form.Controls.OfType<MenuControl>().First().MenuCommands, header, text);
-        }
-
-        static XmlElement Status(string element, string value)
-        {
-            return Host.WaitForStatus(s => s[element].InnerText == value);
         }
 
         static void Mouse(Control control, string what, MouseButtons button, int x, int y)
