@@ -105,7 +105,7 @@ namespace Talrelor.ACQUITY
                     return true;
 
                 // We want to use teh ramp and pressure features if we are in the Acquity software and the query version of the BSM is >= 060
-                return Globals.IsAMTSupported && BSMGlobals.Compat(iRemoteBSM.Name).IsServer160(true);
+                return Globals.IsAMTSupported && (iRemoteBSM == null || BSMGlobals.Compat(iRemoteBSM.Name).IsServer160(true));
             }
         }
 
