@@ -568,7 +568,7 @@ namespace Talrelor.ACQUITY
             if (iRemoteBSM != null)
             {
                 string statusXml = iRemoteBSM.StatusXml;
-                if (statusXml != null)
+                if (!string.IsNullOrEmpty(statusXml))
                 {
                     XmlDocument doc = new XmlDocument();
                     doc.XmlResolver = null;
@@ -1369,8 +1369,8 @@ namespace Talrelor.ACQUITY
         public bool IsServer145(bool orLater)
         {
             // The cache ignores the orLater argument. Whatever flag is passed on the first call
-            // decides every later result, for example IsServer150(false) followed by
-            // IsServer150(true). The same applies to IsServer145, IsServer160 and IsServer171.
+            // decides every later result, for example IsServer145(false) followed by
+            // IsServer145(true). The same applies to IsServer160 and IsServer171.
             if (!_IsServer145.HasValue)
             {
                 int major, minor;
@@ -1391,17 +1391,17 @@ namespace Talrelor.ACQUITY
         /// </summary>
         public bool IsServer150(bool orLater)
         {
-            if (!_IsServer150.HasValue)
+            if (!(orLater ? _IsServer150OrLater : _IsServer150).HasValue)
             {
                 int major, minor;
                 string icsVersion = IcsVersion(out major, out minor);
                 if (orLater)
-                    _IsServer150 = major > 1 || (major == 1 && minor >= 50);
+                    _IsServer150OrLater = major > 1 || (major == 1 && minor >= 50);
                 else
                     _IsServer150 = major == 1 && (minor >= 50 && minor < 60);
             }
 
-            return _IsServer150.Value;
+            return orLater ? _IsServer150OrLater.Value : _IsServer150.Value;
         }
 
         /// <summary>
@@ -1477,6 +1477,7 @@ namespace Talrelor.ACQUITY
         private bool? _IsServer140 = null;
         private bool? _IsServer145 = null;
         private bool? _IsServer150 = null;
+        private bool? _IsServer150OrLater = null;
         private bool? _IsServer160 = null;
         #endregion
 
