@@ -49,16 +49,16 @@ namespace Talrelor.ACQUITY
             flowForm.Nano = iRemoteBSM.IsNanoPump;
 
             // Save the startup values
-            flowForm.Flow = Convert.ToSingle(xmlElement["FinalFlowRate"].InnerText, AcquityResources.NumericFormat).ToString();
+            flowForm.Flow = Convert.ToSingle(xmlElement["FinalFlowRate"].InnerText, AcquityResources.NumericFormat).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
             int SolA = Convert.ToInt32(xmlElement["FinalSolventA"].InnerText);
             // Any value other than 2 maps to bottle 1, e.g. 0 or 3 both show as A1.
             flowForm.SolventA = (SolA == 2) ? Resources.GetString("BSMFlowForm_A2") : Resources.GetString("BSMFlowForm_A1");
             int SolB = Convert.ToInt32(xmlElement["FinalSolventB"].InnerText);
             flowForm.SolventB = (SolB == 2) ? Resources.GetString("BSMFlowForm_B2") : Resources.GetString("BSMFlowForm_B1");
-            flowForm.Pct1 = Convert.ToSingle(xmlElement["FinalCompositionA"].InnerText, AcquityResources.NumericFormat).ToString();
+            flowForm.Pct1 = Convert.ToSingle(xmlElement["FinalCompositionA"].InnerText, AcquityResources.NumericFormat).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
 
             // let's calculate it again to be safe
-            float a = Convert.ToSingle(flowForm.Pct1);
+            float a = Convert.ToSingle(flowForm.Pct1, System.Globalization.NumberFormatInfo.InvariantInfo);
             // Percent B is derived from A so the two always add up to 100, e.g. A = 35 gives B =
             // 65; B is never written back to the XML.
             float b = 100 - a;
@@ -90,14 +90,14 @@ namespace Talrelor.ACQUITY
             if (flowForm.ShowDialog() == DialogResult.OK)
             {
                 // Get the edited values
-                xmlElement["FinalFlowRate"].InnerText = Convert.ToSingle(flowForm.Flow).ToString();
+                xmlElement["FinalFlowRate"].InnerText = Convert.ToSingle(flowForm.Flow, System.Globalization.NumberFormatInfo.InvariantInfo).ToString(AcquityResources.NumericFormat);
                 // The displayed text is compared with the resource strings to map back to 2 or 1,
                 // so both must come from the same culture.
                 xmlElement["FinalSolventA"].InnerText = (flowForm.SolventA == Resources.GetString("BSMFlowForm_A2")) ? "2" : "1";
                 xmlElement["FinalSolventB"].InnerText = (flowForm.SolventB == Resources.GetString("BSMFlowForm_B2")) ? "2" : "1";
-                // Results are formatted in the current culture, while the input was parsed with
-                // AcquityResources.NumericFormat.
-                xmlElement["FinalCompositionA"].InnerText = Convert.ToSingle(flowForm.Pct1).ToString();
+                // Results are formatted with AcquityResources.NumericFormat, the same format the
+                // input was parsed with.
+                xmlElement["FinalCompositionA"].InnerText = Convert.ToSingle(flowForm.Pct1, System.Globalization.NumberFormatInfo.InvariantInfo).ToString(AcquityResources.NumericFormat);
                 outputXml = xmlDocument.OuterXml;
             }
         }
