@@ -225,7 +225,14 @@ namespace Talrelor.ACQUITY
             try
             {
                 // Clear out exclusive flag
-                Globals.Remote.RemoteSystem.ExclusiveOperation = ExclusiveOperationState.None;
+                try
+                {
+                    Globals.Remote.RemoteSystem.ExclusiveOperation = ExclusiveOperationState.None;
+                }
+                catch (Exception flagEx)
+                {
+                    TraceLog.WriteException(flagEx);
+                }
 
                 // Stop the pump
                 if (iRemote != null) iRemote.StopPump();
@@ -239,8 +246,8 @@ namespace Talrelor.ACQUITY
             }
             catch (Exception ex)
             {
-                // Exceptions are logged and swallowed; if clearing the exclusive flag throws,
-                // neither pump is stopped.
+                // Exceptions are logged and swallowed; if stopping the first pump throws, the
+                // auxiliary pump is not stopped.
                 TraceLog.WriteException(ex);
             }
         }
