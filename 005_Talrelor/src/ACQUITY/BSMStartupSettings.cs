@@ -173,13 +173,13 @@ namespace V140
     }
 
     /// <summary>
-    /// CreateSubKey makes the key if it is missing, so a first run returns the defaults. Each value
+    /// A missing key gives the defaults, so a first run returns the defaults. Each value
     /// that is absent falls back to its own default.
     /// </summary>
     public override void Restore()  // restore values from registry
     {
-      // Opening under LocalMachine for writing can need administrator rights.
-      using( RegistryKey key = Registry.LocalMachine.CreateSubKey( bsmKeyName ) )
+      // Opened read-only under LocalMachine, so no administrator rights are needed.
+      using( RegistryKey key = Registry.LocalMachine.OpenSubKey( bsmKeyName ) )
 		if( key != null ) 
 		{
           parameters.primeA1         = SysStartupSettings.GetBoolean( key, primeA1Name         , defaults.primeA1          );
@@ -193,6 +193,8 @@ namespace V140
           parameters.finalSolventB   = SysStartupSettings.GetInt    ( key, finalSolventBName   , defaults.finalSolventB    );
           parameters.finalCompositionA = SysStartupSettings.GetFloat( key, finalCompositionAName,defaults.finalCompositionA );
         }
+        else
+          SetDefaults();
     }
     /// <summary>
     /// Writes every field under the same key that Restore reads, so the value names must match the
