@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows.Forms;
 using Crownwood.DotNetMagic.Menus;
+using Microsoft.Win32;
 using Talrelor.ACQUITY;
 using Xunit;
 using MainForm = ConsoleHost.MainForm;
@@ -26,6 +27,18 @@ namespace BSM.ConsoleTests
             window.Navigator.SelectedNode = top;
             Host.WaitFor(() => window.ActiveMdiChild is BinarySolventManagerTopForm);
             AssertMenuAndToolBarShown(window.ActiveMdiChild);
+        }
+
+        [Fact]
+        public void TopFormOfAPumpWithAShortFirmwareVersionHasItsMenuAndToolBar()
+        {
+            // A pump named by its type alone, which the console's form manager for that type serves.
+            string id = Host.PumpId.Substring(0, Host.PumpId.IndexOf('#'));
+            Assert.NotNull(Host.Window);
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"Software\Talrelor\Instruments\" + id + @"\Configurations\" + id))
+                key.SetValue("FirmwareVersion", "2.0");
+            using (BinarySolventManagerTopForm form = new BinarySolventManagerTopForm(new RemoteBSM(null, id)))
+                AssertMenuAndToolBarShown(form);
         }
 
         /// <summary>The page's menu bar carries the plug-in's menus, and no other control covers it or the tool bar.</summary>

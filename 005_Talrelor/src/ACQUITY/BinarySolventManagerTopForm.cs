@@ -1610,8 +1610,8 @@ namespace Talrelor.ACQUITY
       {
         string statusXml = iRemoteBSM.StatusXml;
         
-        // A null status leaves the result false, so the menu shows unchecked.
-        if (statusXml != null) 
+        // A null or empty status leaves the result false, so the menu shows unchecked.
+        if (!String.IsNullOrEmpty(statusXml)) 
         {
           XmlDocument doc = new XmlDocument();
           doc.XmlResolver = null;
@@ -2165,8 +2165,8 @@ namespace Talrelor.ACQUITY
         XmlNode root = doc.DocumentElement;
         fw = root["FirmwareVersion"].InnerText;
         // Only the first four characters are parsed, so a firmware string such as "1.71b" reads as
-        // 1.71; a shorter string makes Substring throw, and there is no catch here to absorb it.
-        fw = fw.Substring(0, 4);
+        // 1.71; a shorter string is parsed whole.
+        fw = fw.Substring(0, Math.Min(4, fw.Length));
         // A value that fails to parse is returned as 0.0, which sorts below
         // DEGASSER_CHECK_MIN_FW_VERSION and so hides the degasser test.
         if (Double.TryParse(fw, NumberStyles.Float, CultureInfo.InvariantCulture, out ver))
