@@ -343,7 +343,7 @@ namespace Talrelor.ACQUITY
 						// shows the message.
 						float valueB = 100 - valueA;
 						
-						pctBox2.InvariantText = valueB.ToString();
+						pctBox2.InvariantText = valueB.ToString(NumberFormatInfo.InvariantInfo);
 					}
 					catch (Exception ex)
 					{
@@ -371,7 +371,7 @@ namespace Talrelor.ACQUITY
 						// Mirror of the A handler: B = 20 gives A = 80.
 						float valueA = 100 - valueB;
 					
-						pctBox1.InvariantText = valueA.ToString();
+						pctBox1.InvariantText = valueA.ToString(NumberFormatInfo.InvariantInfo);
 					}
 					catch (Exception ex)
 					{
