@@ -135,7 +135,7 @@ namespace Talrelor.ACQUITY
             BSMFlowForm frm = new BSMFlowForm(this.iRemoteBSM);
             frm.Nano = this.iRemoteBSM.IsNanoPump;
             frm.Flow = Convert.ToSingle(inputNode["FinalFlowRate"].InnerText,
-                AcquityResources.NumericFormat).ToString();
+                AcquityResources.NumericFormat).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
 
             // Any value other than 2, including 0 or 3, selects the first solvent. Text that is
             // not an integer throws FormatException.
@@ -145,10 +145,10 @@ namespace Talrelor.ACQUITY
             s = Convert.ToInt32(inputNode["FinalSolventB"].InnerText);
             frm.SolventB = (s == 2) ? Resources.GetString("BSMFlowForm_B2") : Resources.GetString("BSMFlowForm_B1");
 
-            frm.Pct1 = Convert.ToSingle(inputNode["FinalCompositionA"].InnerText, AcquityResources.NumericFormat).ToString();
+            frm.Pct1 = Convert.ToSingle(inputNode["FinalCompositionA"].InnerText, AcquityResources.NumericFormat).ToString(System.Globalization.NumberFormatInfo.InvariantInfo);
             // B is derived from A. For example, FinalCompositionA of 35 gives Pct1 "35" and Pct2
             // "65". Only FinalCompositionA is written back, so B stays implied.
-            float a = Convert.ToSingle(frm.Pct1);
+            float a = Convert.ToSingle(frm.Pct1, System.Globalization.NumberFormatInfo.InvariantInfo);
             float b = Convert.ToSingle(100) - a;
             frm.Pct2 = Convert.ToString(b, System.Globalization.NumberFormatInfo.InvariantInfo);
 
@@ -183,10 +183,10 @@ namespace Talrelor.ACQUITY
             // Focus attribute pass through unchanged. On cancel, outputXml stays null.
             if (frm.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                inputNode["FinalFlowRate"].InnerText = Convert.ToSingle(frm.Flow).ToString();
+                inputNode["FinalFlowRate"].InnerText = Convert.ToSingle(frm.Flow, System.Globalization.NumberFormatInfo.InvariantInfo).ToString(AcquityResources.NumericFormat);
                 inputNode["FinalSolventA"].InnerText = (frm.SolventA == Resources.GetString("BSMFlowForm_A2")) ? "2" : "1";
                 inputNode["FinalSolventB"].InnerText = (frm.SolventB == Resources.GetString("BSMFlowForm_B2")) ? "2" : "1";
-                inputNode["FinalCompositionA"].InnerText = Convert.ToSingle(frm.Pct1).ToString();
+                inputNode["FinalCompositionA"].InnerText = Convert.ToSingle(frm.Pct1, System.Globalization.NumberFormatInfo.InvariantInfo).ToString(AcquityResources.NumericFormat);
 
                 outputXml = doc.OuterXml;
             }
