@@ -51,10 +51,10 @@ namespace Talrelor.ACQUITY
                 // Startup and flow methods hold only the A percentage; B is derived as 100 minus
                 // A, so A = 30 gives B = 70.
                 XmlNode node = doc.SelectSingleNode(isStartupXml ? "//FinalCompositionA" : "//CompositionA");
-                // This parse and the one in UsesSolvent use the current culture while the gradient
-                // values use invariant culture, so results for the same text can differ with the
+                // This parse and the one in UsesSolvent use invariant culture, as the gradient
+                // values do, so results for the same text do not depend on the
                 // system locale.
-                float compositionA = Convert.ToSingle(node.InnerText);
+                float compositionA = Convert.ToSingle(node.InnerText, NumberFormatInfo.InvariantInfo);
                 if (solvent == 0)
                     return compositionA;
                 return (100.0f - compositionA);
@@ -248,7 +248,7 @@ namespace Talrelor.ACQUITY
             if (isStartupXml || isFlowXml)
             {
                 XmlNode node = doc.SelectSingleNode(isStartupXml ? "//FinalCompositionA" : "//CompositionA");
-                float compositionA = Convert.ToSingle(node.InnerText);
+                float compositionA = Convert.ToSingle(node.InnerText, NumberFormatInfo.InvariantInfo);
                 // A is needed when its share is above 0 and B when A is below 100; any other label
                 // returns false.
                 if (label == "A" && compositionA > 0.0f)
@@ -265,7 +265,7 @@ namespace Talrelor.ACQUITY
                 XmlNodeList nodes = doc.SelectNodes(xpath);
                 foreach (XmlNode n in nodes)
                 {
-                    float percent = Convert.ToSingle(n.InnerText);
+                    float percent = Convert.ToSingle(n.InnerText, NumberFormatInfo.InvariantInfo);
                     if (percent > 0.0f)
                         return true;
                 }

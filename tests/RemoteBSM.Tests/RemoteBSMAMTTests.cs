@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading;
 using System.Xml;
 using Talrelor.ACQUITY;
@@ -92,6 +93,19 @@ namespace BSM.ServerTests
             int solvent, from, to;
             Assert.True(pump.SSVChangeNeeded(Gradient.Replace("<FlowSourceB>1<", "<FlowSourceB>2<"), out solvent, out from, out to));
             Assert.Equal(new[] { 1, 1, 2 }, new[] { solvent, from, to });
+
+            // A flow method on a system whose culture writes a decimal comma.
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                pump.SetupMethod("<SetFlowParameters><FlowRate>0.3</FlowRate><CompositionA>35.5</CompositionA><CompositionB>64.5</CompositionB>" +
+                    "<SolventA>1</SolventA><SolventB>1</SolventB><FlowRamp>1</FlowRamp><MaxPressure>15000</MaxPressure></SetFlowParameters>", true, false, "");
+            }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+            status = Pump.Status(pump);
+            Assert.Equal("35.5", status["CompositionA"].InnerText);
+            Assert.Equal("64.5", status["CompositionB"].InnerText);
         }
 
         [Fact]
