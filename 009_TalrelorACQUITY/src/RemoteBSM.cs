@@ -111,9 +111,10 @@ namespace Talrelor.ACQUITY
                         key.SetValue(valueName, prompt, RegistryValueKind.String);
                 }
             }
-            catch(Exception)
+            catch(Exception ex)
             {
-                // we failed to update the registry, no worries
+                // we failed to update the registry, record it so the lost value is visible
+                TraceLog.Write(TraceLevel.Error, "Failed to save " + valueName + " :" + ex.Message, "RemoteBSM.SetRegistryValue");
             }
         }
 
