@@ -563,7 +563,7 @@ namespace Talrelor.ACQUITY
 
         /// <summary>
         /// The int overload writes the bare number, and the float overload writes three decimals in
-        /// the current culture.
+        /// the invariant culture.
         /// </summary>
         string PropertyXml(string name, int value)
         {
@@ -573,7 +573,7 @@ namespace Talrelor.ACQUITY
 
         string PropertyXml(string name, float value)
         {
-            string xml = string.Format("<SetProperty><Property name=\"{0}\">{1:F3}</Property></SetProperty>", name, value);
+            string xml = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<SetProperty><Property name=\"{0}\">{1:F3}</Property></SetProperty>", name, value);
             return xml;
         }
 
@@ -608,7 +608,7 @@ namespace Talrelor.ACQUITY
         {
             try
             {
-                string xml = string.Format("<RunDiagnostic name=\"PrimePump\"><Parameter name=\"duration\">{0:F2}</Parameter><Parameter name=\"solventA\">{1}</Parameter><Parameter name=\"solventB\">{2}</Parameter></RunDiagnostic>", duration, (int)solventA, (int)solventB);
+                string xml = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<RunDiagnostic name=\"PrimePump\"><Parameter name=\"duration\">{0:F2}</Parameter><Parameter name=\"solventA\">{1}</Parameter><Parameter name=\"solventB\">{2}</Parameter></RunDiagnostic>", duration, (int)solventA, (int)solventB);
                 sbyte status;
                 this.serverLib.IInstr3.RunDiagnostics(xml, out status);
             }
@@ -913,7 +913,7 @@ namespace Talrelor.ACQUITY
 
             try
             {
-                string xml = string.Format("<RunDiagnostic name=\"SystemLeakTest\"><Parameter name=\"setPressure\">{0:F2}</Parameter><Parameter name=\"pumpA\">{1}</Parameter><Parameter name=\"pumpB\">{2}</Parameter></RunDiagnostic>", setPressure, pumpAChecked ? "true" : "false", pumpBChecked ? "true" : "false");
+                string xml = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<RunDiagnostic name=\"SystemLeakTest\"><Parameter name=\"setPressure\">{0:F2}</Parameter><Parameter name=\"pumpA\">{1}</Parameter><Parameter name=\"pumpB\">{2}</Parameter></RunDiagnostic>", setPressure, pumpAChecked ? "true" : "false", pumpBChecked ? "true" : "false");
                 sbyte status;
                 this.serverLib.IInstr3.RunDiagnostics(xml, out status);
             }
@@ -1082,9 +1082,9 @@ namespace Talrelor.ACQUITY
         {
             try
             {
-                // The value uses the current culture's default formatting, unlike the invariant
+                // The value uses the invariant culture's default formatting, like the invariant
                 // formatting in SetProperty.
-                string xml = string.Format("<SetProperty group=\"SetSolventVolume\"><Property name=\"id\">{0}</Property><Property name=\"value\">{1}</Property></SetProperty>", id, value);
+                string xml = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<SetProperty group=\"SetSolventVolume\"><Property name=\"id\">{0}</Property><Property name=\"value\">{1}</Property></SetProperty>", id, value);
                 serverLib.IInstr3.SetProperty(xml);
             }
             catch (Exception e)
@@ -1097,7 +1097,7 @@ namespace Talrelor.ACQUITY
         {
             try
             {
-                string xml = string.Format("<SetProperty group=\"SetSolventThreshold\"><Property name=\"id\">{0}</Property><Property name=\"value\">{1}</Property></SetProperty>", id, value);
+                string xml = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<SetProperty group=\"SetSolventThreshold\"><Property name=\"id\">{0}</Property><Property name=\"value\">{1}</Property></SetProperty>", id, value);
                 serverLib.IInstr3.SetProperty(xml);
             }
             catch (Exception e)
@@ -1110,7 +1110,7 @@ namespace Talrelor.ACQUITY
         {
             try
             {
-                string xml = string.Format("<SetProperty group=\"SetSolventVolumeCapacity\"><Property name=\"id\">{0}</Property><Property name=\"value\">{1}</Property></SetProperty>", id, value);
+                string xml = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<SetProperty group=\"SetSolventVolumeCapacity\"><Property name=\"id\">{0}</Property><Property name=\"value\">{1}</Property></SetProperty>", id, value);
                 serverLib.IInstr3.SetProperty(xml);
             }
             catch (Exception e)
@@ -1426,7 +1426,7 @@ namespace Talrelor.ACQUITY
                             int firstSolvent = System.Convert.ToInt16(commandNode[SysPrepSettings.SolventsName].InnerText);
                             ServerLibEnum.VHPSolventSelected firstA = (firstSolvent == 1 || firstSolvent == 3) ? ServerLibEnum.VHPSolventSelected.VHPSolventCurrent : ServerLibEnum.VHPSolventSelected.VHPSolventNone;
                             ServerLibEnum.VHPSolventSelected firstB = (firstSolvent == 2 || firstSolvent == 3) ? ServerLibEnum.VHPSolventSelected.VHPSolventCurrent : ServerLibEnum.VHPSolventSelected.VHPSolventNone;
-                            pumpCommand = string.Format("<RunDiagnostic name=\"SysPrep\"><Parameter name=\"firstA\">{0}</Parameter><Parameter name=\"firstB\">{1}</Parameter><Parameter name=\"secondA\">{2}</Parameter><Parameter name=\"secondB\">{3}</Parameter><Parameter name=\"primeSealWash\">{4}</Parameter><Parameter name=\"primeTime\">{5:F1}</Parameter></RunDiagnostic>", (int)firstA, (int)firstB, 0, 0, "true", 0.0f);
+                            pumpCommand = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<RunDiagnostic name=\"SysPrep\"><Parameter name=\"firstA\">{0}</Parameter><Parameter name=\"firstB\">{1}</Parameter><Parameter name=\"secondA\">{2}</Parameter><Parameter name=\"secondB\">{3}</Parameter><Parameter name=\"primeSealWash\">{4}</Parameter><Parameter name=\"primeTime\">{5:F1}</Parameter></RunDiagnostic>", (int)firstA, (int)firstB, 0, 0, "true", 0.0f);
                             sbyte status;
                             this.serverLib.IInstr3.RunDiagnostics(pumpCommand, out status);
                             bSuccessful = true;
@@ -1474,7 +1474,7 @@ namespace Talrelor.ACQUITY
                             if (primeSolvents[0] || primeSolvents[1] || primeSolvents[2] || primeSolvents[3] ||
                                 bPrimeSealWash)
                             {
-                                pumpCommand = string.Format("<RunDiagnostic name=\"SysPrep\"><Parameter name=\"firstA\">{0}</Parameter><Parameter name=\"firstB\">{1}</Parameter><Parameter name=\"secondA\">{2}</Parameter><Parameter name=\"secondB\">{3}</Parameter><Parameter name=\"primeSealWash\">{4}</Parameter><Parameter name=\"primeTime\">{5:F1}</Parameter></RunDiagnostic>", (int)firstA_Two, (int)firstB_Two, (int)secondA, (int)secondB, bPrimeSealWash ? "true" : "false", primeTime);
+                                pumpCommand = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<RunDiagnostic name=\"SysPrep\"><Parameter name=\"firstA\">{0}</Parameter><Parameter name=\"firstB\">{1}</Parameter><Parameter name=\"secondA\">{2}</Parameter><Parameter name=\"secondB\">{3}</Parameter><Parameter name=\"primeSealWash\">{4}</Parameter><Parameter name=\"primeTime\">{5:F1}</Parameter></RunDiagnostic>", (int)firstA_Two, (int)firstB_Two, (int)secondA, (int)secondB, bPrimeSealWash ? "true" : "false", primeTime);
                                 this.serverLib.IInstr3.RunDiagnostics(pumpCommand, out status);
                             }
                             bSuccessful = true;

@@ -404,7 +404,7 @@ namespace AcquityBSMServerLib
                 }
                 XmlElement p = (XmlElement)doc.SelectSingleNode("//Property");
                 float value;
-                float.TryParse(p.InnerText, NumberStyles.Float, CultureInfo.CurrentCulture, out value);
+                float.TryParse(p.InnerText, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
                 switch (p.GetAttribute("name"))
                 {
                     case "ventValvePosition": if (value >= 1 && value <= 3) ventValve = (int)value; break;
