@@ -446,15 +446,15 @@ namespace Talrelor.ACQUITY
 
                 string rootKey = string.Format("Software\\Talrelor\\Instruments\\{0}\\Configurations\\{1}", Identity.Info().InstrumentType, bsmID);
                 // A key that does not exist is not created, so the value is silently dropped.
-                // Every exception is swallowed as well.
                 using (RegistryKey subKey = Registry.LocalMachine.OpenSubKey(rootKey, true))
                 {
                     if (subKey != null)
                         subKey.SetValue(valueName, sval, RegistryValueKind.String);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                TraceLog.Write(System.Diagnostics.TraceLevel.Error, "Failed to save " + valueName + " :" + ex.Message, "RemoteBSM.SetRegistryValue");
             }
         }
 
@@ -872,12 +872,12 @@ namespace Talrelor.ACQUITY
                     idlethread.Join();
 
                     // The earlier flow is restored only on a forced change, and only if the pump
-                    // was flowing before. It is restored with the old solvent positions, so the
-                    // valve setting just changed is put back.
+                    // was flowing before. It is restored with the new solvent positions, so the
+                    // valve setting just changed is kept.
                     if (force && flow > 0)
                     {
                         Thread.Sleep(1000);
-                        SetFlow(flow, comp[0], comp[1], (Solvents)ssv[0], (Solvents)ssv[1], method.FlowRamp, method.MaxPressure);
+                        SetFlow(flow, comp[0], comp[1], (Solvents)(SSVADiffer ? ssvADL : ssv[0]), (Solvents)(SSVBDiffer ? ssvBDL : ssv[1]), method.FlowRamp, method.MaxPressure);
                     }
                 }
 
@@ -934,10 +934,10 @@ namespace Talrelor.ACQUITY
 
         public void SetFlow(float flow, float percentA, float percentB, Solvents solventA, Solvents solventB, float flowRamp, int maxPressure)
         {
-            // The limit is given in display units and converted to the raw unit before it is sent.
+            // The limit is given in the raw unit and is sent as it is.
             // The limit and ramp are set before the flow so that they already apply when the flow
             // starts.
-            SetHighPressureLimit(maxPressure / (float)Globals.PressureConversionFactor);
+            SetHighPressureLimit((float)maxPressure);
             SetFlowRampRate(flowRamp);
 
             base.SetFlow(flow, percentA, percentB, solventA, solventB);
@@ -1245,12 +1245,12 @@ namespace Talrelor.ACQUITY
             int solventIndexA = method.SolventSelectionA;
             int solventIndexB = method.SolventSelectionB;
 
-            // The label uses the selection plus 1, so a selection of 1 matches solvent label "A2".
+            // The label uses the selection as it is, so a selection of 1 matches solvent label "A1".
             // Only the first solvent with a matching label is filled in.
             if (method.NeedsA)
-                labels.Add("A" + (solventIndexA + 1).ToString());
+                labels.Add("A" + solventIndexA.ToString());
             if (method.NeedsB)
-                labels.Add("B" + (solventIndexB + 1).ToString());
+                labels.Add("B" + solventIndexB.ToString());
 
             foreach (string label in labels)
             {

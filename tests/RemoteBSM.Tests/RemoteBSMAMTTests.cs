@@ -127,6 +127,13 @@ namespace BSM.ServerTests
                 Assert.False(pump.ValidateMethod(Gradient));
                 Assert.Contains("Water", pump.GetAutomationError());
                 Assert.True(pump.ValidateMethod(Gradient.Replace("Water", "Methanol")));
+
+                // The method's FlowSourceA 2 is the bottle at A2.
+                AutomationSolvent[] solvents = { new AutomationSolvent("A1", pump.Name, 2), new AutomationSolvent("A2", pump.Name, 2) };
+                AutomationColumn[] columns = new AutomationColumn[0];
+                pump.GetRequiredResources(Gradient, ref columns, ref solvents);
+                Assert.Equal("Methanol", solvents[1].Name);
+                Assert.False(solvents[0].Enabled);
             }
             finally
             {
@@ -134,6 +141,24 @@ namespace BSM.ServerTests
                 root.RemoveChild(root["SolventCatalog"]);
                 settings.Save(AcquitySettings.SettingsFilePath);
             }
+        }
+
+        [Fact]
+        public void ForcedValveChangeRestoresTheFlowOnTheNewValve()
+        {
+            AutomationServer server;
+            RemoteBSMAMT pump = NewPump(out server);
+            Globals.Remote = new ConsoleSystem(pump);
+            pump.SetFlow(0.3f, 60f, 40f, Solvents.Solvent1, Solvents.Solvent1);
+            Pump.WaitFor(pump, s => s["Flow"].InnerText == "0.300");
+
+            pump.ChangeSSV("<Method><Automation function='RF_SolventSelectValve'><SolventA>2</SolventA></Automation>" +
+                "<FlowSourceA>1</FlowSourceA><FlowSourceB>1</FlowSourceB><GradientTable><GradientRow><Flow>0.300</Flow>" +
+                "<CompositionA>60.0</CompositionA><CompositionB>40.0</CompositionB></GradientRow></GradientTable>" +
+                "<HighPressureLimit>15000</HighPressureLimit></Method>", true);
+            XmlElement status = Pump.WaitFor(pump, s => s["Flow"].InnerText == "0.300");
+            Assert.Equal("2", status["SolventSelectA"].InnerText);
+            Assert.Equal("1", status["SolventSelectB"].InnerText);
         }
 
         [Fact]
