@@ -682,7 +682,7 @@ namespace Talrelor.ACQUITY
       if (iRemoteBSM != null)
       {
         string statusXml = iRemoteBSM.StatusXml;
-        if (statusXml != null)
+        if (!string.IsNullOrEmpty(statusXml))
         {
           XmlDocument xmlFile = new XmlDocument();
           xmlFile.LoadXml(statusXml);
