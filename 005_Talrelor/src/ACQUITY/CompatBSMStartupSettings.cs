@@ -118,9 +118,9 @@ public class CompatBSMStartupSettings: SysStartupSettings
 
     public override void Restore()
     {
-        // CreateSubKey creates the key if it is absent. On a fresh machine each Get call receives
-        // the matching defaults field as its fallback.
-        using (Microsoft.Win32.RegistryKey key=Microsoft.Win32.Registry.LocalMachine.CreateSubKey(bsmKeyName))
+        // Opened read-only, so no administrator rights are needed; a missing key gives the
+        // defaults.
+        using (Microsoft.Win32.RegistryKey key=Microsoft.Win32.Registry.LocalMachine.OpenSubKey(bsmKeyName))
         {
             if (key!=null) 
             {
@@ -136,6 +136,8 @@ public class CompatBSMStartupSettings: SysStartupSettings
                 parameters.finalSolventB=SysStartupSettings.GetInt(key,finalSolventBName,defaults.finalSolventB);
                 parameters.finalCompositionA=SysStartupSettings.GetFloat(key,finalCompositionAName,defaults.finalCompositionA);
             }
+            else
+                SetDefaults();
         }
     }
 
