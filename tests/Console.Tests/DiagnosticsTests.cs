@@ -27,10 +27,11 @@ namespace BSM.ConsoleTests
         }
 
         // Until then menu items stay disabled and exclusive control looks taken, e.g. while a
-        // previous dialog's exclusive control is released.
+        // previous dialog's exclusive control is released, and a test refuses to start while the
+        // pump still runs a previous test's flow.
         static void Available()
         {
-            Host.WaitFor(() => Host.Window != null && Remote.IsAvailable);
+            Host.WaitFor(() => Host.Window != null && Remote.IsAvailable && Remote.IsIdle);
         }
 
         /// <summary>Shows a dialog as open() does and runs body in it, then closes it.</summary>
