@@ -82,13 +82,11 @@ namespace Talrelor.ACQUITY
             bool PerformDynamicLeakTest2(ServerLibEnum.VHPRmtCmdPumpEnum pump, float accumulatorTestPressure, float primaryTestPressure, bool oneHeadTest, bool systemTest, float testTimeMinutes);
             bool SupportsSystemLeakTest();
             bool PerformLeakTest(Pumps whichPump, float accTargetPressure, float primeMinutes, LeakTestEndPoints endPoint, float testRetriesMax);
-            // 481493
             bool PerformLeakTest2(ServerLibEnum.VHPRmtCmdPumpEnum whichPump, float accTargetPressure,
                                   float primeMinutes, ServerLibEnum.VHPNewLeakTestEndPoints endPoint,
                                   float testRetriesMax);
             bool GetLeakTestResults(out string resultsXml);
             bool TellSMToExitDiagnosticMode();
-            // 481203
             bool SetFlowRampRate(float flowRampRate);
             bool SetHighPressureLimit(float highPressureLimit);
             [OneWay]
@@ -158,11 +156,9 @@ namespace Talrelor.ACQUITY
             bool PerformDynamicLeakTest2(ServerLibEnum.VHPRmtCmdPumpEnum pump, float accumulatorTestPressure, float primaryTestPressure, bool oneHeadTest, bool systemTest, float testTimeMinutes);
             bool SupportsSystemLeakTest();
             bool PerformLeakTest(AcquityBSMServerLib.VHPRmtCmdPumpEnum whichPump, float accTargetPressure, float primeMinutes, VHPNewLeakTestEndPoints endPoint, float testRetriesMax);
-            // 481493
             bool PerformLeakTest2(ServerLibEnum.VHPRmtCmdPumpEnum whichPump, float accTargetPressure, float primeMinutes, ServerLibEnum.VHPNewLeakTestEndPoints endPoint, float testRetriesMax);
             bool GetLeakTestResults(out string resultsXml);
             bool TellSMToExitDiagnosticMode();
-            // 481203
             bool SetFlowRampRate(float flowRampRate);
             bool SetHighPressureLimit(float highPressureLimit);
             [OneWay]

@@ -13,7 +13,7 @@ using static BSM.ConsoleTests.Host;
 namespace BSM.ConsoleTests
 {
     /// <summary>
-    /// Issue 4: the console's control jobs, started from the pages the host shows, checked in the
+    /// The console's control jobs, started from the pages the host shows, checked in the
     /// pump's status.
     /// </summary>
     public class ControlTests

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace BSM.ConsoleTests
 {
-    /// <summary>Issue 3, job 2: what the pump reports reaches the pages and controls the host shows.</summary>
+    /// <summary>What the pump reports reaches the pages and controls the host shows.</summary>
     public class LiveStatusTests
     {
         static ConsoleLabel Label(Control parent, string name)

@@ -12,7 +12,7 @@ using static BSM.ConsoleTests.Host;
 namespace BSM.ConsoleTests
 {
     /// <summary>
-    /// Issue 6: log entry, maintenance summary, plot, startup and shutdown settings, leak detector
+    /// Log entry, maintenance summary, plot, startup and shutdown settings, leak detector
     /// and solvent tracking controls, from the menus and controls the plug-in gives the host.
     /// </summary>
     public class SettingsTests
