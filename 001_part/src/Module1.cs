@@ -6,7 +6,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool cym(ev* c, int @null)
+    internal static unsafe bool cym(MSXML2.IXMLDOMNodePtr* c, int @null)
     {
         // A non-zero second argument raises E_POINTER through the COM error path instead of
         // returning.
@@ -19,7 +19,7 @@ internal partial class Module1
         return ret;
     }
 
-    internal static unsafe MSXML2.IXMLDOMNode* cyn(ev* c)
+    internal static unsafe MSXML2.IXMLDOMNode* cyn(MSXML2.IXMLDOMNodePtr* c)
     {
         // A null wrapped pointer raises E_POINTER, so a caller never gets a null node back from
         // here.
@@ -34,7 +34,7 @@ internal partial class Module1
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static unsafe bool cyq(ev* c, int @null)
+    internal static unsafe bool cyq(MSXML2.IXMLDOMNodePtr* c, int @null)
     {
         // A non-zero second argument raises E_POINTER, as in cym. Otherwise the result is true
         // when the wrapped pointer is null, the opposite of cym.
@@ -1008,11 +1008,11 @@ internal partial class Module1
         DDX_Control(pDX, 2028, (CWnd*)((nint)c + 648));
         DDX_Control(pDX, 2021, (CWnd*)((nint)c + 776));
         DDX_TalrelorXmlFloat(pDX, 2051, (float*)((nint)c + 1324));
-        DDX_CBString(pDX, 2053, (ATL.fn*)((nint)c + 1336));
-        DDX_CBString(pDX, 2055, (ATL.fn*)((nint)c + 1344));
-        DDX_Text(pDX, 2022, (ATL.fn*)((nint)c + 1352));
-        DDX_Text(pDX, 2029, (ATL.fn*)((nint)c + 1356));
-        DDX_Text(pDX, 2009, (ATL.fn*)((nint)c + 1360));
+        DDX_CBString(pDX, 2053, (ATL.CString*)((nint)c + 1336));
+        DDX_CBString(pDX, 2055, (ATL.CString*)((nint)c + 1344));
+        DDX_Text(pDX, 2022, (ATL.CString*)((nint)c + 1352));
+        DDX_Text(pDX, 2029, (ATL.CString*)((nint)c + 1356));
+        DDX_Text(pDX, 2009, (ATL.CString*)((nint)c + 1360));
         DDX_CBIndex(pDX, 2057, (int*)((nint)c + 1328));
         DDX_CBIndex(pDX, 2058, (int*)((nint)c + 1332));
         DDX_Control(pDX, 2189, (CWnd*)((nint)c + 1752));

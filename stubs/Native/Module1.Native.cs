@@ -32,12 +32,12 @@ unsafe partial class Module1
 
     // MFC dialog data exchange
     static void DDX_CBIndex(CDataExchange* dx, int id, int* v) => throw StandIn();
-    static void DDX_CBString(CDataExchange* dx, int id, ATL.fn* v) => throw StandIn();
+    static void DDX_CBString(CDataExchange* dx, int id, ATL.CString* v) => throw StandIn();
     static void DDX_Check(CDataExchange* dx, int id, int* v) => throw StandIn();
     static void DDX_Control(CDataExchange* dx, int id, CWnd* w) => throw StandIn();
     static void DDX_TalrelorXmlFloat(CDataExchange* dx, int id, float* v) => throw StandIn();
     static void DDX_TalrelorXmlInt(CDataExchange* dx, int id, int* v) => throw StandIn();
-    static void DDX_Text(CDataExchange* dx, int id, ATL.fn* v) => throw StandIn();
+    static void DDX_Text(CDataExchange* dx, int id, ATL.CString* v) => throw StandIn();
 
     // Renamed thunks, typed as Module1 calls them
     static void byh(CDataChannelList* c) => throw StandIn();

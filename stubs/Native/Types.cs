@@ -1,8 +1,8 @@
 // Stand-in for native MFC/ATL/STL/COM types that are not here: only what Module1 names, as
 // empty structs for its pointers. Module1 has no job; it only compiles.
 namespace std { struct ol { } struct op { } struct ou { } struct ov { } }
-namespace ATL { struct CComBSTR { } struct CImage { } struct fn { } }
-namespace MSXML2 { struct IXMLDOMNode { } }
+namespace ATL { struct CComBSTR { } struct CImage { } struct CString { } }
+namespace MSXML2 { struct IXMLDOMNode { } struct IXMLDOMNodePtr { } }
 namespace Microsoft.VisualC.MFC { struct rp { } }
 
 // MFC
@@ -21,4 +21,4 @@ struct CGXGridCore { } struct CGXRange { } enum GXCmdType { gxDo }
 struct CDataChannelList { } struct CDataPage { } struct CDropTarget { } struct CEditorPropertyPage { }
 struct CEventGrid { } struct CEventPage { } struct CExpandedGrid { } struct CGeneralPage { }
 struct CGraphicalGradientTableControl { } struct CMethodEditDlg { } struct CMethodEditorGrid { }
-struct CoreBSMXmlMethod { } struct ev { }
+struct CoreBSMXmlMethod { }
