@@ -458,9 +458,8 @@ namespace Talrelor.ACQUITY
                 // in the normal units.
                 if (isNano)
                 {
-                    bool bConnected = (iRemoteSM != null);
                     FlowUnits = Resources.GetString("BSMFlowForm_NanoFlowUnits");
-                    MaxFlow = 100.0F;
+                    MaxFlow = BSMGlobals.MaxNanoFlowRate;
                 }
                 else
                 {

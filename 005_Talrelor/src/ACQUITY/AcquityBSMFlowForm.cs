@@ -153,7 +153,7 @@ namespace Talrelor.ACQUITY
 			this.okButton.ForeColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(255)), ((byte)(204)));
 			this.okButton.Name = "okButton";
 			this.okButton.TabStop = false;
-			this.okButton.Paint += new System.Windows.Forms.PaintEventHandler(this.button1_Paint);
+			this.okButton.Paint += new System.Windows.Forms.PaintEventHandler(this.okButton_Paint);
 			this.okButton.Click += new System.EventHandler(this.okButton_Click);
 			// 
 			// cancelButton
@@ -263,7 +263,7 @@ namespace Talrelor.ACQUITY
 			return rc;
 		}
 
-		private void button1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+		private void okButton_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
 		{
 		
 		}

@@ -1014,7 +1014,6 @@ namespace Talrelor.ACQUITY
 					float litersThreshold = Convert.ToSingle(s["LitersPumpedThreshold"].InnerText,
 						NumberFormatInfo.InvariantInfo);
 
-					int alm = 0;
 					string almText = string.Empty;
 
 					// The liters warning is raised only for a positive threshold, so a threshold
@@ -1022,7 +1021,6 @@ namespace Talrelor.ACQUITY
 					// threshold of 100 raises it.
 					if ((litersPumped > litersThreshold) && (litersThreshold > 0))
 					{
-						alm++;
 						litersWarningResource = litersWarningResource ?? Resources.GetString("BSMLitersWarning");
 						almText += litersWarningResource;
 					}

@@ -468,7 +468,6 @@ namespace Talrelor.ACQUITY
 				return;
 			}
 			
-			string toolTip = null;
 			try
 			{
 
@@ -492,7 +491,7 @@ namespace Talrelor.ACQUITY
 
 					// In Head mode the box holds a flow rate, bounded by MinFlowRate below and by
 					// 100 in the nano range or MaxFlowRate otherwise.
-					float maxRange = this.Nano ? 100f : this.MaxFlowRate;
+					float maxRange = this.Nano ? BSMGlobals.MaxNanoFlowRate : this.MaxFlowRate;
 					if ((value1 < this.MinFlowRate) || (value1 > maxRange))
 					{
 						throw new Exception(String.Format(Resources.GetString("BSMDiagFlowForm_FlowRangeError"), maxRange));
@@ -503,7 +502,6 @@ namespace Talrelor.ACQUITY
 			{
 				// Cancelling keeps focus in this box until a valid value is entered.
 				e.Cancel = true;
-                toolTip = ex.Message;
 			}
 		}
 
@@ -514,7 +512,6 @@ namespace Talrelor.ACQUITY
 				this.skipValidation = false;
 				return;
 			}
-			string toolTip = null;
 			try
 			{
                 float value2 = Convert.ToSingle(this.Pct2, NumberFormatInfo.InvariantInfo);
@@ -530,7 +527,7 @@ namespace Talrelor.ACQUITY
 				else
 				{
 
-					float maxRange = this.Nano ? 100f : this.MaxFlowRate ;
+					float maxRange = this.Nano ? BSMGlobals.MaxNanoFlowRate : this.MaxFlowRate ;
 					if ((value2 < this.MinFlowRate) || (value2 > maxRange))
 					{
                         throw new Exception(string.Format(Resources.GetString("BSMDiagFlowForm_FlowRangeError"), maxRange));
@@ -540,7 +537,6 @@ namespace Talrelor.ACQUITY
 			catch (Exception ex) 
 			{
 				e.Cancel = true;
-                toolTip = ex.Message;
 			}
 		}
 
@@ -576,9 +572,9 @@ namespace Talrelor.ACQUITY
 				this.unitsA.Text = this.unitsB.Text = this.systemFlowUnits.Text;
                 this.pctBox1.DecimalPlaces = this.pctBox2.DecimalPlaces = 3;
 				this.pctBox1.Minimum = this.MinFlowRate;
-                this.pctBox1.Maximum = (this.Nano) ? 100f : this.MaxFlowRate;
+                this.pctBox1.Maximum = (this.Nano) ? BSMGlobals.MaxNanoFlowRate : this.MaxFlowRate;
 				this.pctBox2.Minimum = this.MinFlowRate;
-                this.pctBox2.Maximum = (this.Nano) ? 100f : this.MaxFlowRate;
+                this.pctBox2.Maximum = (this.Nano) ? BSMGlobals.MaxNanoFlowRate : this.MaxFlowRate;
 				if (this.initialFocusControl == null) 
 					this.initialFocusControl = this.pctBox1;
 				this.initialFocusControl.SelectAll(); 
@@ -638,7 +634,7 @@ namespace Talrelor.ACQUITY
                 if (pctBox1.HasError)
                 {
                     // out of range; throw exception
-                    float allows_Max = (this.Nano) ? 100.0f : this.MaxFlowRate;
+                    float allows_Max = (this.Nano) ? BSMGlobals.MaxNanoFlowRate : this.MaxFlowRate;
                     throw new Exception(string.Format(Resources.GetString("BSMDiagFlowForm_FlowRangeError"), allows_Max));
                 }
                 return pctBox1.InvariantText;
@@ -657,7 +653,7 @@ namespace Talrelor.ACQUITY
                 if (pctBox2.HasError)
                 {
                     // out of range; throw exception
-                    float allows_Max = (this.Nano) ? 100.0f : this.MaxFlowRate;
+                    float allows_Max = (this.Nano) ? BSMGlobals.MaxNanoFlowRate : this.MaxFlowRate;
                     throw new Exception(string.Format(Resources.GetString("BSMDiagFlowForm_FlowRangeError"), allows_Max));
                 }
                 return pctBox2.InvariantText;
@@ -675,7 +671,7 @@ namespace Talrelor.ACQUITY
             {
                 if (flowBox.HasError)
                 {
-                    float allows_Max = (this.Nano) ? 100.0f : this.MaxFlowRate;
+                    float allows_Max = (this.Nano) ? BSMGlobals.MaxNanoFlowRate : this.MaxFlowRate;
                     throw new Exception(string.Format(Resources.GetString("BSMDiagFlowForm_FlowRangeError"), allows_Max));
                 }
                 return flowBox.InvariantText;
@@ -775,7 +771,7 @@ namespace Talrelor.ACQUITY
                 if (this.isNano)
                 {
                     this.systemFlowUnits.Text = Resources.GetString("BSMControlPanel_NanoFlowUnits");
-                    this.flowBox.Maximum = 100f;
+                    this.flowBox.Maximum = BSMGlobals.MaxNanoFlowRate;
                 }
                 else
                 {

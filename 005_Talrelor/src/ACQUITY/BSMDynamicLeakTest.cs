@@ -1083,7 +1083,7 @@ namespace Talrelor.ACQUITY
             // constructor.
             double pressure = pressureInput.Value / Globals.PressureConversionFactor;
 
-            return BSMGlobals.Compat(((IInstrumentBase)iRemoteBSM).Name).PerformDynamicLeakTest(p, (float)pressure, 0, false, false, 0);
+            return BSMGlobals.Compat(iRemoteBSM.Name).PerformDynamicLeakTest(p, (float)pressure, 0, false, false, 0);
         }
                  
         protected override void InstrumentAbort() { iRemoteBSM.AbortPump(); }

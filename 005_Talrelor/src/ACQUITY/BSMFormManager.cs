@@ -75,7 +75,7 @@ namespace Talrelor.ACQUITY
 
         protected bool firstPass = true;
 
-        ArrayList list = null;
+        ArrayList shutdownOptions = null;
 
         BSMFormManagerCompatibility compat = null;
 
@@ -299,8 +299,7 @@ namespace Talrelor.ACQUITY
             {
                 // Only one extra node is returned, and it comes from the identity's "Bottles"
                 // custom string.
-                string[] s = { Identity.Info().GetCustomString("Bottles") };
-                return s;
+                return new string[] { Identity.Info().GetCustomString("Bottles") };
             }
         }
 
@@ -1124,7 +1123,7 @@ namespace Talrelor.ACQUITY
                 // The options list is built once, reading the stored shutdown settings at that
                 // moment. Index 0 is always the StopFlow option, which the persistence methods
                 // rely on. If a list is assigned from outside, it must keep that layout.
-                if (list == null)
+                if (shutdownOptions == null)
                 {
                     Assembly oAssembly = Assembly.GetAssembly(iRemoteBSM.GetType());   //  Get the assembly of the remote instrument.
                     // Prompt text is looked up in the resources of the assembly that holds the
@@ -1134,21 +1133,21 @@ namespace Talrelor.ACQUITY
 
                     shutdown.Restore();
 
-                    list = new ArrayList();
+                    shutdownOptions = new ArrayList();
 
-                    ShutdownOption option3 = new ShutdownOption();
-                    option3.configId = iRemoteBSM.Name;
-                    option3.name = "StopFlow";
-                    option3.prompt = AcquityResources.GetString("Shutdown_StopFlow", oformResourceManager);   //Do you want to stop the flow?
-                    option3.type = TypeCode.Boolean;
-                    option3.value = shutdown.Parameters.shutdownStopFlow ? "true" : "false";
-                    list.Add(option3);
+                    ShutdownOption stopFlowOption = new ShutdownOption();
+                    stopFlowOption.configId = iRemoteBSM.Name;
+                    stopFlowOption.name = "StopFlow";
+                    stopFlowOption.prompt = AcquityResources.GetString("Shutdown_StopFlow", oformResourceManager);   //Do you want to stop the flow?
+                    stopFlowOption.type = TypeCode.Boolean;
+                    stopFlowOption.value = shutdown.Parameters.shutdownStopFlow ? "true" : "false";
+                    shutdownOptions.Add(stopFlowOption);
                 }
-                return list;
+                return shutdownOptions;
             }
             set
             {
-                list = value;
+                shutdownOptions = value;
             }
         }
 
@@ -1355,7 +1354,7 @@ namespace Talrelor.ACQUITY
                 if (!_IsServer140.HasValue)
                 {
                     int major, minor;
-                    string icsVersion = IcsVersion(out major, out minor);
+                    IcsVersion(out major, out minor);
                     _IsServer140 = major == 1 && minor == 40;
                 }
 
@@ -1374,7 +1373,7 @@ namespace Talrelor.ACQUITY
             if (!_IsServer145.HasValue)
             {
                 int major, minor;
-                string icsVersion = IcsVersion(out major, out minor);
+                IcsVersion(out major, out minor);
                 // The orLater form accepts any major version above 1. The exact form accepts only
                 // 1.41 to 1.49.
                 if (orLater)
@@ -1394,7 +1393,7 @@ namespace Talrelor.ACQUITY
             if (!(orLater ? _IsServer150OrLater : _IsServer150).HasValue)
             {
                 int major, minor;
-                string icsVersion = IcsVersion(out major, out minor);
+                IcsVersion(out major, out minor);
                 if (orLater)
                     _IsServer150OrLater = major > 1 || (major == 1 && minor >= 50);
                 else
@@ -1412,7 +1411,7 @@ namespace Talrelor.ACQUITY
             if (!_IsServer160.HasValue)
             {
                 int major, minor;
-                string icsVersion = IcsVersion(out major, out minor);
+                IcsVersion(out major, out minor);
                 if (orLater)
                     _IsServer160 = major > 1 || (major == 1 && minor >= 60);
                 else
@@ -1836,7 +1835,7 @@ namespace Talrelor.ACQUITY
             if (!_IsServer171.HasValue)
             {
                 int major, minor;
-                string icsVersion = IcsVersion(out major, out minor);
+                IcsVersion(out major, out minor);
                 if (orLater)
                     _IsServer171 = (major > 1 || (major == 1 && minor >= 71));
                 else

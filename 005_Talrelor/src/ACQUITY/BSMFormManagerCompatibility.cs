@@ -111,8 +111,7 @@ namespace Talrelor.ACQUITY {
 
         public bool LogResult(string functionName, string instrumentName, string context)
         {
-            bool result=true;
-            return result;
+            return true;
         }
 
         // This function uses the last last determined startupState and stage to decide to advance to the next stage.

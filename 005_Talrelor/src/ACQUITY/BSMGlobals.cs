@@ -19,7 +19,7 @@ namespace Talrelor.ACQUITY
         public static bool isPumpExclusive = false;
         public static bool isPriming = false;
         public const int MaxAuxPumps = 2;
-        public const float MaxNanoFlowRate = (float)100;
+        public const float MaxNanoFlowRate = 100f;
 
         static bool? isServer171 = null;
 
@@ -469,7 +469,7 @@ namespace Talrelor.ACQUITY
         /// </summary>
         public static bool GetIsFlowing(IRemoteBSM iRemote)
         {
-            double ipFlow = 0;
+            double flowRate = 0;
             XmlDocument domDoc = new XmlDocument();
             // Throws if the status XML is malformed or has no Flow element; callers must handle
             // that.
@@ -481,9 +481,8 @@ namespace Talrelor.ACQUITY
             string flowRateText = rootEntry.InnerText;
 
             // A rate of zero, a negative rate or unparsable text all count as not flowing.
-            double.TryParse(flowRateText, System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out ipFlow);
-            bool isFlowing = (ipFlow > 0);
-            return isFlowing;
+            double.TryParse(flowRateText, System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out flowRate);
+            return (flowRate > 0);
         }
 
         /// <summary>
@@ -506,12 +505,12 @@ namespace Talrelor.ACQUITY
                         {
                             // The Boolean is written as "True" or "False", as produced by
                             // bool.ToString.
-                            string nv = "<SetTrappingValvePositionNonDiagnostic><TrappingOn>" + trappingOn.ToString() + "</TrappingOn></SetTrappingValvePositionNonDiagnostic>";
+                            string commandXml = "<SetTrappingValvePositionNonDiagnostic><TrappingOn>" + trappingOn.ToString() + "</TrappingOn></SetTrappingValvePositionNonDiagnostic>";
 
                             // The command is sent to every remote interface; success is reported
                             // if at least one accepts it.
-                            bool err = i.DoCommand(nv);
-                            if (err == true)
+                            bool accepted = i.DoCommand(commandXml);
+                            if (accepted == true)
                                 success = true;
                         }
                         catch (Exception) { }
@@ -551,9 +550,7 @@ namespace Talrelor.ACQUITY
                     // one, counts as active.
                     string isWashOff = AcquityResources.GetICSEnumeration(Identity.Info().FilenameRoot, "tSealWashState", "SealWashStateOff_1");
 
-                    bool isActive = (isWashOnText != isWashOff);
-
-                    return isActive;
+                    return (isWashOnText != isWashOff);
                 }
             }
             catch (Exception ex)

@@ -82,11 +82,11 @@ namespace Talrelor.ACQUITY
 			{
                 SetMaintenanceLevelForm slf = new SetMaintenanceLevelForm(Resources.GetString("ASMTopForm_PumpedVolume"), this.counter, BSMGlobals.HelpFile, "Preparing_the_Binary_Solvent_Manager/configuring_the_pumped_fluid_volume_threshold.htm");
 				slf.Title = Resources.GetString("ASMTopForm_PumpedVolumeCaption");
-				slf.Minimum = (float)0.0;
-				slf.Maximum = (float)100000.0;
+				slf.Minimum = 0.0f;
+				slf.Maximum = 100000.0f;
 							
-				slf.Minimum = (float)0.0;
-				slf.Maximum = (float)100000.0;
+				slf.Minimum = 0.0f;
+				slf.Maximum = 100000.0f;
 
 				// The new threshold is sent only on OK; cancelling leaves the instrument
 				// unchanged, and the setting is narrowed to float before sending.

@@ -69,7 +69,7 @@ namespace Talrelor.ACQUITY
                 iRemote = r;
                 InitializeComponent();
                 base.FunctionStateLabel = functionState;
-                base.CloseButton = (System.Windows.Forms.Button)closeButton;
+                base.CloseButton = closeButton;
                 base.InstrIdentifier = iRemote.PumpName;
                 base.FunctionNameToLog = HEADMAINT;
                 base.FunctionName = HEADMAINT;

@@ -794,7 +794,7 @@ namespace Talrelor.ACQUITY
 		/// <summary>
 		/// This handler relies on iRemoteBSM being set, so it needs the two-argument constructor.
 		/// </summary>
-		private void menuItem24_Click(object sender, System.EventArgs e)
+		private void addLogEntryMenu_Click(object sender, System.EventArgs e)
 		{
 			AddLogEntry dialog = new AddLogEntry();
 			dialog.SelectedInstrument = iRemoteBSM.Name;
@@ -906,8 +906,7 @@ namespace Talrelor.ACQUITY
 			{
 				if ( iRemoteBSM != null )
 				{
-					String pumpState = iRemoteBSM.PumpStatusXml;
-					statusObject = pumpState;
+					statusObject = iRemoteBSM.PumpStatusXml;
 				}
 			}
 			catch ( Exception exception)

@@ -1203,8 +1203,7 @@ namespace Talrelor.ACQUITY {
 			var maintBSM = BSMGlobals.Compat(iRemoteBSM.Name);
 			// The second argument is always sent as zero; the base class treats the returned flag
 			// as whether the test started.
-			bool bOK = maintBSM.PerformStaticDecayTest((float)targetPressure, 0.0f, pump);
-			return bOK;
+			return maintBSM.PerformStaticDecayTest((float)targetPressure, 0.0f, pump);
 		}
 		protected override void InstrumentAbort() {
 			this.iRemoteBSM.AbortPump();
@@ -1286,9 +1285,9 @@ namespace Talrelor.ACQUITY {
 		/// </summary>
 		public static string XmlToText(int pumptype, string xmlIn) {
 			try {
-				XmlDocument xmlOut = new XmlDocument();
-				xmlOut.LoadXml(xmlIn);
-				XmlNode root = xmlOut.DocumentElement;
+				XmlDocument doc = new XmlDocument();
+				doc.LoadXml(xmlIn);
+				XmlNode root = doc.DocumentElement;
 
 				StringBuilder text = new StringBuilder();
 				if (pumptype == 0) text.AppendFormat(Resources.GetString("Diagnostic_ResultTitle"), STATICDECAYTEST);
@@ -1322,8 +1321,8 @@ namespace Talrelor.ACQUITY {
 					Globals.PressureUnits);
 				return text.ToString();
 			}
-			catch (System.Exception ex0) {
-				TraceLog.WriteException(ex0);
+			catch (System.Exception ex) {
+				TraceLog.WriteException(ex);
 			}
 			// When parsing or formatting fails, the raw input XML is returned, so the printout
 			// shows XML rather than nothing.

@@ -207,7 +207,7 @@ namespace Talrelor.ACQUITY
 					this.pct2Box.TruncatedText = pumpRoot["CompositionB"].InnerText;
 					// The gauge is driven by percent B, parsed with invariant culture so a decimal
 					// point reads the same on any locale. Its range is 0 to 100.
-					this.compositionControl.Value = (float) Convert.ToSingle(pumpRoot["CompositionB"].InnerText,System.Globalization.NumberFormatInfo.InvariantInfo);
+					this.compositionControl.Value = Convert.ToSingle(pumpRoot["CompositionB"].InnerText,System.Globalization.NumberFormatInfo.InvariantInfo);
 					// Each pointer hides at its extreme. At 100% B the left pointer is hidden, at
 					// 0% B the right one, and anywhere between both show.
 					leftPointer.Visible = compositionControl.Value < 100.0;

@@ -1063,7 +1063,7 @@ namespace Talrelor.ACQUITY
         {
           XmlDocument doc = new XmlDocument();
           doc.XmlResolver = null;
-          doc.LoadXml((iRemote as IInstrumentBase).StatusXml);
+          doc.LoadXml(iRemote.StatusXml);
           XmlNode rootNode = doc.DocumentElement;
           // The priming text is cached in a static field, shared with the status handler.
           functionPriming = functionPriming ?? Resources.GetICSEnumeration("tFunction", "FunctionPriming_1002");
@@ -1193,9 +1193,6 @@ namespace Talrelor.ACQUITY
           // Update the Pump State
           flowBox.Text = rootNode["Flow"].InnerText;
           flowRateText = flowBox.Text;
-          double dflow = 0.0;
-          // dflow falls back to 0.0 when the flow text does not parse as invariant-culture text.
-          Double.TryParse(flowRateText, System.Globalization.NumberStyles.Any, System.Globalization.NumberFormatInfo.InvariantInfo, out dflow);
 
           // Update the LEDs
           SetBSMLeds(this, doc, powerLed, statusLed);
@@ -1445,10 +1442,10 @@ namespace Talrelor.ACQUITY
           dialog.Title = Resources.GetString("ASMTopForm_PumpedVolumeCaption");
           // Minimum and maximum are set twice with the same values; the permitted range for the
           // setting is 0 to 100000.
-          dialog.Minimum = (float)(0.0f);
-          dialog.Maximum = (float)(100000.0f);
-          dialog.Minimum = (float)(0.0f);
-          dialog.Maximum = (float)(100000.0f);
+          dialog.Minimum = 0.0f;
+          dialog.Maximum = 100000.0f;
+          dialog.Minimum = 0.0f;
+          dialog.Maximum = 100000.0f;
 
           if (dialog.ShowDialog() == DialogResult.OK)
             iRemote.SetLitersPumpedThreshold((float)dialog.Setting);
@@ -1968,8 +1965,8 @@ namespace Talrelor.ACQUITY
         {
           // non blocking call so ok to not use RequestExWraper.
           CoreBSMDegasserHealthCheckForm degassertestform = new CoreBSMDegasserHealthCheckForm(iRemoteBSM);
-          RequestExWrap CLPRequestEx = new RequestExWrap(degassertestform, iRemoteBSM);
-          CLPRequestEx.Execute();
+          RequestExWrap wrapper = new RequestExWrap(degassertestform, iRemoteBSM);
+          wrapper.Execute();
         }
       }
       catch (Exception ex)
@@ -1980,14 +1977,14 @@ namespace Talrelor.ACQUITY
 
     private void maintenanceSummary_Click(object sender, EventArgs e)
     {
-      IMaintenanceReport form = Globals.GetFormManager(iRemoteBSM.Name) as IMaintenanceReport;
+      IMaintenanceReport maintenanceReport = Globals.GetFormManager(iRemoteBSM.Name) as IMaintenanceReport;
 
-      if (form != null)
+      if (maintenanceReport != null)
       {
         using (SummaryForm dlg = new SummaryForm())
         {
           dlg.SetInstrumentCaption(iRemoteBSM.Name);
-          dlg.SetData(form.DetailXml);
+          dlg.SetData(maintenanceReport.DetailXml);
           dlg.ShowDialog();
         }
       }
@@ -2010,8 +2007,8 @@ namespace Talrelor.ACQUITY
           // non blocking call so ok to not use RequestExWraper.
           using (CoreBSMLeakTest dlg = new CoreBSMLeakTest(iRemoteBSM))
           {
-            RequestExWrap CLPRequestEx = new RequestExWrap(dlg, iRemoteBSM);
-            CLPRequestEx.Execute();
+            RequestExWrap wrapper = new RequestExWrap(dlg, iRemoteBSM);
+            wrapper.Execute();
           }
         }
       }
@@ -2106,21 +2103,21 @@ namespace Talrelor.ACQUITY
       toolbar.EnableButton(ConsoleToolBar.ToolButton.ToolButtonZoomOut, (bsmPlot.ZoomDepth > 0) ? true : false);
     }
 
-    internal void SetBSMLeds(ConsoleForm f, XmlDocument pumpDoc, ConsoleStatusLED power, ConsoleStatusLED flow)
+    internal void SetBSMLeds(ConsoleForm f, XmlDocument pumpDoc, ConsoleStatusLED power, ConsoleStatusLED status)
     {
       // A null document means no status was read, so both LEDs go off whatever the online state
       // is.
       if (pumpDoc == null)
       {
         power.Mode = LED.Mode.Off;
-        flow.Mode = LED.Mode.Off;
+        status.Mode = LED.Mode.Off;
       }
       else
       {
         XmlNode rootNode = pumpDoc.DocumentElement;
         // Power shows passively on whenever the form is online and status was read.
         power.Mode = f.Offline ? LED.Mode.Off : LED.Mode.PassivelyOn;
-        flow.Mode = statusLEDResource.StringToMode(rootNode["LedState"].InnerText);
+        status.Mode = statusLEDResource.StringToMode(rootNode["LedState"].InnerText);
       }
     }
 

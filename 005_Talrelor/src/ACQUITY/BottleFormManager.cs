@@ -229,8 +229,8 @@ namespace Talrelor.ACQUITY
     /// </summary>
     public class BottleInstrumentImage : InstrumentImage
     {
-        private InstrumentImageOverlay solvent1 = null;
-        private InstrumentImageOverlay solvent2 = null;
+        private InstrumentImageOverlay solventOverlay1 = null;
+        private InstrumentImageOverlay solventOverlay2 = null;
         private System.Windows.Forms.PictureBox bottlePictureBox;
         protected ConsoleLabel solventLabel1;
         protected ConsoleLabel solventLabel2;
@@ -278,10 +278,10 @@ namespace Talrelor.ACQUITY
             InitializeComponent();
 
             // Create overlay controls to change backcolor of labels
-            solvent1 = new InstrumentImageOverlay(solventLabel1);
+            solventOverlay1 = new InstrumentImageOverlay(solventLabel1);
             // The overlays wrap the labels, so InitializeComponent must run first or they would
             // wrap null.
-            solvent2 = new InstrumentImageOverlay(solventLabel2);
+            solventOverlay2 = new InstrumentImageOverlay(solventLabel2);
 
             pictureBox = bottlePictureBox;
             // Set because the labels are drawn on top of the bottle picture.
@@ -358,9 +358,9 @@ namespace Talrelor.ACQUITY
         public override void FinalUpdate()
         {
             // Position overlays after scaling
-            solvent1.Reposition(scaling);
+            solventOverlay1.Reposition(scaling);
             // Must run after scaling, since the label positions are in unscaled bitmap pixels.
-            solvent2.Reposition(scaling);
+            solventOverlay2.Reposition(scaling);
         }
 
         /// <summary>
