@@ -192,19 +192,19 @@ namespace Talrelor.ACQUITY
         // IPumpBase3 implementation to proxy pass-throughs
         //
 
-        public IMobilePhase InitialFlowFromMethod(string methodXml) { return (iRemoteBSM as IPumpBase3).InitialFlowFromMethod(methodXml); }
+        public IMobilePhase InitialFlowFromMethod(string methodXml) { return iRemoteBSM.InitialFlowFromMethod(methodXml); }
 
         //
         // ILeakDetector implementation to proxy pass-throughs
         //
 
-        public LeakDetectorConfig Config(int index) { return (iRemoteBSM as ILeakDetector).Config(index); }
+        public LeakDetectorConfig Config(int index) { return iRemoteBSM.Config(index); }
         /// <summary>
         /// Queued like the other void commands, unlike Config and State, which read straight from
         /// the remote.
         /// </summary>
         public void EnableConfig(bool enable, int index) { TriggerMethodCall(enable, index); }
-        public Remote.LeakDetectorState State(int index) { return (iRemoteBSM as ILeakDetector).State(index); }
+        public Remote.LeakDetectorState State(int index) { return iRemoteBSM.State(index); }
 
         //
         // IRemoteSolventTracking implementation to proxy pass-throughs
@@ -230,8 +230,8 @@ namespace Talrelor.ACQUITY
         // IInstrumentInterfaces implementation to proxy pass-throughs
         //
 
-        public IInstrument2 InstrumentInterface { get { return (iRemoteBSM as IInstrumentInterfaces).InstrumentInterface; } }
-        public IDetector DetectorInterface { get { return (iRemoteBSM as IInstrumentInterfaces).DetectorInterface; } }
-        public IAutoSampler AutosamplerInterface { get { return (iRemoteBSM as IInstrumentInterfaces).AutosamplerInterface; } }
+        public IInstrument2 InstrumentInterface { get { return iRemoteBSM.InstrumentInterface; } }
+        public IDetector DetectorInterface { get { return iRemoteBSM.DetectorInterface; } }
+        public IAutoSampler AutosamplerInterface { get { return iRemoteBSM.AutosamplerInterface; } }
     }
 }

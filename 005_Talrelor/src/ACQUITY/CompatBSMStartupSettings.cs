@@ -92,7 +92,7 @@ public class CompatBSMStartupSettings: SysStartupSettings
         // Floats are written with F2 in invariant form, for example 1.0 becomes "1.00". Precision
         // beyond two decimals is lost on a round trip. Set finds elements by name, so their order
         // here does not matter to it.
-        string ret=@"<Startup><PrimeA1>" + (parameters.primeA1?"true":"false")
+        return @"<Startup><PrimeA1>" + (parameters.primeA1?"true":"false")
             + @"</PrimeA1><PrimeA2>" + (parameters.primeA2?"true":"false")
             + @"</PrimeA2><PrimeB1>" + (parameters.primeB1?"true":"false")
             + @"</PrimeB1><PrimeB2>" + (parameters.primeB2?"true":"false")
@@ -112,8 +112,6 @@ public class CompatBSMStartupSettings: SysStartupSettings
             + parameters.finalCompositionA.ToString(
                 "F2", System.Globalization.NumberFormatInfo.InvariantInfo)
             + @"</FinalCompositionA></Startup>";
-
-        return ret;
     }
 
     public override void Restore()

@@ -146,7 +146,7 @@ namespace Talrelor.ACQUITY
 		{
 			// isNano is set before the status check, so it is updated even when no status is
 			// available.
-			isNano = (iRemoteBSM != null && iRemoteBSM.IsNanoPump) ? true : false;
+			isNano = (iRemoteBSM != null && iRemoteBSM.IsNanoPump);
 			string statusStr = (iRemoteBSM != null) ? iRemoteBSM.PumpStatusXml : null;
 			// With no status XML the fields keep their previous values.
 			if (String.IsNullOrEmpty(statusStr)) return;
@@ -309,9 +309,8 @@ namespace Talrelor.ACQUITY
 				// the standard units.
 				if (isNano)
 				{
-					bool isIntegratedNano = (iRemoteSM != null);
 					FlowUnits = Resources.GetString("BSMFlowForm_NanoFlowUnits");
-					MaxFlow = 100;
+					MaxFlow = BSMGlobals.MaxNanoFlowRate;
 				}
 				else
 				{
@@ -446,12 +445,11 @@ namespace Talrelor.ACQUITY
 
 				// Numbers are written with the invariant format so the XML does not depend on the
 				// operator's culture; 0.5 is always "0.5", never "0,5".
-				string xml = @"<SetFlowParameters role=""" + this.iRemoteBSM.RoleID + @"""><FlowRate>" + flowRate.ToString(NumberFormatInfo.InvariantInfo) + @"</FlowRate>" +
+				return @"<SetFlowParameters role=""" + this.iRemoteBSM.RoleID + @"""><FlowRate>" + flowRate.ToString(NumberFormatInfo.InvariantInfo) + @"</FlowRate>" +
 					@"<CompositionA>" + valueA.ToString(NumberFormatInfo.InvariantInfo) + @"</CompositionA>" +
 					@"<CompositionB>" + valueB.ToString(NumberFormatInfo.InvariantInfo) + @"</CompositionB>" +
 					@"<SolventA>" + a + @"</SolventA>" +
 					@"<SolventB>" + b + @"</SolventB></SetFlowParameters>";
-				return xml;
 			}
 		}
 

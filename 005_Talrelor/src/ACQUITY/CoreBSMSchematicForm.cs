@@ -1842,7 +1842,7 @@ namespace Talrelor.ACQUITY
 		#endregion
 
 		#region events
-		private void menuItem24_Click(object sender, System.EventArgs e)
+		private void addLogEntryMenu_Click(object sender, System.EventArgs e)
 		{
 			AddLogEntry alog	= new AddLogEntry(); 
 			alog.SelectedInstrument	= iRemoteBSM.Name;
@@ -1856,7 +1856,7 @@ namespace Talrelor.ACQUITY
 				flow.Nano	= iRemoteBSM.IsNanoPump;
 				// Mode 0 edits total flow and composition. The focus argument picks which field is
 				// active.
-				flow.EditMode = 0; // edit Flow and Composition
+				flow.EditMode = (int)BSMDiagBSMFlowForm.Mode.System; // flow and composition
 				flow.Flow		= pumpRoot["Flow"].InnerText;
 				flow.Solvent1	= pumpRoot["CompositionA"].InnerText;
 				flow.Solvent2	= pumpRoot["CompositionB"].InnerText;
@@ -1874,7 +1874,7 @@ namespace Talrelor.ACQUITY
 			using (BSMDiagBSMFlowForm flow = new BSMDiagBSMFlowForm())
 			{
 				flow.Nano	= iRemoteBSM.IsNanoPump;
-				flow.EditMode = 0; // edit Flow and Composition
+				flow.EditMode = (int)BSMDiagBSMFlowForm.Mode.System; // flow and composition
 				flow.Flow		= pumpRoot["Flow"].InnerText;
 				flow.Solvent1	= pumpRoot["CompositionA"].InnerText;
 				flow.Solvent2	= pumpRoot["CompositionB"].InnerText;
@@ -1892,7 +1892,7 @@ namespace Talrelor.ACQUITY
 			using (BSMDiagBSMFlowForm flow = new BSMDiagBSMFlowForm())
 			{
 				flow.Nano	= iRemoteBSM.IsNanoPump;
-				flow.EditMode = 0; // edit Flow and Composition
+				flow.EditMode = (int)BSMDiagBSMFlowForm.Mode.System; // flow and composition
 				flow.Flow		= pumpRoot["Flow"].InnerText;
 				flow.Solvent1	= pumpRoot["CompositionA"].InnerText;
 				flow.Solvent2	= pumpRoot["CompositionB"].InnerText;
@@ -1912,7 +1912,7 @@ namespace Talrelor.ACQUITY
 				flow.Nano	= iRemoteBSM.IsNanoPump;
 				// Mode 1 edits the per-channel flows, which are carried in the Solvent1 and
 				// Solvent2 fields.
-				flow.EditMode = 1; // edit FlowA and FlowB
+				flow.EditMode = (int)BSMDiagBSMFlowForm.Mode.Head; // FlowA and FlowB
 				flow.Solvent1	= pumpRoot["FlowA"].InnerText;
 				flow.Solvent2	= pumpRoot["FlowB"].InnerText;
 				flow.SetFocus("pctBox1");
@@ -1955,7 +1955,7 @@ namespace Talrelor.ACQUITY
 			using (BSMDiagBSMFlowForm flow = new BSMDiagBSMFlowForm())
 			{
 				flow.Nano	= iRemoteBSM.IsNanoPump;
-				flow.EditMode = 1; // edit FlowA and FlowB
+				flow.EditMode = (int)BSMDiagBSMFlowForm.Mode.Head; // FlowA and FlowB
 				flow.Solvent1	= pumpRoot["FlowA"].InnerText;
 				flow.Solvent2	= pumpRoot["FlowB"].InnerText;
 				flow.SetFocus("pctBox2");
@@ -2045,8 +2045,7 @@ namespace Talrelor.ACQUITY
 		/// </summary>
 		private float ReadbackValue(string elementName)
 		{
-			float value = Convert.ToSingle(pumpRoot[elementName].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo);
-			return value;
+			return Convert.ToSingle(pumpRoot[elementName].InnerText, System.Globalization.NumberFormatInfo.InvariantInfo);
 		}
 		private string ReadbackText(string elementName, int precision)
 		{
@@ -2222,8 +2221,7 @@ namespace Talrelor.ACQUITY
 			{
 				if (iRemoteBSM != null)
 				{
-					string xml = InstrumentGlobals<IRemoteBSM>.StatusXml(InstrumentID);
-					statusObject = xml;
+					statusObject = InstrumentGlobals<IRemoteBSM>.StatusXml(InstrumentID);
 					_IsNanoPump = iRemoteBSM.IsNanoPump;
 					// Both flags are cached here for the display handler, so it does not query the
 					// remote objects itself.
@@ -2240,12 +2238,7 @@ namespace Talrelor.ACQUITY
 		{
 			// Everything after the first space is dropped. Text with no space comes back whole,
 			// and text starting with a space yields an empty string.
-			string theSeparator = " ";
-			var theSepAsChars = theSeparator.ToCharArray();
-			string[] SplitString = null;
-			SplitString = s.Split(theSepAsChars);
-			s = SplitString[0];
-			return s;
+			return s.Split(' ')[0];
             
 		}
 		private void ShowDetail(bool doShow, int size, string detail)
@@ -2260,7 +2253,7 @@ namespace Talrelor.ACQUITY
 
 			if (doShow)
 			{
-				Point p = new Point(MousePosition.X, MousePosition.Y);
+				Point p = MousePosition;
 				// This centres the popup on the mouse pointer.
 				p.Offset(-info.Width/2, -info.Height/2);
 				info.Location = p;
