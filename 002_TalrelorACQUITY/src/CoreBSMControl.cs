@@ -85,15 +85,15 @@ namespace Talrelor.ACQUITY
         /// <param name="xn"> The user parameters xml node document.</param>
         public override void instrumentSpecificUpdate(ref XmlNode xn)
         {
-            string userParametersNode = CoreBSMInterface.InstrumentControl.GetControlStatusXml(SystemName);
+            string statusXml = CoreBSMInterface.InstrumentControl.GetControlStatusXml(SystemName);
 
-            if (userParametersNode != null)
+            if (statusXml != null)
             {
                 XmlDocument xmlDoc = new XmlDocument();
                 // With no resolver, DTDs and external entities named in the status text are never
                 // fetched.
                 xmlDoc.XmlResolver = null;
-                xmlDoc.LoadXml(userParametersNode);
+                xmlDoc.LoadXml(statusXml);
                 xn = xmlDoc;
             }
         }

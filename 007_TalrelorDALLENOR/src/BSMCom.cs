@@ -87,12 +87,12 @@ namespace Talrelor.ACQUITY
                 IRemoteBSM bsm = GetInstrumentInterface(systemname) as IRemoteBSM;
                 if (!bsm.IsExclusive)
                 {
-                    XmlDocument result = new XmlDocument();
+                    XmlDocument statusDoc = new XmlDocument();
                     // Clearing the resolver stops the parser from fetching external DTDs or
                     // entities named in the instrument XML.
-                    result.XmlResolver = null;
-                    result.LoadXml(bsm.StatusXml);
-                    XmlNode status = result.DocumentElement;
+                    statusDoc.XmlResolver = null;
+                    statusDoc.LoadXml(bsm.StatusXml);
+                    XmlNode status = statusDoc.DocumentElement;
                     // Priming is only started when the pump is not already priming, so a repeated
                     // request while priming does nothing; the status XML must carry a Function
                     // element or this line throws and the exception is logged.
@@ -123,15 +123,15 @@ namespace Talrelor.ACQUITY
                 if (bsm.IsOnLine && !bsm.IsExclusive)
                 {
 
-                    XmlDocument result = new XmlDocument();
-                    result.XmlResolver = null;
-                    result.LoadXml(bsm.PumpStatusXml);
-                    XmlNode status = result.DocumentElement;
-                    string s1 = status["SealWashState"].InnerText;
-                    string s2 = Resources.GetICSEnumeration("tSealWashState", "SealWashStatePriming_3");
+                    XmlDocument statusDoc = new XmlDocument();
+                    statusDoc.XmlResolver = null;
+                    statusDoc.LoadXml(bsm.PumpStatusXml);
+                    XmlNode status = statusDoc.DocumentElement;
+                    string sealWashState = status["SealWashState"].InnerText;
+                    string primingState = Resources.GetICSEnumeration("tSealWashState", "SealWashStatePriming_3");
                     // Seal wash priming acts as a toggle: if it is already priming the wash is
                     // switched off, otherwise it is switched on.
-                    bool isPriming = s1 == s2;
+                    bool isPriming = sealWashState == primingState;
                     
                         if (!isPriming)
                         {
@@ -265,7 +265,7 @@ namespace Talrelor.ACQUITY
 
 
                     // See if there is a LED alarm:
-                    XmlNode status = xnData["LedAlarm"];
+                    XmlNode ledAlarm = xnData["LedAlarm"];
 
                     SystemParameters.SetValue("IsNano", remoteBSM.IsNanoPump);
 
@@ -331,11 +331,11 @@ namespace Talrelor.ACQUITY
                         isInError = true;
                         // When the alarm carries text it becomes the title; otherwise the generic
                         // error name fills both title and message.
-                        if (status["Text"].InnerText != "")
+                        if (ledAlarm["Text"].InnerText != "")
                         {
                             statusErrorMsg = Resources.GetICSEnumeration("tSystemState", "SystemStateError_5");
                             // 'Set the alarm code
-                            statusErrorTitle = status["Text"].InnerText;
+                            statusErrorTitle = ledAlarm["Text"].InnerText;
                         }
                         else
                         {

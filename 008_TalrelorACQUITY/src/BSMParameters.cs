@@ -360,7 +360,7 @@ namespace Talrelor.ACQUITY
         /// </summary>
         public override string Restore()
         {
-            using (AcquitySettingsLock madcow = new AcquitySettingsLock())
+            using (AcquitySettingsLock settingsLock = new AcquitySettingsLock())
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(AcquitySettings.SettingsFilePath);
@@ -378,7 +378,7 @@ namespace Talrelor.ACQUITY
         /// </summary>
         public override string Store()
         {
-            using (AcquitySettingsLock madcow = new AcquitySettingsLock())
+            using (AcquitySettingsLock settingsLock = new AcquitySettingsLock())
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(AcquitySettings.SettingsFilePath);
@@ -441,7 +441,7 @@ namespace Talrelor.ACQUITY
         /// </summary>
         public override string Restore()
         {
-            using (AcquitySettingsLock madcow = new AcquitySettingsLock())
+            using (AcquitySettingsLock settingsLock = new AcquitySettingsLock())
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(AcquitySettings.SettingsFilePath);
@@ -467,7 +467,7 @@ namespace Talrelor.ACQUITY
 
         public override string Store()
         {
-            using (AcquitySettingsLock madcow = new AcquitySettingsLock())
+            using (AcquitySettingsLock settingsLock = new AcquitySettingsLock())
             {
                 XmlDocument doc = new XmlDocument();
                 doc.Load(AcquitySettings.SettingsFilePath);

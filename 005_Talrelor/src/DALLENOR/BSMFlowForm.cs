@@ -140,7 +140,7 @@ namespace Talrelor.ACQUITY
 		    this.okButton.Name = "okButton";
 		    this.okButton.TabStop = false;
 		    this.okButton.Click += new System.EventHandler( this.okButton_Click );
-		    this.okButton.Paint += new System.Windows.Forms.PaintEventHandler( this.button1_Paint );
+		    this.okButton.Paint += new System.Windows.Forms.PaintEventHandler( this.okButton_Paint );
 		    // 
 		    // cancelButton
 		    // 
@@ -257,7 +257,7 @@ namespace Talrelor.ACQUITY
 
         #endregion
 
-        private void button1_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
+        private void okButton_Paint(object sender, System.Windows.Forms.PaintEventArgs e)
         {
 
         }

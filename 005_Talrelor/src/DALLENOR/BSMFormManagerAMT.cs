@@ -141,7 +141,7 @@ namespace Talrelor.ACQUITY
                 return flowPath;
             }
             set {
-                int i;
+                int previousFlowPath;
 
                 // Every link and port is cleared before the new mask is applied, so bits missing
                 // from the new value stop animating.
@@ -156,24 +156,24 @@ namespace Talrelor.ACQUITY
                 SetWasteFlow(false);
                 SetOutletFlow(false);
 
-                i = flowPath;
+                previousFlowPath = flowPath;
                 flowPath = value;
                 if (value > 0) {
-                    uint v, f;
+                    uint selectionA, selectionB;
                     // FlowPath value is a BSMFlowBits mask: bits 0-1 pick the A selection, bits
                     // 2-3 the B selection, 0x10 waste and 0x20 system. A two-bit field of 3 is
                     // treated as no selection.
-                    v = (uint)value & 0x03; if (v > 2) v = 0;   // a1,a2
-                    f = ((uint)value & 0x0C) >> 2; if (f > 2) f = 0;   // b1,b2
-                    if (v > 0 || f > 0) {   // if solvents are selected
+                    selectionA = (uint)value & 0x03; if (selectionA > 2) selectionA = 0;   // a1,a2
+                    selectionB = ((uint)value & 0x0C) >> 2; if (selectionB > 2) selectionB = 0;   // b1,b2
+                    if (selectionA > 0 || selectionB > 0) {   // if solvents are selected
                         // Maps selection 1 or 2 onto BSMFlowPath A1/A2 (and B1/B2 below). For
-                        // example, value 0x16 gives v=2 and f=1, so A2 and B1 flow and waste is
-                        // lit.
-                        if (v > 0) ShowFlow((BSMFlowPath)(1+v-1));
-                        if (f > 0) ShowFlow((BSMFlowPath)(3+f-1));
+                        // example, value 0x16 gives selectionA=2 and selectionB=1, so A2 and B1
+                        // flow and waste is lit.
+                        if (selectionA > 0) ShowFlow((BSMFlowPath)((int)BSMFlowPath.A1 + selectionA - 1));
+                        if (selectionB > 0) ShowFlow((BSMFlowPath)((int)BSMFlowPath.B1 + selectionB - 1));
                     }
-                    if ((value & 0x10) != 0) SetWasteFlow(true);    // and waste
-                    if ((value & 0x20) != 0) SetOutletFlow(true);   // or outlet
+                    if ((value & (int)BSMFlowBits.Waste) != 0) SetWasteFlow(true);    // and waste
+                    if ((value & (int)BSMFlowBits.System) != 0) SetOutletFlow(true);   // or outlet
                 }
                 else {
                     SetWasteFlow(false);
@@ -182,7 +182,7 @@ namespace Talrelor.ACQUITY
 
                 // The animation restarts only when the mask really changes, so repeated identical
                 // status reports do not reset it.
-                if (i != flowPath)
+                if (previousFlowPath != flowPath)
                     RestartAnimation();
             }
         }
@@ -320,22 +320,22 @@ namespace Talrelor.ACQUITY
                     //
                     instrumentNode = MakeInstrumentNode();
                     flowModule.Add(instrumentNode);
-                    int gindx = 0;
+                    int groupIndex = 0;
                     // Two solvent groups, A and B, each with two selection-valve positions. The
                     // values here decide how many bottles, links and flow paths are made, and the
                     // bottles array holds only four.
-                    int[] gcol = new int[] { 2,2};
+                    int[] selectionsPerGroup = new int[] { 2,2};
                     int ndx = 0;
                     int bottlendx = 0;
 
                     // Instrument ports are taken in creation order; only the first two, the A and
                     // B inlets, get bottles. The loop exits before the outlet and waste ports.
                     foreach (GoPort iport in instrumentNode.Ports) {
-                        for (int j=0; j < gcol[gindx]; j++) {
-                            bool selMode = (gcol[gindx] > 1);
+                        for (int j=0; j < selectionsPerGroup[groupIndex]; j++) {
+                            bool selMode = (selectionsPerGroup[groupIndex] > 1);
                             // With more than one selection, valvePos is 1-based; otherwise 0 marks
                             // a bottle without a selection valve.
-                            MultiPortNode bottle = BottleNode(gindx,selMode?(j+1):0);
+                            MultiPortNode bottle = BottleNode(groupIndex,selMode?(j+1):0);
                             bottles[bottlendx++] = bottle;
                             flowModule.Add(bottle);
 
@@ -346,8 +346,8 @@ namespace Talrelor.ACQUITY
                             link.ToPort = iport;
                             tLink.Restore(link, links);
                             flowModule.Add(link);
-                            string p = ((char)('A'+gindx)).ToString();
-                            if (gcol[gindx] > 1) p += (j+1).ToString();
+                            string p = ((char)('A'+groupIndex)).ToString();
+                            if (selectionsPerGroup[groupIndex] > 1) p += (j+1).ToString();
 
                             // The flow-path slot index equals the link number, so slots 0 to 3
                             // hold A1, A2, B1, B2 in the order ShowFlow expects.
@@ -356,7 +356,7 @@ namespace Talrelor.ACQUITY
 
                             ndx++;
                         }
-                        if (++gindx >= gcol.Length) break;
+                        if (++groupIndex >= selectionsPerGroup.Length) break;
                     }
 
                     // set the modal attributes of all the nodes
@@ -401,7 +401,7 @@ namespace Talrelor.ACQUITY
 
         public Talrelor.ACQUITY.Remote.IInstrumentBase iRemote
         {
-            get { return this.iRemoteBSM as Talrelor.ACQUITY.Remote.IInstrumentBase; }
+            get { return this.iRemoteBSM; }
         }
 
         public bool IsInitializing
@@ -429,11 +429,11 @@ namespace Talrelor.ACQUITY
             {
                 // update labels and flowing component here
                 this.FlowModule.automationStatusXml = value;
-                XmlDocument xw = new XmlDocument();
+                XmlDocument statusDoc = new XmlDocument();
                 // A null resolver stops the status XML from loading external entities or DTDs.
-                xw.XmlResolver = null;
-                xw.LoadXml(this.FlowModule.automationStatusXml);
-                XmlNode root = xw.DocumentElement;
+                statusDoc.XmlResolver = null;
+                statusDoc.LoadXml(this.FlowModule.automationStatusXml);
+                XmlNode root = statusDoc.DocumentElement;
 
                 // show missing solvent bottles as ghosts
                 IAutomationBase ibase = this.iRemoteBSM as IAutomationBase;
@@ -562,27 +562,27 @@ namespace Talrelor.ACQUITY
 
             // Builds the BSMFlowBits mask for FlowPath. For example, rate 1.0, A at 60% on
             // selection 2, B at 40% on selection 1, to system gives 0x02+0x04+0x20 = 0x26.
-            int final = 0;
+            int flowBits = 0;
             // With zero or negative flow nothing is lit, whatever the composition or valve
             // position.
             if (rate > 0) {
                 if (comp[0] > 0) {
                     // A selection other than 1 or 2 (such as the 255 used when it is unreported)
                     // adds no solvent bit, but waste or system flow is still shown.
-                    if      (ssv[0]==1) final += (int)BSMFlowBits.A1;
-                    else if (ssv[0]==2) final += (int)BSMFlowBits.A2;
+                    if      (ssv[0]==1) flowBits += (int)BSMFlowBits.A1;
+                    else if (ssv[0]==2) flowBits += (int)BSMFlowBits.A2;
                 }
                 if (comp[1] > 0) {
-                    if      (ssv[1]==1) final += (int)BSMFlowBits.B1;
-                    else if (ssv[1]==2) final += (int)BSMFlowBits.B2;
+                    if      (ssv[1]==1) flowBits += (int)BSMFlowBits.B1;
+                    else if (ssv[1]==2) flowBits += (int)BSMFlowBits.B2;
                 }
                 this.HasFlow = toSystem;
-                if (toSystem) final += (int)BSMFlowBits.System;
-                else          final += (int)BSMFlowBits.Waste;
+                if (toSystem) flowBits += (int)BSMFlowBits.System;
+                else          flowBits += (int)BSMFlowBits.Waste;
             }
             else this.HasFlow = false;
 
-            FlowPath = final;
+            FlowPath = flowBits;
         }
 
         /// <summary>

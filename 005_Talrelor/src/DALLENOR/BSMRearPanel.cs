@@ -90,9 +90,9 @@ namespace Talrelor.ACQUITY
             {
                 InitializeComponent();
 			}
-            catch (Exception e3)
+            catch (Exception ex)
             {
-                TraceLog.WriteException(e3); 
+                TraceLog.WriteException(ex); 
 			}
 		}
 
@@ -109,7 +109,7 @@ namespace Talrelor.ACQUITY
                 realtimeThread.DisplayStatusDataEvent += new RealtimeThread.DisplayStatusDataHandler(realtimeThread_DisplayStatusDataEvent);
                 realtimeThread.RealTimeThreadEvent += new RealtimeThread.RealTimeThreadHandler(realtimeThread_RealTimeThreadEvent);
             }
-            catch (Exception e2)
+            catch (Exception ex)
             {
             }
         }
@@ -131,7 +131,7 @@ namespace Talrelor.ACQUITY
                 }
                 base.Dispose(disposing);
             }
-            catch (Exception e3)
+            catch (Exception ex)
             {
             }
 		}
@@ -279,7 +279,7 @@ namespace Talrelor.ACQUITY
             this.ContactScreenCloseButton.TabIndex = 2;
             this.ContactScreenCloseButton.ToolTip = "";
             this.ContactScreenCloseButton.UseVisualStyleBackColor = false;
-            this.ContactScreenCloseButton.Click += new System.EventHandler(this.ContactScreenOKButton_Click);
+            this.ContactScreenCloseButton.Click += new System.EventHandler(this.ContactScreenCloseButton_Click);
             // 
             // rightConnectorLabel
             // 
@@ -1304,7 +1304,7 @@ namespace Talrelor.ACQUITY
 
 
 
-        private void ContactScreenOKButton_Click(object sender, System.EventArgs e)
+        private void ContactScreenCloseButton_Click(object sender, System.EventArgs e)
         {
             this.Close();
         }
@@ -1443,8 +1443,7 @@ namespace Talrelor.ACQUITY
 
             if (iRemoteBSM != null)
             {
-                string pumpStatusXml = iRemoteBSM.PumpStatusXml;
-                statusObject = pumpStatusXml;
+                statusObject = iRemoteBSM.PumpStatusXml;
             }
         }
     }

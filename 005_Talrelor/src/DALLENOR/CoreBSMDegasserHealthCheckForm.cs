@@ -284,7 +284,7 @@ namespace Talrelor.ACQUITY
             {
                 try
                 {
-                    UpdateStatusVariabels((string)oStatusXml);
+                    UpdateStatusVariables((string)oStatusXml);
 
                     // A state that is neither error nor idle shows the raw FunctionTextID as the
                     // pump status.
@@ -479,17 +479,17 @@ namespace Talrelor.ACQUITY
                 if (resultsRoot != null && this.hasSentStartDiagnosticCommand)
                 {
                     string resultsXml = resultsRoot.OuterXml;
-                    string alarmtTpe = resultsRoot["AlarmTypeResult"].InnerText;
-                    string offsetValuse = resultsRoot["OffendingValueResult"].InnerText;
+                    string alarmType = resultsRoot["AlarmTypeResult"].InnerText;
+                    string offendingValue = resultsRoot["OffendingValueResult"].InnerText;
 
                     // Alarm type "0" means passed; any other value is a failure.
-                    if (alarmtTpe == "0")
+                    if (alarmType == "0")
                     {
                         SetLabelText(false, true, true, this.result, Resources.GetString("DegasserHealthCheck_ResultPassed"));
                     }
                     else
                     {
-                        string resultReason = GetReasonFromResult(alarmtTpe);
+                        string resultReason = GetReasonFromResult(alarmType);
                         SetLabelText(true, false, true, this.result, Resources.GetString("DegasserHealthCheck_ResultFailed"));
                     }
 
@@ -542,7 +542,7 @@ namespace Talrelor.ACQUITY
         /// with the values from the latest status XML
         /// </summary>
         /// <param name="statusXml">The latest status xml</param>
-        private void UpdateStatusVariabels(string statusXml)
+        private void UpdateStatusVariables(string statusXml)
         {
             globalStatusXMLDocAsString = statusXml;
 
@@ -605,7 +605,7 @@ namespace Talrelor.ACQUITY
                 globalStatusXMLDoc.DocumentElement["State"].InnerText = Resources.GetICSEnumeration("tSystemState", "SystemStateRunning_4");
                     
 
-                #region Bug 744: Issue come from StatusReceivedeventHandler if aux error before Degasser test, must remove the warning message
+                #region Report the health check as the running function, so an aux error raised before the test leaves no warning message
                 globalStatusXMLDoc.DocumentElement["Function"].InnerText = FunctionName;
                 #endregion
 
@@ -617,9 +617,9 @@ namespace Talrelor.ACQUITY
             // guard allows only one start command per session; ResetControlFlags clears it.
             if (!this.hasSentStartDiagnosticCommand)
             {
-                bool exceutionStarted = false;
+                bool executionStarted = false;
 
-                // Bug 1164: If both A & B are not set, the pump shall be set to operate for 0 secs!!!
+                // If both A & B are not set, the pump shall be set to operate for 0 secs!!!
                 if (!primeA.Checked && !primeB.Checked)
                 {
                     // With neither line selected, the prime time sent is 0 whatever the box holds.
@@ -628,12 +628,12 @@ namespace Talrelor.ACQUITY
 
                 // Line positions are sent as SelectedIndex + 1, so index 0 becomes 1 and index 1
                 // becomes 2. An unchecked line sends 0.
-                exceutionStarted = this.iRemoteBSM.PerformDegasserHealthCheckTest(
-                                                            (primeA.Checked == true ? (float)this.primeLineAPosition.SelectedIndex + 1 : 0),
-                                                            (primeB.Checked == true ? (float)this.primeLineBPosition.SelectedIndex + 1 : 0),
+                executionStarted = this.iRemoteBSM.PerformDegasserHealthCheckTest(
+                                                            (primeA.Checked == true ? this.primeLineAPosition.SelectedIndex + 1 : 0),
+                                                            (primeB.Checked == true ? this.primeLineBPosition.SelectedIndex + 1 : 0),
                                                             primeDuration);
 
-                if (exceutionStarted)
+                if (executionStarted)
                 {
                     this.runtimeCounter.Enabled = true;
                     this.runtimeCounter.Show();
@@ -643,8 +643,8 @@ namespace Talrelor.ACQUITY
 
                 // The flag follows the call's result. A refused start leaves it false, so the next
                 // idle tick after a reset tries again.
-                this.hasSentStartDiagnosticCommand = exceutionStarted;
-                startHasBeenSent = exceutionStarted;
+                this.hasSentStartDiagnosticCommand = executionStarted;
+                startHasBeenSent = executionStarted;
             }
 
             return startHasBeenSent;
@@ -741,7 +741,7 @@ namespace Talrelor.ACQUITY
         {
             string runningStatus = Resources.GetICSEnumeration("tSystemState", "SystemStateRunning_4");
 
-            // Bug 112: In remote session, display the error about the reason why the diag can't be performed
+            // In remote session, display the error about the reason why the diag can't be performed
             if (this.globalStatus == runningStatus)
             {
                 // A running instrument gets the busy message, and the health-check status is not

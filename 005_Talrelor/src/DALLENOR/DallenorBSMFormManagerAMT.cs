@@ -79,7 +79,7 @@ namespace Talrelor.ACQUITY
                 // DallenorBSMFlowControl, which matches the type created here.
                 if (this.bsmEquilControl == null)
                     this.bsmEquilControl = new DallenorBSMFlowControl();
-                return this.bsmEquilControl as UserControl;
+                return this.bsmEquilControl;
             }
         }
 
@@ -149,7 +149,7 @@ namespace Talrelor.ACQUITY
             // B is derived from A. For example, FinalCompositionA of 35 gives Pct1 "35" and Pct2
             // "65". Only FinalCompositionA is written back, so B stays implied.
             float a = Convert.ToSingle(frm.Pct1, System.Globalization.NumberFormatInfo.InvariantInfo);
-            float b = Convert.ToSingle(100) - a;
+            float b = 100f - a;
             frm.Pct2 = Convert.ToString(b, System.Globalization.NumberFormatInfo.InvariantInfo);
 
             // Without a Focus attribute, the form keeps its own default input. An unrecognized
