@@ -567,14 +567,12 @@ namespace Talrelor.ACQUITY
         /// </summary>
         string PropertyXml(string name, int value)
         {
-            string xml = string.Format("<SetProperty><Property name=\"{0}\">{1}</Property></SetProperty>", name, value);
-            return xml;
+            return string.Format("<SetProperty><Property name=\"{0}\">{1}</Property></SetProperty>", name, value);
         }
 
         string PropertyXml(string name, float value)
         {
-            string xml = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<SetProperty><Property name=\"{0}\">{1:F3}</Property></SetProperty>", name, value);
-            return xml;
+            return string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<SetProperty><Property name=\"{0}\">{1:F3}</Property></SetProperty>", name, value);
         }
 
         public void SetVentValvePosition(ServerLibEnum.VHPVentValveState position)
@@ -733,7 +731,7 @@ namespace Talrelor.ACQUITY
             {
                 if (this.serverLib.IDiag != null)
                 {
-                    sbyte supports = (sbyte)0;
+                    sbyte supports = 0;
                     this.serverLib.IDiag.SupportsSystemLeakTest(out supports);
 
                     bSupports = Convert.ToBoolean(supports);
@@ -1441,31 +1439,31 @@ namespace Talrelor.ACQUITY
                             int finalB = System.Convert.ToInt32(commandNode["FinalSolventB"].InnerText);
                             ServerLibEnum.VHPSolventSelected secondA = (finalA == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent2 : ServerLibEnum.VHPSolventSelected.VHPSolvent1;
                             ServerLibEnum.VHPSolventSelected secondB = (finalB == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent2 : ServerLibEnum.VHPSolventSelected.VHPSolvent1;
-                            ServerLibEnum.VHPSolventSelected firstA_Two = (finalA == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent1 : ServerLibEnum.VHPSolventSelected.VHPSolvent2;
-                            ServerLibEnum.VHPSolventSelected firstB_Two = (finalB == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent1 : ServerLibEnum.VHPSolventSelected.VHPSolvent2;
+                            ServerLibEnum.VHPSolventSelected startupFirstA = (finalA == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent1 : ServerLibEnum.VHPSolventSelected.VHPSolvent2;
+                            ServerLibEnum.VHPSolventSelected startupFirstB = (finalB == 2) ? ServerLibEnum.VHPSolventSelected.VHPSolvent1 : ServerLibEnum.VHPSolventSelected.VHPSolvent2;
 
-                            XmlNode sealWashNode = null;
+                            XmlNode node = null;
                             // The XPath starts with "//", so it searches the whole command
                             // document, not just the children of the command element. A missing
                             // node counts as false. Any text other than exactly "false" counts as
                             // true, so "False" and "0" also enable priming.
-                            sealWashNode = commandNode.SelectSingleNode("//PrimeSealWash");
-                            bool bPrimeSealWash = (sealWashNode != null) && !sealWashNode.InnerText.Equals("false");
+                            node = commandNode.SelectSingleNode("//PrimeSealWash");
+                            bool bPrimeSealWash = (node != null) && !node.InnerText.Equals("false");
                             bool[] primeSolvents = new bool[4];
-                            string[] reates = { "A1", "A2", "B1", "B2" };
+                            string[] primeLines = { "A1", "A2", "B1", "B2" };
                             for (int i = 0; i < 4; i++)
                             {
-                                sealWashNode = commandNode.SelectSingleNode(string.Format("//Prime{0}", reates[i]));
-                                primeSolvents[i] = (sealWashNode != null) && !sealWashNode.InnerText.Equals("false");
+                                node = commandNode.SelectSingleNode(string.Format("//Prime{0}", primeLines[i]));
+                                primeSolvents[i] = (node != null) && !node.InnerText.Equals("false");
                             }
                             float primeTime = 0.0f;
-                            sealWashNode = commandNode.SelectSingleNode("//PrimeTime");
-                            if (sealWashNode != null)
-                                primeTime = Convert.ToSingle(sealWashNode.InnerText, System.Globalization.NumberFormatInfo.InvariantInfo);
+                            node = commandNode.SelectSingleNode("//PrimeTime");
+                            if (node != null)
+                                primeTime = Convert.ToSingle(node.InnerText, System.Globalization.NumberFormatInfo.InvariantInfo);
 
                             //Run the switches to the correct position to prime the non primed positions
-                            CheckForNoPrime(primeSolvents[0], primeSolvents[1], ref firstA_Two);
-                            CheckForNoPrime(primeSolvents[2], primeSolvents[3], ref firstB_Two);
+                            CheckForNoPrime(primeSolvents[0], primeSolvents[1], ref startupFirstA);
+                            CheckForNoPrime(primeSolvents[2], primeSolvents[3], ref startupFirstB);
                             CheckForNoPrime(primeSolvents[0], primeSolvents[1], ref secondA);
                             CheckForNoPrime(primeSolvents[2], primeSolvents[3], ref secondB);
 
@@ -1474,7 +1472,7 @@ namespace Talrelor.ACQUITY
                             if (primeSolvents[0] || primeSolvents[1] || primeSolvents[2] || primeSolvents[3] ||
                                 bPrimeSealWash)
                             {
-                                pumpCommand = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<RunDiagnostic name=\"SysPrep\"><Parameter name=\"firstA\">{0}</Parameter><Parameter name=\"firstB\">{1}</Parameter><Parameter name=\"secondA\">{2}</Parameter><Parameter name=\"secondB\">{3}</Parameter><Parameter name=\"primeSealWash\">{4}</Parameter><Parameter name=\"primeTime\">{5:F1}</Parameter></RunDiagnostic>", (int)firstA_Two, (int)firstB_Two, (int)secondA, (int)secondB, bPrimeSealWash ? "true" : "false", primeTime);
+                                pumpCommand = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<RunDiagnostic name=\"SysPrep\"><Parameter name=\"firstA\">{0}</Parameter><Parameter name=\"firstB\">{1}</Parameter><Parameter name=\"secondA\">{2}</Parameter><Parameter name=\"secondB\">{3}</Parameter><Parameter name=\"primeSealWash\">{4}</Parameter><Parameter name=\"primeTime\">{5:F1}</Parameter></RunDiagnostic>", (int)startupFirstA, (int)startupFirstB, (int)secondA, (int)secondB, bPrimeSealWash ? "true" : "false", primeTime);
                                 this.serverLib.IInstr3.RunDiagnostics(pumpCommand, out status);
                             }
                             bSuccessful = true;
@@ -1844,8 +1842,7 @@ namespace Talrelor.ACQUITY
 
         public IMobilePhase InitialFlowFromMethod(string methodXml)
         {
-            BSMMethod method = new BSMMethod(methodXml, bsmID);
-            return method;
+            return new BSMMethod(methodXml, bsmID);
         }
 
         public LeakDetectorState State(int index)

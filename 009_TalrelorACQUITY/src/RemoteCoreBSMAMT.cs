@@ -82,12 +82,12 @@ namespace Talrelor.ACQUITY
                 XmlNode root = doc.DocumentElement;
 
                 // if BSM is priming because of BSMNext instrument method, update curentFunction
-                string invlName = Identity.Info().FilenameRoot;
+                string fileNameRoot = Identity.Info().FilenameRoot;
                 // Both the State and Function elements must be present in the status XML, or the
                 // indexer returns null and this line throws.
                 bool isNext =
-                    root["State"].InnerText == AcquityResources.GetICSEnumeration(invlName, "tSystemState", "SystemStateRunning_4")
-                    && root["Function"].InnerText == AcquityResources.GetICSEnumeration(invlName, "tFunction", "FunctionInjecting_1001");
+                    root["State"].InnerText == AcquityResources.GetICSEnumeration(fileNameRoot, "tSystemState", "SystemStateRunning_4")
+                    && root["Function"].InnerText == AcquityResources.GetICSEnumeration(fileNameRoot, "tFunction", "FunctionInjecting_1001");
                 if (isNext)
                     AutoFunction = AutomationFunction.RF_Next;
                 else if (AutoFunction == AutomationFunction.RF_Next)
@@ -240,14 +240,14 @@ namespace Talrelor.ACQUITY
                 int[] ssv = new int[NumSolvents];
                 float flow = GetCurrentFlow(comp, ssv);
 
-                BSMMethod methDoc = new BSMMethod(methodXML, bsmID);
+                BSMMethod method = new BSMMethod(methodXML, bsmID);
 
                 // Missing solvent-select elements in the status read as 0 here, and 255 is used
                 // when the composition is present but the selection is not. Either value will
                 // differ from a real method selection.
-                bool SSVDiffer = ssv[0] != methDoc.SolventSelectionA || ssv[1] != methDoc.SolventSelectionB;
-                bool CompDiffer = comp[0] != methDoc.InitialCompositionA || comp[1] != methDoc.InitialCompositionB;
-                bool FlowDiffer = flow != methDoc.InitialFlowRate;
+                bool SSVDiffer = ssv[0] != method.SolventSelectionA || ssv[1] != method.SolventSelectionB;
+                bool CompDiffer = comp[0] != method.InitialCompositionA || comp[1] != method.InitialCompositionB;
+                bool FlowDiffer = flow != method.InitialFlowRate;
 
                 bEquilNeeded = SSVDiffer || CompDiffer || FlowDiffer;
             }
@@ -523,9 +523,9 @@ namespace Talrelor.ACQUITY
             // treated as an instrument method, and an empty string means the current pump status.
             if (node != null) // Whole-instrument startup/shutdown / or AMT snippet
             {
-                Assembly aFC = Assembly.GetExecutingAssembly();
-                AssemblyName aName = new AssemblyName(aFC.FullName);
-                ResourceManager mgr = new ResourceManager(aName.Name, aFC);
+                Assembly assembly = Assembly.GetExecutingAssembly();
+                AssemblyName aName = new AssemblyName(assembly.FullName);
+                ResourceManager mgr = new ResourceManager(aName.Name, assembly);
 
                 XmlNode startup = node["Startup"];
                 if (startup != null)
@@ -648,10 +648,10 @@ namespace Talrelor.ACQUITY
 
         private bool SolventNeeded(string methodXml, int index, SolventCatalog cat, out string name)
         {
-            BSMMethod doc = new BSMMethod(methodXml, bsmID);
-            XmlDocument methodDoc = doc.Document;
+            BSMMethod method = new BSMMethod(methodXml, bsmID);
+            XmlDocument methodDoc = method.Document;
             name = string.Empty;
-            bool needed = doc.NeedsSolvent(index);
+            bool needed = method.NeedsSolvent(index);
             if (needed)
             {
                 string solvent = string.Empty;
@@ -687,7 +687,7 @@ namespace Talrelor.ACQUITY
                         int sa = 0, sb = 0;
                         float[] comp = new float[NumSolvents];
                         int[] ssv = new int[NumSolvents];
-                        float flow = GetCurrentFlow(comp, ssv);
+                        GetCurrentFlow(comp, ssv);
 
                         BSMMethod method = new BSMMethod(xml, bsmID);
                         bool SSVADiffer = ssv[0] != method.SolventSelectionA;
@@ -808,13 +808,13 @@ namespace Talrelor.ACQUITY
                 int[] ssv = new int[NumSolvents];
                 float flow = GetCurrentFlow(comp, ssv);
 
-                int ssvADL = 0, ssvBDL = 0;
+                int targetSsvA = 0, targetSsvB = 0;
                 BSMMethod method = new BSMMethod(methodXML, bsmID);
-                bool hasDirectValues = GetSSVFunctionParameters(methodXML, out ssvADL, out ssvBDL);
+                bool hasDirectValues = GetSSVFunctionParameters(methodXML, out targetSsvA, out targetSsvB);
                 if (!hasDirectValues)
                 {
-                    ssvADL = method.SolventSelectionA;
-                    ssvBDL = method.SolventSelectionB;
+                    targetSsvA = method.SolventSelectionA;
+                    targetSsvB = method.SolventSelectionB;
                 }
 
                 string ssvrinsetime = AutomationSettings.LoadSystemSetting("SolventSelect", "SSVTime");
@@ -823,20 +823,20 @@ namespace Talrelor.ACQUITY
                 float ssv_rinse_time = (ssvrinsetime == null) ? 0.5f : Single.Parse(ssvrinsetime, NumberFormatInfo.InvariantInfo);
 
                 // 0 from the method or the one-shot parameters means "keep the current position".
-                if (ssvADL == 0)
-                    ssvADL = ssv[0];
-                if (ssvBDL == 0)
-                    ssvBDL = ssv[1];
+                if (targetSsvA == 0)
+                    targetSsvA = ssv[0];
+                if (targetSsvB == 0)
+                    targetSsvB = ssv[1];
 
-                bool SSVADiffer = ssv[0] != ssvADL;
+                bool SSVADiffer = ssv[0] != targetSsvA;
                 if (SSVADiffer)
                     AutomationJournal.JournalAdd(this, "Journal_ChangingSSV", TR.Group.Run
-                        , TR.Detail(new string[] { "A" + ssvADL.ToString() }));
+                        , TR.Detail(new string[] { "A" + targetSsvA.ToString() }));
 
-                bool SSVBDiffer = ssv[1] != ssvBDL;
+                bool SSVBDiffer = ssv[1] != targetSsvB;
                 if (SSVBDiffer)
                     AutomationJournal.JournalAdd(this, "Journal_ChangingSSV", TR.Group.Run
-                        , TR.Detail(new string[] { "B" + ssvBDL.ToString() }));
+                        , TR.Detail(new string[] { "B" + targetSsvB.ToString() }));
 
                 // In simulation mode nothing moves unless force is set, but the journal entries
                 // above are still written.
@@ -850,11 +850,11 @@ namespace Talrelor.ACQUITY
                     }
                     //  clear anything that doesn't change
                     if (!SSVADiffer)
-                        ssvADL = 0;
+                        targetSsvA = 0;
                     if (!SSVBDiffer)
-                        ssvBDL = 0;
+                        targetSsvB = 0;
 
-                    PrimePump(ssv_rinse_time, (Solvents)ssvADL, (Solvents)ssvBDL);
+                    PrimePump(ssv_rinse_time, (Solvents)targetSsvA, (Solvents)targetSsvB);
 
 
                     Thread thread = new Thread(new ThreadStart(WaitForPriming));
@@ -877,7 +877,7 @@ namespace Talrelor.ACQUITY
                     if (force && flow > 0)
                     {
                         Thread.Sleep(1000);
-                        SetFlow(flow, comp[0], comp[1], (Solvents)(SSVADiffer ? ssvADL : ssv[0]), (Solvents)(SSVBDiffer ? ssvBDL : ssv[1]), method.FlowRamp, method.MaxPressure);
+                        SetFlow(flow, comp[0], comp[1], (Solvents)(SSVADiffer ? targetSsvA : ssv[0]), (Solvents)(SSVBDiffer ? targetSsvB : ssv[1]), method.FlowRamp, method.MaxPressure);
                     }
                 }
 
@@ -937,7 +937,7 @@ namespace Talrelor.ACQUITY
             // The limit is given in the raw unit and is sent as it is.
             // The limit and ramp are set before the flow so that they already apply when the flow
             // starts.
-            SetHighPressureLimit((float)maxPressure);
+            SetHighPressureLimit(maxPressure);
             SetFlowRampRate(flowRamp);
 
             base.SetFlow(flow, percentA, percentB, solventA, solventB);
@@ -958,7 +958,7 @@ namespace Talrelor.ACQUITY
             {
                 float[] comp = new float[NumSolvents];
                 int[] ssv = new int[NumSolvents];
-                float flow1 = GetCurrentFlow(comp, ssv);
+                GetCurrentFlow(comp, ssv);
                 SetFlow(0, comp[0], comp[1], (Solvents)ssv[0], (Solvents)ssv[1]);
             }
             else
@@ -1024,8 +1024,7 @@ namespace Talrelor.ACQUITY
         /// <returns></returns>
         public bool ValidateMethod(string methodXML)
         {
-            BSMMethod doc = new BSMMethod(methodXML, bsmID);
-            XmlDocument methodDoc = doc.Document;
+            BSMMethod method = new BSMMethod(methodXML, bsmID);
 
             if (this.DoValidateSolvents)
             {
@@ -1036,11 +1035,11 @@ namespace Talrelor.ACQUITY
                 int i = 0;
                 foreach (AutomationSolvent solvent in Solvents)
                 {
-                    if (doc.NeedsSolvent(i))
+                    if (method.NeedsSolvent(i))
                     {
                         // SolventSelection is 1-based and the catalog slot is 0-based. The first
                         // mismatch sets the automation error and stops validation.
-                        if (!ValidateSolvent(cat, doc, i, doc.SolventSelection(i) - 1))
+                        if (!ValidateSolvent(cat, method, i, method.SolventSelection(i) - 1))
                             return false;
                     }
                     i++;
@@ -1059,19 +1058,17 @@ namespace Talrelor.ACQUITY
             else
                 id = bsmID + '_' + Solvents[solventIndex].Label;
 
-            string mismatch = AutomationSettings.LoadSystemSetting("Solvents", id);
-
-            return mismatch;
+            return AutomationSettings.LoadSystemSetting("Solvents", id);
         }
 
-        private bool ValidateSolvent(SolventCatalog cat, BSMMethod methodDoc, int solventIndex, int ssvIndex)
+        private bool ValidateSolvent(SolventCatalog cat, BSMMethod method, int solventIndex, int ssvIndex)
         {
             bool ok = true;
             string need;
             if (solventIndex == 0)
-                need = methodDoc.SolventNameA;
+                need = method.SolventNameA;
             else
-                need = methodDoc.SolventNameB;
+                need = method.SolventNameB;
 
             string slot = "";
 
@@ -1242,15 +1239,15 @@ namespace Talrelor.ACQUITY
 
             ArrayList labels = new ArrayList(8);
             BSMMethod method = new BSMMethod(methodXML, bsmID);
-            int solventIndexA = method.SolventSelectionA;
-            int solventIndexB = method.SolventSelectionB;
+            int selectionA = method.SolventSelectionA;
+            int selectionB = method.SolventSelectionB;
 
             // The label uses the selection as it is, so a selection of 1 matches solvent label "A1".
             // Only the first solvent with a matching label is filled in.
             if (method.NeedsA)
-                labels.Add("A" + solventIndexA.ToString());
+                labels.Add("A" + selectionA.ToString());
             if (method.NeedsB)
-                labels.Add("B" + solventIndexB.ToString());
+                labels.Add("B" + selectionB.ToString());
 
             foreach (string label in labels)
             {
@@ -1367,8 +1364,7 @@ namespace Talrelor.ACQUITY
         /// <returns></returns>
         public bool LogResult(bool isAMT, string functionName, string instrumentName, string context)
         {
-            bool ok = true;
-            return ok;
+            return true;
         }
 
         protected Thread startupThread = null;
