@@ -1080,8 +1080,8 @@ namespace Talrelor.ACQUITY
         {
             try
             {
-                // The value uses the invariant culture's default formatting, like the invariant
-                // formatting in SetProperty.
+                // The value uses the invariant culture's default formatting, as SetProperty's
+                // formatting does.
                 string xml = string.Format(System.Globalization.NumberFormatInfo.InvariantInfo, "<SetProperty group=\"SetSolventVolume\"><Property name=\"id\">{0}</Property><Property name=\"value\">{1}</Property></SetProperty>", id, value);
                 serverLib.IInstr3.SetProperty(xml);
             }

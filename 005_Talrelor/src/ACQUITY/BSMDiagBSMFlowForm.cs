@@ -498,7 +498,7 @@ namespace Talrelor.ACQUITY
 					}
 				}
 			} 
-			catch (Exception ex) 
+			catch (Exception) 
 			{
 				// Cancelling keeps focus in this box until a valid value is entered.
 				e.Cancel = true;
@@ -534,7 +534,7 @@ namespace Talrelor.ACQUITY
 					}
 				}
 			} 
-			catch (Exception ex) 
+			catch (Exception) 
 			{
 				e.Cancel = true;
 			}
