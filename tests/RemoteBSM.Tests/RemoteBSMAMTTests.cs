@@ -148,14 +148,20 @@ namespace BSM.ServerTests
         {
             AutomationServer server;
             RemoteBSMAMT pump = NewPump(out server);
-            Globals.Remote = new ConsoleSystem(pump);
             pump.SetFlow(0.3f, 60f, 40f, Solvents.Solvent1, Solvents.Solvent1);
             Pump.WaitFor(pump, s => s["Flow"].InnerText == "0.300");
 
-            pump.ChangeSSV("<Method><Automation function='RF_SolventSelectValve'><SolventA>2</SolventA></Automation>" +
-                "<FlowSourceA>1</FlowSourceA><FlowSourceB>1</FlowSourceB><GradientTable><GradientRow><Flow>0.300</Flow>" +
-                "<CompositionA>60.0</CompositionA><CompositionB>40.0</CompositionB></GradientRow></GradientTable>" +
-                "<HighPressureLimit>15000</HighPressureLimit></Method>", true);
+            // The change keeps its wait threads with the console's system.
+            IRemote console = Globals.Remote;
+            Globals.Remote = new ConsoleSystem(pump);
+            try
+            {
+                pump.ChangeSSV("<Method><Automation function='RF_SolventSelectValve'><SolventA>2</SolventA></Automation>" +
+                    "<FlowSourceA>1</FlowSourceA><FlowSourceB>1</FlowSourceB><GradientTable><GradientRow><Flow>0.300</Flow>" +
+                    "<CompositionA>60.0</CompositionA><CompositionB>40.0</CompositionB></GradientRow></GradientTable>" +
+                    "<HighPressureLimit>15000</HighPressureLimit></Method>", true);
+            }
+            finally { Globals.Remote = console; }
             XmlElement status = Pump.WaitFor(pump, s => s["Flow"].InnerText == "0.300");
             Assert.Equal("2", status["SolventSelectA"].InnerText);
             Assert.Equal("1", status["SolventSelectB"].InnerText);
