@@ -48,6 +48,15 @@ namespace BSM.AutomatedSystemTests
         }
 
         [Fact]
+        public void StartupFlowDialogWithNoSettingsStartsFromTheDefaults()
+        {
+            Host.Answer("BSMFlowForm", f => Host.Press(f, "OK"));
+            string output;
+            ((BSMStatusControl)Host.FormManager.StatusControl).ShowInstDialog("BSMFlowForm", null, out output);
+            Assert.Contains("<FinalFlowRate>0.25</FinalFlowRate>", output);
+        }
+
+        [Fact]
         public void BottlesNodeShowsTheBottlesLabelledWithThePumpsSolvents()
         {
             BottleInstrumentImage bottles = Host.SystemView<BottleInstrumentImage>();

@@ -134,6 +134,20 @@ namespace BSM.ConsoleTests
         }
 
         [Fact]
+        public void StartupFlowDialogWithNoSettingsStartsFromTheDefaultsAndReturnsTheEdit()
+        {
+            Answer("BSMFlowForm", f =>
+            {
+                Descendants(f).First(c => c.Name == "flowBox").Text = "0.400";
+                Press(f, "OK");
+            });
+            string output;
+            ((BSMStatusControl)Host.FormManager.StatusControl).ShowInstDialog("BSMFlowForm", null, out output);
+            Assert.Contains("<FinalFlowRate>0.4</FinalFlowRate>", output);
+            Assert.Contains("<FinalCompositionA>100</FinalCompositionA>", output);
+        }
+
+        [Fact]
         public void CompatibilityStartupWaitsAfterPrimingUntilAdvancedThenSetsTheFinalFlow()
         {
             IStartupFormManager startup = Host.FormManager.CompatStartupFormManager;

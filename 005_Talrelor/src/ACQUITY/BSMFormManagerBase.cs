@@ -39,11 +39,9 @@ namespace Talrelor.ACQUITY
             XmlDocument xmlDocument = new XmlDocument();
             XmlElement xmlElement = null;
 
-            if (inputXml != null)
-            {
-                xmlDocument.LoadXml(inputXml);
-                xmlElement = xmlDocument.DocumentElement;
-            }
+            // Without input XML the form starts from the default startup values.
+            xmlDocument.LoadXml(inputXml ?? new BSMStartupParameters().ToString());
+            xmlElement = xmlDocument.DocumentElement;
 
             BSMFlowForm flowForm = new BSMFlowForm(iRemoteBSM);
             flowForm.Nano = iRemoteBSM.IsNanoPump;

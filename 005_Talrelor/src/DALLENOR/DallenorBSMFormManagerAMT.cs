@@ -126,11 +126,9 @@ namespace Talrelor.ACQUITY
             XmlDocument doc = new XmlDocument();
             XmlElement inputNode = null;
 
-            if (inputXml != null)
-            {
-                doc.LoadXml(inputXml);
-                inputNode = doc.DocumentElement;
-            }
+            // Without input XML the form starts from the default startup values.
+            doc.LoadXml(inputXml ?? new BSMStartupParameters().ToString());
+            inputNode = doc.DocumentElement;
 
             BSMFlowForm frm = new BSMFlowForm(this.iRemoteBSM);
             frm.Nano = this.iRemoteBSM.IsNanoPump;
