@@ -139,6 +139,17 @@ namespace BSM.ConsoleTests
         }
 
         [Fact]
+        public void FlowControlBuiltWithoutARemoteSystemStillOffersBothSolvents()
+        {
+            IRemote console = Globals.Remote;
+            Globals.Remote = null;
+            CoreBSMFlowControl control;
+            try { control = new CoreBSMFlowControl(); }
+            finally { Globals.Remote = console; }
+            Assert.Equal(2, control.solventBoxA.Items.Count);
+        }
+
+        [Fact]
         public void SchematicFlowLabelsSetSystemFlowAndHeadFlows()
         {
             CoreBSMSchematicForm schematic = Schematic();

@@ -39,9 +39,10 @@ namespace Talrelor.ACQUITY
 		{
 			try
 			{
-				// Any failure here or during setup is swallowed, so the control can be built with
-				// a null iRemoteSM.
-				iRemoteSM = Globals.Remote.RemoteSystem.Autosampler(0);
+				// iRemoteSM stays null when no remote system is present. Any failure during setup
+				// is swallowed.
+				if (Globals.Remote != null && Globals.Remote.RemoteSystem != null)
+					iRemoteSM = Globals.Remote.RemoteSystem.Autosampler(0);
 
 				// This call is required by the Windows.Forms Designer.
 				InitializeComponent();
