@@ -37,11 +37,10 @@ namespace Talrelor.ACQUITY
             outputXml = null;
 
             XmlDocument xmlDocument = new XmlDocument();
-            XmlElement xmlElement = null;
 
             // Without input XML the form starts from the default startup values.
             xmlDocument.LoadXml(inputXml ?? new BSMStartupParameters().ToString());
-            xmlElement = xmlDocument.DocumentElement;
+            XmlElement xmlElement = xmlDocument.DocumentElement;
 
             BSMFlowForm flowForm = new BSMFlowForm(iRemoteBSM);
             flowForm.Nano = iRemoteBSM.IsNanoPump;

@@ -124,11 +124,10 @@ namespace Talrelor.ACQUITY
         {
             outputXml = null;
             XmlDocument doc = new XmlDocument();
-            XmlElement inputNode = null;
 
             // Without input XML the form starts from the default startup values.
             doc.LoadXml(inputXml ?? new BSMStartupParameters().ToString());
-            inputNode = doc.DocumentElement;
+            XmlElement inputNode = doc.DocumentElement;
 
             BSMFlowForm frm = new BSMFlowForm(this.iRemoteBSM);
             frm.Nano = this.iRemoteBSM.IsNanoPump;
